@@ -1,0 +1,100 @@
+using UnityEngine;
+
+public class Button_Zhangqin : MonoBehaviour {
+    GetDataInterface net;
+	public static GameObject changeJineng;
+	private static bool JNlock = true;
+	void Start () {
+        net = GameObject.Find("Camera").GetComponent<GetDataInterface>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnClick()
+	{
+		// A press longer than 1 second opened the description tip, so the click is ignored.
+		if (GengHuanJiNeng_Button.pressTime > 1.0f) {
+            return;
+        }
+		if(transform.parent.gameObject.name == "xiedaijineng")
+		{
+			// A locked slot with sprite "suo" does nothing; "jiesuo" opens the unlock dialog for
+			// slot x instead of the skill list.
+			if(transform.FindChild("suo").gameObject.activeSelf)
+			{
+				if(transform.FindChild("suo").GetComponent<UISprite>().spriteName == "suo")
+				{
+					return;
+				}
+				if(transform.FindChild("suo").GetComponent<UISprite>().spriteName == "jiesuo")
+				{
+
+					// The slot number comes after the '_' in the name and is 1-based into
+					// User.propsGrooves.
+					int x = int.Parse (gameObject.name.ToString().Split('_')[1]);
+					GameObject.Find ("GameAdjust").transform.FindChild ("YouXI").FindChild("Panel_Kaiqijinengchao_new")
+						.GetComponent<SetAnimation>().SetTrue();
+					
+					GameObject.Find ("GameAdjust").transform.FindChild ("YouXI").FindChild("Panel_Kaiqijinengchao_new")
+						.FindChild("kaiqijinengchao").GetComponent<Kaiqijinengchao>().Changekaiqijinengchao(x.ToString(),
+					                                                                               User.propsGrooves[x-1].price.ToString(),
+					                                                                               User.propsGrooves[x-1].typeMoney.ToString());
+
+					return;
+				}
+			}
+			changeJineng = transform.FindChild ("Sprite").gameObject;
+			GameObject.Find ("GameAdjust").transform.FindChild ("YouXI").FindChild("Panel_Genghuanjineng_Use").GetComponent<SetAnimation>().SetTrue();
+			GenghuanJineng2.SetJn1();
+		}
+
+		if(transform.parent.gameObject.name == "Table")
+		{
+            if(changeJineng!=null)
+            {
+                GengHuanJiNeng_Button.pressTime = 0;
+                GengHuanJiNeng_Button.JNlock = false;
+                string s1 = transform.FindChild("jineng").GetComponent<UISprite>().spriteName;
+                // For an unlocked slot, a skill that is already equipped in any slot only closes
+                // the panel.
+                if (!changeJineng.transform.parent.FindChild("suo").gameObject.activeSelf)//上阵
+                {
+
+                    if (transform.FindChild("xd") != null)
+                    {
+                        return;
+                    }
+                    string s4 = transform.FindChild("jineng").GetComponent<UISprite>().spriteName.ToString();
+                    int s5 = int.Parse(s4.Replace("ji", string.Empty));
+                    for (int k = 0; k < User.propsGrooves.Count; k++)
+                    {
+                        if (s5 == User.propsGrooves[k].daoJuIndex)
+                        {
+                            GameObject.Find("Panel_Genghuanjineng_Use").GetComponent<SetAnimation>().Setfalse();
+                            return;
+                        }
+                    }
+
+                }
+                string s2 = changeJineng.transform.parent.name.Replace("jinengchao_", string.Empty);
+                int s3 = int.Parse(s2);
+                // The chosen skill is written only if the slot's isOpen equals 1.
+                if (User.propsGrooves[s3 - 1].isOpen == 1)
+                {
+                    int index = int.Parse(s1.Replace("ji", string.Empty));
+                    User.propsGrooves[int.Parse(s2) - 1].SetDaoJu(index);
+                }
+            }
+            
+
+			GameObject.Find ("Panel_Genghuanjineng_Use").GetComponent<SetAnimation>().Setfalse();
+		}
+        if (transform.parent.gameObject.name == "kaiqijinengchao")
+        {
+            net.OpenGroove(User.id, 1, 1, 1);
+        }
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class ChaoZhuoTS : MonoBehaviour {
+	private Transform fobj;
+
+	// Use this for initialization
+	void Start () {
+		fobj = GameObject.Find ("JiNengChao").transform;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	void OnClick () {
+		// The flag is set on any click on this object, even when no help popup opens.
+		YouXIJieSuan.IsSouPin2 = true;
+		if(gameObject.name == "wanfajieshao"){
+
+			GameObject aa =  Instantiate(Resources.Load("UI_prefab1/ChaoZhuoTS/ChaoZhuoTS")) as GameObject;
+			aa.transform.parent = fobj;
+			aa.transform.localScale = Vector3.one;
+			aa.transform.localPosition = Vector3.zero;
+			aa.GetComponent<SetAnimation>().SetTrue();
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds one gift pack's type, count and description text, parsed from strings.
+/// </summary>
+public class Gift : MonoBehaviour
+{
+    /// <summary>
+    /// 关于礼包的说明
+    /// </summary>
+    public string shuoMing;
+    public int giftType;//礼包类型
+    public int giftNumber;//礼包的数量
+    /// <summary>
+    /// Both numeric arguments go through int.Parse, so a null or non-numeric string throws here
+    /// instead of leaving a default.
+    /// </summary>
+    public Gift(string giftType,string giftNumber,string shuoming)
+    {
+        this.giftType = int.Parse(giftType);
+        this.giftNumber = int.Parse(giftNumber);
+        this.shuoMing = shuoming;
+    }
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Fills the reward detail panel. The labels are found by name in Start, so ChangeJiNeng must not
+/// run before Start.
+/// </summary>
+public class JiangLiXiangQing : MonoBehaviour {
+	private UILabel jinengmingcheng;
+	private UILabel shifouhuode;
+	private UILabel jinengshuoming;
+	private UISprite jinengtubiao;
+	
+		// Use this for initialization
+	void Start () {
+			jinengmingcheng = GameObject.Find("jinengmingcheng").GetComponent<UILabel>() as UILabel;
+			shifouhuode = GameObject.Find("shifouhuode").GetComponent<UILabel>() as UILabel;
+			jinengshuoming = GameObject.Find("jinengshuoming").GetComponent<UILabel>() as UILabel;
+			jinengtubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+			
+	}
+
+		 
+	public void  ChangeJiNeng(string a1,string a2,string a3,string a4)
+	{
+				jinengmingcheng.text = a1;
+				shifouhuode.text = a2;
+				jinengshuoming.text = a3;
+				jinengtubiao.spriteName = a4;
+	}
+}

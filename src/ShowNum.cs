@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ShowNum : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Throws IndexOutOfRange if the object name has no '_'.
+	/// </summary>
+	public  void GetNum()
+	{
+		string[] gg=this.gameObject.name.Split(new char[1]{'_'});
+		string num=gg[1];
+	}
+}

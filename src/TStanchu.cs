@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no behaviour; Start and Update have empty bodies.
+/// </summary>
+public class TStanchu : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
