@@ -437,7 +437,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 				JsonResponse_openSkillSlot jos_classPerson = JsonHttp.MergeJson<JsonResponse_openSkillSlot>(responseContent);
 				DelegateEvent.SendReceiveData_C21(jos_classPerson);
 				break;
-			case (int)JsonRequestType.JsonRequest_acceptTask:
+			case (int)JsonRequestType.JsonRequest_AcceptTask:
 				JsonResponse_AcceptTask jat_classPerson = JsonHttp.MergeJson<JsonResponse_AcceptTask>(responseContent);
 				DelegateEvent.SendReceiveData_C22(jat_classPerson);
 				break;

@@ -13,7 +13,7 @@ public class PlaySquare : MonoBehaviour
     {
         effective,
         invalid,
-        die
+        die, normal = effective, none = effective
     }
 
     public enum PlaySquareJN
@@ -26,7 +26,7 @@ public class PlaySquare : MonoBehaviour
         shuTeng,
         paoPao,
         maoQiu,
-        duSu
+        duSu, normal = wu, none = wu
     }
 
     public enum PlaySquareType

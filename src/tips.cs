@@ -1,0 +1,7 @@
+/// <summary>
+/// One notice text from the server.
+/// </summary>
+public class tips
+{
+	public string content;
+}

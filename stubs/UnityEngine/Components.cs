@@ -1,0 +1,163 @@
+// Stand-in for UnityEngine's built-in components: Camera (orthographic screen/world mapping), colliders
+// and Physics.Raycast against BoxColliders, and the art, sound and animation components, which keep
+// their state and draw or play nothing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public float orthographicSize = 1f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public bool orthographic = true;
+		public Color backgroundColor;
+		public int cullingMask = -1;
+		public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
+		float Unit { get { return orthographicSize * 2f / Screen.height; } }
+		public Vector3 ScreenToWorldPoint(Vector3 p)
+		{
+			Vector3 c = transform.position;
+			return new Vector3(c.x + (p.x - Screen.width / 2f) * Unit, c.y + (p.y - Screen.height / 2f) * Unit, c.z + p.z);
+		}
+		public Vector3 WorldToScreenPoint(Vector3 w)
+		{
+			Vector3 c = transform.position;
+			return new Vector3((w.x - c.x) / Unit + Screen.width / 2f, (w.y - c.y) / Unit + Screen.height / 2f, w.z - c.z);
+		}
+		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), Vector3.forward); }
+	}
+
+	public class Collider : Component
+	{
+		bool on = true;
+		public bool enabled { get { return on; } set { on = value; } }
+		public bool isTrigger;
+		internal virtual bool Hit(Ray r, out float distance) { distance = 0; return false; }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one, center;
+		internal override bool Hit(Ray r, out float distance)
+		{
+			Vector3 c = transform.TransformPoint(center), s = Vector3.Scale(size, transform.lossyScale);
+			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
+			for (int i = 0; i < 3; i++)
+			{
+				float half = Math.Abs(s[i]) / 2f, lo = c[i] - half, hi = c[i] + half;
+				if (Math.Abs(r.direction[i]) < 1e-6f) { if (r.origin[i] < lo || r.origin[i] > hi) { distance = 0; return false; } continue; }
+				float t1 = (lo - r.origin[i]) / r.direction[i], t2 = (hi - r.origin[i]) / r.direction[i];
+				tmin = Math.Max(tmin, Math.Min(t1, t2));
+				tmax = Math.Min(tmax, Math.Max(t1, t2));
+			}
+			distance = Math.Max(tmin, 0f);
+			return tmax >= tmin && tmax >= 0;
+		}
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider { get; internal set; }
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Vector3 point { get; internal set; }
+		public float distance { get; internal set; }
+	}
+
+	public static class Physics
+	{
+		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity); }
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (Object o in Engine.FindAll(typeof(Collider)))
+			{
+				Collider c = (Collider)o;
+				float d;
+				if (c.enabled && c.Hit(ray, out d) && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d });
+			}
+			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+			return hits.ToArray();
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		{
+			RaycastHit[] all = RaycastAll(ray, maxDistance);
+			hit = all.Length > 0 ? all[0] : new RaycastHit();
+			return all.Length > 0;
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(ray, out hit, maxDistance); }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material material = new Material(), sharedMaterial;
+		public int sortingOrder;
+	}
+	public class MeshRenderer : Renderer { }
+	public class TrailRenderer : Renderer { public float time; }
+
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public bool loop;
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { }
+	}
+
+	public class AudioClip : Object { public float length; }
+	public class AudioListener : Behaviour { public static float volume = 1f; }
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f, pitch = 1f;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = clip != null; }
+		public void Stop() { isPlaying = false; }
+		public void Pause() { isPlaying = false; }
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float v) { }
+	}
+
+	public enum WrapMode { Once, Loop, PingPong, Default, ClampForever }
+	public class AnimationState { public string name; public float speed = 1f, time, length; public WrapMode wrapMode; }
+	public class AnimationClip : Object { public float length; }
+	/// <summary>Legacy animation: keeps which clip plays; no clip data exists here.</summary>
+	public class Animation : Behaviour, IEnumerable
+	{
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		string playing;
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		public AnimationState this[string name] { get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name }; return s; } }
+		public bool Play() { playing = clip == null ? "" : clip.name; return true; }
+		public bool Play(string name) { playing = name; return true; }
+		public void CrossFade(string name) { playing = name; }
+		public void Stop() { playing = null; }
+		public bool IsPlaying(string name) { return playing == name; }
+		public bool isPlaying { get { return playing != null; } }
+		public IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
+	}
+
+	public class RuntimeAnimatorController : Object { }
+	/// <summary>Mecanim animator: keeps the parameters and the state asked for; no state machine exists here.</summary>
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		public RuntimeAnimatorController runtimeAnimatorController;
+		public float speed = 1f;
+		public string state;
+		public void SetBool(string n, bool v) { parameters[n] = v; }
+		public bool GetBool(string n) { object v; return parameters.TryGetValue(n, out v) && (bool)v; }
+		public void SetInteger(string n, int v) { parameters[n] = v; }
+		public int GetInteger(string n) { object v; return parameters.TryGetValue(n, out v) ? (int)v : 0; }
+		public void SetFloat(string n, float v) { parameters[n] = v; }
+		public void SetTrigger(string n) { parameters[n] = true; }
+		public void Play(string s) { state = s; }
+		public void Play(string s, int layer) { state = s; }
+	}
+}
