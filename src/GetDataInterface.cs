@@ -41,6 +41,7 @@ public class GetDataInterface : MonoBehaviour {
 	static Dictionary<string, int> cu;
 
 	void Start () {
+		loginUrl = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? loginUrl;
 		savaData.Clear();//清除存储数据
 		err = Resources.Load("err905");
 		clearResendDataFlag=0;

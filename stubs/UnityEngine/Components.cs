@@ -96,12 +96,13 @@ namespace UnityEngine
 		public int sortingOrder;
 	}
 	public class MeshRenderer : Renderer { }
-	public class TrailRenderer : Renderer { public float time; }
+	public class TrailRenderer : Renderer { public float time, startWidth = 1f, endWidth = 1f; }
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
 		public bool loop;
+		public float startSize = 1f, startSpeed = 5f, startRotation;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void Clear() { }

@@ -126,6 +126,7 @@ namespace UnityEngine
 		public Component GetComponent(Type t) { return go == null ? null : go.GetComponent(t); }
 		public T GetComponent<T>() { return go == null ? default(T) : go.GetComponent<T>(); }
 		public Component GetComponent(string t) { return go == null ? null : go.GetComponent(t); }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }

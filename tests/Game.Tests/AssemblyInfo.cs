@@ -1,0 +1,2 @@
+// The engine stand-in is one static world, as the engine is: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
