@@ -9,6 +9,7 @@ static class Program
 	static int Main()
 	{
 		Scenes.Register();
+		Engine.paced = true;
 		Engine.LoadNow("load");
 		bool reached = Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000);
 		Engine.RunFrames(50);

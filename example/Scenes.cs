@@ -25,7 +25,7 @@ public static class Scenes
 	static void Load()
 	{
 		Camera();
-		new GameObject("jinDuTiao").AddComponent<UISlider>();
+		new GameObject("jinDuTiao").AddComponent<UISlider>().value = 0f;
 		new GameObject("tops").AddComponent<UILabel>();
 		new GameObject("Load").AddComponent<global::Load>();
 	}

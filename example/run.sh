@@ -10,4 +10,5 @@ server=$!
 trap 'kill $server' EXIT
 sleep 1
 cd example
+rm -f playerprefs.txt
 GAME_SERVER_URL="http://127.0.0.1:$port/" mono bin/Debug/net48/Example.exe

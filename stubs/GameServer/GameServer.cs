@@ -67,7 +67,7 @@ public class GameServer : IDisposable
 	{
 		string reply;
 		try { reply = Reply(ctx.Request.RawUrl.TrimStart('/')); }
-		catch (Exception e) { Console.WriteLine("[server] " + e.Message); reply = ""; ctx.Response.StatusCode = 400; }
+		catch (Exception e) { Console.WriteLine("[server] " + e); reply = ""; ctx.Response.StatusCode = 400; }
 		byte[] body = Encoding.UTF8.GetBytes(reply);
 		ctx.Response.ContentType = "text/plain; charset=utf-8";
 		ctx.Response.OutputStream.Write(body, 0, body.Length);
@@ -85,7 +85,7 @@ public class GameServer : IDisposable
 		string json = DES.DecryptDES(query.Substring(12), desKey, iv);
 		JsonData request = JsonMapper.ToObject(json);
 		Player p = null;
-		if (request.IsObject && ((IDictionary<string, JsonData>)request).ContainsKey("id") && request["id"].IsInt) lock (players) players.TryGetValue((int)request["id"], out p);
+		if (request.IsObject && ((System.Collections.IDictionary)request).Contains("id") && request["id"].IsInt) lock (players) players.TryGetValue((int)request["id"], out p);
 		string token = head.Substring(0, 4), answer;
 		Console.WriteLine("[server] request " + type + " " + json);
 		try

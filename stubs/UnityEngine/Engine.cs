@@ -53,9 +53,15 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Host's part: when set, a frame lasts its time step on the wall clock too, so that replies
+		/// from a server arrive within the game's timeouts as on a device.</summary>
+		public static bool paced;
+		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+
 		/// <summary>Host's part: runs one frame.</summary>
 		public static void Step()
 		{
+			if (paced) { int wait = (int)((Time.step - clock.Elapsed.TotalSeconds) * 1000); if (wait > 0) System.Threading.Thread.Sleep(wait); clock.Restart(); }
 			Time.Advance();
 			RunStarts();
 			foreach (MonoBehaviour b in Live()) if (b.started && b.live) Call(b, "Update", null, false);

@@ -33,7 +33,8 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
 		public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object[] FindObjectsOfType(Type t) { return Engine.FindAll(t).ToArray(); }
+		// As the engine's, the array's element type is the type asked for, so "as T[]" works on it.
+		public static Object[] FindObjectsOfType(Type t) { List<Object> l = Engine.FindAll(t); Object[] a = (Object[])Array.CreateInstance(t, l.Count); l.CopyTo(a); return a; }
 		public static T[] FindObjectsOfType<T>() where T : Object { return Engine.FindAll(typeof(T)).ConvertAll(o => (T)o).ToArray(); }
 	}
 
