@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class SceneTests : IDisposable
+{
+	public SceneTests()
+	{
+		Engine.Reset();
+		PlayerPrefs.path = Path.GetTempFileName();
+	}
+
+	public void Dispose() { Engine.Reset(); File.Delete(PlayerPrefs.path); }
+
+	[Fact]
+	public void LoadSceneButtonGoesThroughTheTransitionSceneToTheTarget()
+	{
+		bool shopBuilt = false;
+		GameObject button = null;
+		Engine.RegisterScene("UI_ZhanqianZhunbei", () =>
+		{
+			new GameObject("Camera").AddComponent<GetDataInterface>();
+			button = new GameObject("shangcheng_button");
+			LoadScene load = button.AddComponent<LoadScene>();
+			load.shangchengState = 1;
+			UIEventListener.Get(button).onClick = go => load.LoadShangcheng();
+		}, 3);
+		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
+		Engine.RegisterScene("UI_ShangCheng", () => shopBuilt = true, 5);
+		Engine.LoadNow("UI_ZhanqianZhunbei");
+		Engine.RunFrames(2);
+
+		Engine.Click(button);
+		Assert.True(Engine.RunUntil(() => shopBuilt, 10));
+		Assert.Equal("UI_ShangCheng", Application.loadedLevelName);
+		Assert.Equal("UI_ZhanqianZhunbei", GuoDu.lastScenesName);
+		Assert.Equal(1, PlayerPrefs.GetInt("shangcheng"));
+		Assert.Null(GameObject.Find("shangcheng_button"));
+	}
+
+	class Board : MonoBehaviour { public int updates, destroyed; void Update() { updates++; } void OnDestroy() { destroyed++; } }
+	class Mode : Board { public int modeUpdates; void Update() { modeUpdates++; } }
+
+	[Fact]
+	public void DerivedUpdateHidesTheBaseOneAndBaseMessagesStillArrive()
+	{
+		Mode mode = new GameObject("Logic").AddComponent<Mode>();
+		Engine.RunFrames(3);
+		Assert.Equal(3, mode.modeUpdates);
+		Assert.Equal(0, mode.updates);
+		UnityEngine.Object.Destroy(mode.gameObject);
+		Assert.True(mode != null);
+		Engine.Step();
+		Assert.True(mode == null);
+		Assert.Equal(1, mode.destroyed);
+	}
+}
