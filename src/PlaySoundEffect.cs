@@ -17,7 +17,7 @@ public class PlaySoundEffect : MonoBehaviour
 		InItSources();
 		// Looping sounds (background music) get their own source so effects do not cut them off.
 		AudioSource source = loop ? music : effect;
-		source.clip = Resources.Load("Sound/" + id) as AudioClip;
+		source.clip = Resources.Load<AudioClip>("Sound/" + id);
 		source.loop = loop;
 		source.volume = volume;
 		source.Play();

@@ -30,6 +30,8 @@ public class StartTests : IDisposable
 		Assert.Equal(player.id, PlayerPrefs.GetInt("User.id"));
 		Assert.Equal(player.key, PlayerPrefs.GetString("User.password"));
 		Assert.Equal(player.gold, User.money);
+		Engine.Step();
+		Assert.Contains(GameObject.Find("PlaySoundEffect").GetComponents<AudioSource>(), a => a.isPlaying && a.loop && a.clip.name == "20");
 
 		Engine.LoadNow("load");
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName != "load", 3000));
