@@ -25,9 +25,10 @@ public class FtpDownloadTest : MonoBehaviour {
         string userId = "ftpuser";
         string pwd = "YOUR_FTP_PASSWORD";
         string ftpPath = "ftp://192.168.1.106/";
+        ftpPath = "ftp://" + (System.Environment.GetEnvironmentVariable("FTP_HOST") ?? "192.168.1.106") + "/";
         // The trailing separator is required because SetDownLoad joins the folder and file name
         // directly.
-        string diskfile = Application.dataPath + "\\";
+        string diskfile = Application.dataPath + "/";
         string fileName = "jboss.zip";
         ftpdownload.SetDownLoad(userId, pwd, ftpPath, diskfile, fileName);
     }

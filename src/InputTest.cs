@@ -4,6 +4,7 @@ using System.Text;
 public class InputTest : MonoBehaviour 
 {
     private UILabel test;
+    int len;
 
 	// Use this for initialization
 	void Start () 
@@ -22,7 +23,7 @@ public class InputTest : MonoBehaviour
             }
 
             // Byte length in GB2312, where a Chinese character takes two bytes and ASCII one.
-            int len = Encoding.GetEncoding("GB2312").GetBytes(test.text).Length;
+            len = Encoding.GetEncoding("GB2312").GetBytes(test.text).Length;
         }
 	}
 }

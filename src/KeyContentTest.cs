@@ -5,6 +5,7 @@ public class KeyContentTest : MonoBehaviour
 {
 	string str = "xxsy904";
 	string keys = "KEY_PLACEHOLDER";
+	string strdes, strdesdecodde;
 
 	public KeyContentTest ()
 	{
@@ -29,9 +30,9 @@ public class KeyContentTest : MonoBehaviour
 		int index = UnityEngine.Random.Range (0, 199);
 		DES.SetKeyContent (index);
 
-		string strdes = DES.EncryptDES (str, keys);
+		strdes = DES.EncryptDES (str, keys);
 
-        string strdesdecodde = DES.DecryptDES(strdes, keys);
+        strdesdecodde = DES.DecryptDES(strdes, keys);
 
 		// The local is never read after this.
 		index++;

@@ -85,8 +85,9 @@ namespace UnityEngine
 			return condition();
 		}
 
-		/// <summary>Host's part: a click on an object, delivered as NGUI does: OnClick to each of its components.</summary>
-		public static void Click(GameObject target) { Send(target, "OnPress", true, true, false); Send(target, "OnPress", false, true, false); Send(target, "OnClick", null, false, false); }
+		/// <summary>Host's part: a click on an object, delivered as NGUI does: OnClick to each of its components
+		/// (and OnMouseDown first, as the engine sends it to the object under the pointer).</summary>
+		public static void Click(GameObject target) { Send(target, "OnMouseDown", null, false, false); Send(target, "OnPress", true, true, false); Send(target, "OnPress", false, true, false); Send(target, "OnClick", null, false, false); }
 
 		/// <summary>Host's part: a click on the IMGUI button with this text, reported by GUI.Button in the next frame.</summary>
 		public static void ClickGui(string text) { guiClicks.Add(text); }
