@@ -10,28 +10,11 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 	public delegate void BoolDelegate(GameObject go, bool state);
-	public delegate void FloatDelegate(GameObject go, float delta);
-	public delegate void VectorDelegate(GameObject go, Vector2 delta);
-	public delegate void ObjectDelegate(GameObject go, GameObject obj);
-	public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
-	public object parameter;
-	public VoidDelegate onSubmit, onClick, onDoubleClick;
-	public BoolDelegate onHover, onPress, onSelect;
-	public FloatDelegate onScroll;
-	public VectorDelegate onDrag;
-	public ObjectDelegate onDrop;
-	public KeyCodeDelegate onKey;
+	public VoidDelegate onClick;
+	public BoolDelegate onPress;
 
-	void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
 	void OnClick() { if (onClick != null) onClick(gameObject); }
-	void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
-	void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
 	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
-	void OnScroll(float delta) { if (onScroll != null) onScroll(gameObject, delta); }
-	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
-	void OnDrop(GameObject go) { if (onDrop != null) onDrop(gameObject, go); }
-	void OnKey(KeyCode key) { if (onKey != null) onKey(gameObject, key); }
 
 	/// <summary>The object's listener, added when it has none.</summary>
 	public static UIEventListener Get(GameObject go)
@@ -52,14 +35,10 @@ public class EventDelegate
 
 	public EventDelegate() { }
 	public EventDelegate(Callback call) { Set(call); }
-	public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
 
 	public bool isValid { get { return mCallback != null || (target != null && !string.IsNullOrEmpty(methodName)); } }
-	public bool isEnabled { get { return mCallback != null || (target != null && target.enabled); } }
 
 	public void Set(Callback call) { mCallback = call; target = call == null ? null : call.Target as MonoBehaviour; methodName = call == null ? null : call.Method.Name; }
-	public void Set(MonoBehaviour target, string methodName) { mCallback = null; this.target = target; this.methodName = methodName; }
-	public void Clear() { mCallback = null; target = null; methodName = null; }
 
 	/// <summary>Calls the callback (or the target's method by name); says whether something was called.</summary>
 	public bool Execute()
@@ -101,10 +80,7 @@ public class EventDelegate
 			++i;
 		}
 	}
-	public static bool IsValid(List<EventDelegate> list) { if (list != null) foreach (EventDelegate d in list) if (d != null && d.isValid) return true; return false; }
 
-	public static EventDelegate Set(List<EventDelegate> list, Callback callback) { if (list == null) return null; list.Clear(); EventDelegate d = new EventDelegate(callback); list.Add(d); return d; }
-	public static void Set(List<EventDelegate> list, EventDelegate del) { if (list == null) return; list.Clear(); list.Add(del); }
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
 	/// <summary>Adds the callback unless the list already has it; returns its entry.</summary>
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
@@ -114,27 +90,6 @@ public class EventDelegate
 		EventDelegate n = new EventDelegate(callback) { oneShot = oneShot };
 		list.Add(n);
 		return n;
-	}
-	public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev.oneShot); }
-	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
-	{
-		if (list == null) return;
-		foreach (EventDelegate d in list) if (d != null && d.Equals(ev)) return;
-		EventDelegate n = ev.mCallback != null ? new EventDelegate(ev.mCallback) : new EventDelegate(ev.target, ev.methodName);
-		n.oneShot = oneShot;
-		list.Add(n);
-	}
-	public static bool Remove(List<EventDelegate> list, Callback callback)
-	{
-		if (list == null) return false;
-		for (int i = 0; i < list.Count; i++) if (list[i] != null && list[i].Equals(callback)) { list.RemoveAt(i); return true; }
-		return false;
-	}
-	public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-	{
-		if (list == null) return false;
-		for (int i = 0; i < list.Count; i++) if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
-		return false;
 	}
 }
 
@@ -149,7 +104,6 @@ public class UIPlaySound : MonoBehaviour
 	bool canPlay { get { return enabled && gameObject.activeInHierarchy; } }
 	void OnEnable() { if (trigger == Trigger.OnEnable) Play(); }
 	void OnDisable() { if (trigger == Trigger.OnDisable) NGUITools.PlaySound(audioClip, volume, pitch); }
-	void OnHover(bool isOver) { if (trigger == (isOver ? Trigger.OnMouseOver : Trigger.OnMouseOut) && canPlay) Play(); }
 	void OnPress(bool isPressed) { if (trigger == (isPressed ? Trigger.OnPress : Trigger.OnRelease) && canPlay) Play(); }
 	void OnClick() { if (trigger == Trigger.OnClick && canPlay) Play(); }
 	public void Play() { NGUITools.PlaySound(audioClip, volume, pitch); }
@@ -162,19 +116,17 @@ public class UIPlaySound : MonoBehaviour
 public class UIPlayAnimation : MonoBehaviour
 {
 	public enum Trigger { OnClick, OnHover, OnPress, OnActivate, OnDoubleClick }
-	public static UIPlayAnimation current;
 	public Animation target;
 	public Animator animator;
 	public string clipName;
 	public Trigger trigger = Trigger.OnClick;
-	public bool resetOnPlay, clearSelection, disableWhenFinished;
+	public bool disableWhenFinished;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	bool mPlaying;
 	float mEnd;
 
 	void Awake() { if (target == null && animator == null) { target = GetComponentInChildren<Animation>(); if (target == null) animator = GetComponentInChildren<Animator>(); } }
 	void OnClick() { if (trigger == Trigger.OnClick && enabled) Play(true); }
-	void OnDoubleClick() { if (trigger == Trigger.OnDoubleClick && enabled) Play(true); }
 	void OnPress(bool isPressed) { if (trigger == Trigger.OnPress && enabled) Play(isPressed); }
 
 	public void Play(bool forward)
@@ -197,9 +149,7 @@ public class UIPlayAnimation : MonoBehaviour
 		mPlaying = false;
 		if (target != null) target.Stop();
 		if (disableWhenFinished && target != null) target.gameObject.SetActive(false);
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = null;
 	}
 }
 
@@ -213,7 +163,6 @@ public abstract class UITweener : MonoBehaviour
 	public Style style = Style.Once;
 	public bool ignoreTimeScale = true;
 	public float delay, duration = 1f;
-	public int tweenGroup;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	public GameObject eventReceiver;
 	public string callWhenFinished;
@@ -228,10 +177,7 @@ public abstract class UITweener : MonoBehaviour
 			return mAmountPerDelta;
 		}
 	}
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-	public bool isForward { get { return amountPerDelta > 0f; } }
 
-	void Reset() { if (!mStarted) { SetStartToCurrentValue(); SetEndToCurrentValue(); } }
 	protected virtual void Start() { Update(); }
 
 	void Update()
@@ -276,33 +222,7 @@ public abstract class UITweener : MonoBehaviour
 		OnUpdate(val, isFinished);
 	}
 
-	public void Play(bool forward)
-	{
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!forward) mAmountPerDelta = -mAmountPerDelta;
-		enabled = true;
-		Update();
-	}
-	public void PlayForward() { Play(true); }
-	public void PlayReverse() { Play(false); }
-	public void Toggle() { if (mFactor > 0f) mAmountPerDelta = -amountPerDelta; else mAmountPerDelta = Mathf.Abs(amountPerDelta); enabled = true; }
-	public void ResetToBeginning() { mStarted = false; mFactor = amountPerDelta < 0f ? 1f : 0f; Sample(mFactor, false); }
-
 	protected abstract void OnUpdate(float factor, bool isFinished);
-	public virtual void SetStartToCurrentValue() { }
-	public virtual void SetEndToCurrentValue() { }
-
-	public static T Begin<T>(GameObject go, float duration) where T : UITweener
-	{
-		T comp = go.GetComponent<T>() ?? go.AddComponent<T>();
-		comp.mStarted = false;
-		comp.duration = duration;
-		comp.mFactor = 0f;
-		comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
-		comp.style = Style.Once;
-		comp.enabled = true;
-		return comp;
-	}
 }
 
 public class TweenScale : UITweener
@@ -315,22 +235,11 @@ public class TweenScale : UITweener
 		value = from * (1f - factor) + to * factor;
 		if (updateTable) { UITable t = NGUITools.FindInParents<UITable>(gameObject); if (t != null) t.repositionNow = true; }
 	}
-	public override void SetStartToCurrentValue() { from = value; }
-	public override void SetEndToCurrentValue() { to = value; }
-	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
-	{
-		TweenScale comp = Begin<TweenScale>(go, duration);
-		comp.from = comp.value;
-		comp.to = scale;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
-	}
 }
 
 /// <summary>Reveals the label's text charsPerSecond characters a second, then executes onFinished.</summary>
 public class TypewriterEffect : MonoBehaviour
 {
-	public static TypewriterEffect current;
 	public int charsPerSecond = 20;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	UILabel mLabel;
@@ -360,9 +269,7 @@ public class TypewriterEffect : MonoBehaviour
 		if (!mActive) return;
 		mActive = false;
 		if (!mReset) { mCurrentOffset = mFullText.Length; mLabel.text = mFullText; }
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = null;
 	}
 
 	void Update()
@@ -387,9 +294,7 @@ public class TypewriterEffect : MonoBehaviour
 		{
 			mLabel.text = mFullText;
 			mActive = false;
-			current = this;
 			EventDelegate.Execute(onFinished);
-			current = null;
 		}
 	}
 }

@@ -5,28 +5,15 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-[Serializable]
-public class InvStat
-{
-	public enum Identifier { Strength, Constitution, Agility, Intelligence, Damage, Crit, Armor, Health, Mana, Other }
-	public enum Modifier { Added, Percent }
-	public Identifier id;
-	public Modifier modifier;
-	public int amount;
-}
-
-/// <summary>An item kind in a database: id16 within its database, name, the slot it is worn in, level range and stats.</summary>
+/// <summary>An item kind in a database: id16 within its database, name, the slot it is worn in and level range.</summary>
 [Serializable]
 public class InvBaseItem
 {
 	public enum Slot { None, Weapon, Shield, Body, Shoulder, Bracers, Boots, Trinket, _LastDoNotUse }
 	public int id16;
-	public string name, description;
+	public string name;
 	public Slot slot = Slot.None;
 	public int minItemLevel = 1, maxItemLevel = 50;
-	public List<InvStat> stats = new List<InvStat>();
-	public GameObject attachment;
-	public Color color = Color.white;
 	public UIAtlas iconAtlas;
 	public string iconName = "";
 }
@@ -41,22 +28,11 @@ public class InvGameItem
 	public int itemLevel = 1;
 	InvBaseItem mBaseItem;
 
-	public InvGameItem(int id) { mBaseItemID = id; }
 	public InvGameItem(int id, InvBaseItem bi) { mBaseItemID = id; mBaseItem = bi; }
 
 	public int baseItemID { get { return mBaseItemID; } }
 	public InvBaseItem baseItem { get { if (mBaseItem == null) mBaseItem = InvDatabase.FindByID(mBaseItemID); return mBaseItem; } }
 	public string name { get { return baseItem == null ? null : quality + " " + baseItem.name; } }
-
-	public float statMultiplier
-	{
-		get
-		{
-			float[] m = { 0f, -1f, 0.25f, 0.9f, 1f, 1.1f, 1.25f, 1.5f, 1.75f, 2f, 2.5f, 3f, 0f };
-			float linear = itemLevel / 50f;
-			return m[(int)quality] * Mathf.Lerp(linear, linear * linear, 0.5f);
-		}
-	}
 
 	public Color color
 	{
@@ -80,23 +56,6 @@ public class InvGameItem
 			return Color.white;
 		}
 	}
-
-	/// <summary>The base item's stats scaled by quality and level, same kinds summed.</summary>
-	public List<InvStat> CalculateStats()
-	{
-		List<InvStat> stats = new List<InvStat>();
-		if (baseItem == null) return stats;
-		float mult = statMultiplier;
-		foreach (InvStat bs in baseItem.stats)
-		{
-			int amount = Mathf.RoundToInt(mult * bs.amount);
-			if (amount == 0) continue;
-			InvStat s = stats.Find(x => x.id == bs.id && x.modifier == bs.modifier);
-			if (s != null) s.amount += amount;
-			else stats.Add(new InvStat { id = bs.id, modifier = bs.modifier, amount = amount });
-		}
-		return stats;
-	}
 }
 
 /// <summary>A database of base items in the scene; the active ones are listed and searched by id.</summary>
@@ -104,7 +63,6 @@ public class InvDatabase : MonoBehaviour
 {
 	public int databaseID;
 	public List<InvBaseItem> items = new List<InvBaseItem>();
-	public UIAtlas iconAtlas;
 
 	public static InvDatabase[] list { get { return FindObjectsOfType<InvDatabase>(); } }
 
@@ -116,23 +74,12 @@ public class InvDatabase : MonoBehaviour
 		foreach (InvDatabase db in list) if (db.databaseID == id32 >> 16) return db.GetItem(id32 & 0xFFFF);
 		return null;
 	}
-	public static InvBaseItem FindByName(string exact)
-	{
-		foreach (InvDatabase db in list) foreach (InvBaseItem i in db.items) if (i.name == exact) return i;
-		return null;
-	}
-	public static int FindItemID(InvBaseItem item)
-	{
-		foreach (InvDatabase db in list) if (db.items.Contains(item)) return (db.databaseID << 16) | item.id16;
-		return -1;
-	}
 }
 
 /// <summary>What a character wears: one item per slot.</summary>
 public class InvEquipment : MonoBehaviour
 {
 	InvGameItem[] mItems;
-	public InvGameItem[] equippedItems { get { return mItems; } }
 
 	/// <summary>Puts the item in the slot and returns what was there; an item made for another slot is returned unequipped.</summary>
 	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
@@ -158,10 +105,6 @@ public class InvEquipment : MonoBehaviour
 		Debug.LogWarning("Can't resolve the item ID of " + item.baseItemID);
 		return item;
 	}
-	public InvGameItem Unequip(InvGameItem item) { return item != null && item.baseItem != null ? Replace(item.baseItem.slot, null) : item; }
-	public InvGameItem Unequip(InvBaseItem.Slot slot) { return Replace(slot, null); }
-	public bool HasEquipped(InvGameItem item) { return item != null && mItems != null && Array.IndexOf(mItems, item) >= 0; }
-	public bool HasEquipped(InvBaseItem.Slot slot) { return GetItem(slot) != null; }
 	public InvGameItem GetItem(InvBaseItem.Slot slot)
 	{
 		int index = (int)slot - 1;
@@ -186,16 +129,11 @@ public abstract class UIItemSlot : MonoBehaviour
 	protected abstract InvGameItem observedItem { get; }
 	protected abstract InvGameItem Replace(InvGameItem item);
 
-	/// <summary>The item being carried between slots, if any.</summary>
-	public static InvGameItem draggedItem { get { return mDraggedItem; } }
-
 	void OnClick()
 	{
 		if (mDraggedItem != null) OnDrop(null);
 		else if (mItem != null) { mDraggedItem = Replace(null); if (mDraggedItem != null) NGUITools.PlaySound(grabSound); }
 	}
-
-	void OnDrag(Vector2 delta) { if (mDraggedItem == null && mItem != null) { mDraggedItem = Replace(null); NGUITools.PlaySound(grabSound); } }
 
 	void OnDrop(GameObject go)
 	{

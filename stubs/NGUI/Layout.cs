@@ -15,14 +15,12 @@ public class UIGrid : MonoBehaviour
 	public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
 	public int maxPerLine;
 	public float cellWidth = 200f, cellHeight = 200f;
-	public bool hideInactive = true, animateSmoothly, keepWithinPanel;
+	public bool hideInactive = true;
 	/// <summary>Old NGUI's switch for sorting by name.</summary>
 	public bool sorted;
 	public OnReposition onReposition;
 	public Comparison<Transform> onCustomSort;
 	bool mReposition;
-
-	public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
 
 	void Start() { Reposition(); enabled = false; }
 	void Update() { if (mReposition) Reposition(); enabled = false; }
@@ -87,7 +85,7 @@ public class UITable : MonoBehaviour
 	public int columns;
 	public Direction direction = Direction.Down;
 	public Sorting sorting = Sorting.None;
-	public bool hideInactive = true, keepWithinPanel;
+	public bool hideInactive = true;
 	public Vector2 padding = Vector2.zero;
 	public OnReposition onReposition;
 	public Comparison<Transform> onCustomSort;
@@ -225,8 +223,6 @@ public class UICenterOnChild : MonoBehaviour
 		}
 		CenterOn(closest, panel, center);
 	}
-
-	public void CenterOn(Transform target) { UIPanel p = NGUITools.FindInParents<UIPanel>(gameObject); if (p != null) { Vector4 c = p.finalClipRegion; CenterOn(target, p, p.transform.TransformPoint(new Vector3(c.x, c.y, 0f))); } }
 
 	void CenterOn(Transform target, UIPanel panel, Vector3 center)
 	{

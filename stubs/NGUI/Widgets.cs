@@ -19,7 +19,6 @@ public class UIWidget : MonoBehaviour
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 	public int width { get { return mWidth; } set { mWidth = Math.Max(value, minWidth); } }
 	public int height { get { return mHeight; } set { mHeight = Math.Max(value, minHeight); } }
-	public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
 	public void SetDimensions(int w, int h) { width = w; height = h; }
 	/// <summary>Without art there is no pixel size to snap to; the position is rounded as NGUI does.</summary>
 	public virtual void MakePixelPerfect() { Vector3 p = transform.localPosition; transform.localPosition = new Vector3(Mathf.Round(p.x), Mathf.Round(p.y), p.z); }
@@ -41,7 +40,6 @@ public class UIWidget : MonoBehaviour
 			transform.localPosition = new Vector3(Mathf.Round(pos.x), Mathf.Round(pos.y), z);
 		}
 	}
-	public Pivot rawPivot { get { return mPivot; } set { mPivot = value; } }
 	public Vector2 pivotOffset { get { return NGUIMath.GetPivotOffset(mPivot); } }
 
 	/// <summary>Bottom-left, top-left, top-right, bottom-right in the widget's own space.</summary>
@@ -55,46 +53,30 @@ public class UIWidget : MonoBehaviour
 		}
 	}
 	public Vector3[] worldCorners { get { Vector3[] c = localCorners; for (int i = 0; i < 4; i++) c[i] = transform.TransformPoint(c[i]); return c; } }
-
-	/// <summary>Sets the bottom-left corner (in the parent's space) and the size.</summary>
-	public void SetRect(float x, float y, float w, float h)
-	{
-		Vector2 o = pivotOffset;
-		width = Mathf.RoundToInt(w); height = Mathf.RoundToInt(h);
-		transform.localPosition = new Vector3((float)Math.Floor(x + o.x * w + 0.5f), (float)Math.Floor(y + o.y * h + 0.5f), transform.localPosition.z);
-	}
 }
 
-/// <summary>NGUI's sprite atlas: art is not here, so it only names the sprites it was told about.</summary>
+/// <summary>NGUI's sprite atlas: art is not here.</summary>
 public class UIAtlas : MonoBehaviour
 {
-	public List<string> spriteNames = new List<string>();
 }
 
 public class UISprite : UIWidget
 {
 	public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-	public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] string mSpriteName = "";
 	[SerializeField] float mFillAmount = 1f;
 	public Type type = Type.Simple;
-	public FillDirection fillDirection = FillDirection.Radial360;
-	public bool invert;
 
 	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 	public string spriteName { get { return mSpriteName; } set { mSpriteName = value ?? ""; } }
 	public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
-	public bool isValid { get { return !string.IsNullOrEmpty(mSpriteName); } }
 }
 
 public class UITexture : UIWidget
 {
 	[SerializeField] Texture mTexture;
 	public Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
-	public Material material;
-	public Shader shader;
-	public Rect uvRect = new Rect(0, 0, 1, 1);
 }
 
 public static partial class NGUIText
@@ -114,7 +96,6 @@ public class UILabel : UIWidget
 	public Effect effectStyle = Effect.None;
 	public Color effectColor = Color.black;
 	public Vector2 effectDistance = Vector2.one;
-	public int maxLineCount;
 	public bool supportEncoding = true;
 
 	public string text { get { return mText; } set { mText = value ?? ""; Fit(); } }
@@ -145,7 +126,6 @@ public class UIPanel : MonoBehaviour
 	[SerializeField] Vector2 mClipOffset;
 	public Clipping clipping = Clipping.None;
 	public Vector2 clipSoftness = Vector2.zero;
-	public int depth, sortingOrder;
 
 	public float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
 	/// <summary>Centre x, y and size z, w of the panel's area, in its own space.</summary>
@@ -163,8 +143,7 @@ public class UIInput : MonoBehaviour
 	public UILabel label;
 	public string defaultText = "";
 	public int characterLimit;
-	public List<EventDelegate> onSubmit = new List<EventDelegate>(), onChange = new List<EventDelegate>();
-	public static UIInput current;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 	[SerializeField] string mValue = "";
 
 	void Awake() { if (label == null) label = GetComponentInChildren<UILabel>(); }
@@ -181,19 +160,16 @@ public class UIInput : MonoBehaviour
 			mValue = value;
 			if (label == null) label = GetComponentInChildren<UILabel>();
 			if (label != null) label.text = mValue.Length == 0 ? defaultText : mValue;
-			current = this; EventDelegate.Execute(onChange); current = null;
+			EventDelegate.Execute(onChange);
 		}
 	}
-	public string text { get { return value; } set { this.value = value; } }
-	public void Submit() { current = this; EventDelegate.Execute(onSubmit); current = null; }
 }
 
 public class UIProgressBar : MonoBehaviour
 {
-	public static UIProgressBar current;
 	[SerializeField] protected float mValue = 1f;
 	public int numberOfSteps;
-	public UIWidget foregroundWidget, backgroundWidget;
+	public UIWidget foregroundWidget;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	/// <summary>0..1, snapped to the steps when there are any; a filled foreground sprite shows it.</summary>
@@ -207,20 +183,17 @@ public class UIProgressBar : MonoBehaviour
 			mValue = v;
 			UISprite fg = foregroundWidget as UISprite;
 			if (fg != null && fg.type == UISprite.Type.Filled) fg.fillAmount = this.value;
-			current = this; EventDelegate.Execute(onChange); current = null;
+			EventDelegate.Execute(onChange);
 		}
 	}
 }
 
 public class UISlider : UIProgressBar
 {
-	public float sliderValue { get { return value; } set { this.value = value; } }
 }
 
 public class UIScrollBar : UISlider
 {
-	[SerializeField] float mSize = 1f;
-	public float barSize { get { return mSize; } set { mSize = Mathf.Clamp01(value); } }
 }
 
 public static partial class NGUIText
@@ -255,9 +228,6 @@ public static class NGUITools
 {
 	/// <summary>Inclusive of both ends, as NGUI's.</summary>
 	public static int RandomRange(int min, int max) { return min == max ? min : UnityEngine.Random.Range(min, max + 1); }
-	public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
-	public static bool GetActive(Behaviour b) { return b != null && b.enabled && b.gameObject.activeInHierarchy; }
-	public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
 		GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
@@ -282,7 +252,6 @@ public static class NGUITools
 		GameObject host = l != null ? l.gameObject : Camera.main != null ? Camera.main.gameObject : null;
 		if (host == null) { host = new GameObject("_NGUI Sound"); host.AddComponent<AudioListener>(); }
 		AudioSource s = host.GetComponent<AudioSource>() ?? host.AddComponent<AudioSource>();
-		s.pitch = pitch;
 		s.PlayOneShot(clip, volume);
 		return s;
 	}
@@ -296,7 +265,6 @@ public static class NGUIMath
 		public Vector3 min, max;
 		public bool any;
 		public Vector3 size { get { return max - min; } }
-		public Vector3 center { get { return (min + max) * 0.5f; } }
 		public void Encapsulate(Vector3 p)
 		{
 			if (!any) { min = max = p; any = true; return; }

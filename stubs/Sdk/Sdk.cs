@@ -19,20 +19,15 @@ public class CmBillingAndroid
 	public static string result = "2";
 	/// <summary>Host's part: whether the phone's music setting is on.</summary>
 	public static bool musicEnabled = true;
-	/// <summary>Every billing index asked for, in order.</summary>
-	public static readonly List<string> requests = new List<string>();
-	public bool initialized { get; private set; }
-	public bool exitDialogShown { get; private set; }
 
-	public void InitializeApp() { initialized = true; Debug.Log("[billing] InitializeApp"); }
+	public void InitializeApp() { Debug.Log("[billing] InitializeApp"); }
 	public bool IsMusicEnabled() { return musicEnabled; }
 	public void ShowMoreGames() { Debug.Log("[billing] ShowMoreGames"); }
 	/// <summary>The SDK's exit dialog; the stand-in's player confirms it, so the application quits.</summary>
-	public void ExitWithUI() { exitDialogShown = true; Debug.Log("[billing] ExitWithUI"); Application.Quit(); }
+	public void ExitWithUI() { Debug.Log("[billing] ExitWithUI"); Application.Quit(); }
 
 	public void DoBilling(bool useSms, bool isRepeated, string billingIndex, string cpParam, string gameObjectName, string callbackMethod)
 	{
-		requests.Add(billingIndex);
 		string answer = billingIndex + "|" + result;
 		Debug.Log("[billing] DoBilling " + billingIndex + " -> " + answer);
 		GameObject go = GameObject.Find(gameObjectName);
@@ -40,20 +35,16 @@ public class CmBillingAndroid
 	}
 }
 
-/// <summary>Baidu mobile statistics: events are written to the log and kept.</summary>
+/// <summary>Baidu mobile statistics: events are written to the log.</summary>
 public static class BaiDuStat
 {
-	public static readonly List<string> events = new List<string>();
-	public static void BaiDuEvent(string eventId) { events.Add(eventId); Debug.Log("[baidu] event " + eventId); }
+	public static void BaiDuEvent(string eventId) { Debug.Log("[baidu] event " + eventId); }
 }
 
 namespace UMeng
 {
-	/// <summary>UMeng game analytics: events are written to the log and kept.</summary>
+	/// <summary>UMeng game analytics: the game only names the namespace.</summary>
 	public static class GA
 	{
-		public static readonly List<string> events = new List<string>();
-		public static void StartWithAppKeyAndChannelId(string appKey, string channelId) { Debug.Log("[umeng] start " + appKey + " " + channelId); }
-		public static void Event(string eventId) { events.Add(eventId); Debug.Log("[umeng] event " + eventId); }
 	}
 }

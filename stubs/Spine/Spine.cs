@@ -21,9 +21,6 @@ namespace Spine
 	{
 		public string Name { get; private set; }
 		public int Int;
-		public float Float;
-		public string String;
-		public Event(string name) { Name = name; }
 		public override string ToString() { return Name; }
 	}
 
@@ -37,16 +34,8 @@ namespace Spine
 	public class Skeleton
 	{
 		public Skin Skin { get; private set; }
-		public float X, Y, R = 1, G = 1, B = 1, A = 1;
-		public bool FlipX, FlipY;
-		public bool setupPose = true;
 		/// <summary>Sets the skin by name (null for none); the skins are not known here, so any name is taken.</summary>
 		public void SetSkin(string skinName) { Skin = skinName == null ? null : new Skin(skinName); }
-		public void SetSkin(Skin skin) { Skin = skin; }
-		public void SetToSetupPose() { SetBonesToSetupPose(); SetSlotsToSetupPose(); }
-		public void SetBonesToSetupPose() { setupPose = true; }
-		public void SetSlotsToSetupPose() { setupPose = true; }
-		public void UpdateWorldTransform() { }
 	}
 
 	public class TrackEntry
@@ -57,16 +46,12 @@ namespace Spine
 		public bool Loop { get; set; }
 		public float Delay { get; set; }
 		public float Time { get; set; }
-		public float LastTime { get { return lastTime; } }
 		public float EndTime { get; set; }
 		public float TimeScale { get; set; } = 1f;
-		public TrackEntry Next { get { return next; } }
 		public event AnimationState.StartEndDelegate Start, End;
-		public event AnimationState.EventDelegate Event;
 		public event AnimationState.CompleteDelegate Complete;
 		internal void OnStart(AnimationState s, int i) { if (Start != null) Start(s, i); }
 		internal void OnEnd(AnimationState s, int i) { if (End != null) End(s, i); }
-		internal void OnEvent(AnimationState s, int i, Event e) { if (Event != null) Event(s, i, e); }
 		internal void OnComplete(AnimationState s, int i, int count) { if (Complete != null) Complete(s, i, count); }
 		public override string ToString() { return Animation == null ? "<none>" : Animation.Name; }
 	}
@@ -133,7 +118,6 @@ namespace Spine
 			return entry;
 		}
 
-		public void ClearTracks() { for (int i = 0; i < tracks.Count; i++) ClearTrack(i); tracks.Clear(); }
 		public void ClearTrack(int trackIndex)
 		{
 			if (trackIndex >= tracks.Count) return;
@@ -195,18 +179,6 @@ public class SkeletonAnimation : MonoBehaviour
 
 	public Spine.Skeleton skeleton { get { if (mSkeleton == null) Initialize(); return mSkeleton; } }
 	public Spine.AnimationState state { get { if (mState == null) Initialize(); return mState; } }
-
-	/// <summary>The animation on track 0: setting it plays it (with `loop`), null or empty clears the track.</summary>
-	public string AnimationName
-	{
-		get { Spine.TrackEntry e = state.GetCurrent(0); return e == null ? null : e.Animation.Name; }
-		set
-		{
-			if (value == AnimationName) return;
-			_animationName = value;
-			if (string.IsNullOrEmpty(value)) state.ClearTrack(0); else state.SetAnimation(0, value, loop);
-		}
-	}
 
 	void Initialize()
 	{

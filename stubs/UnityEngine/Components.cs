@@ -9,10 +9,7 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
-		public bool orthographic = true;
-		public Color backgroundColor;
-		public int cullingMask = -1;
+		public float orthographicSize = 1f;
 		public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
 		float Unit { get { return orthographicSize * 2f / Screen.height; } }
 		public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -32,7 +29,6 @@ namespace UnityEngine
 	{
 		bool on = true;
 		public bool enabled { get { return on; } set { on = value; } }
-		public bool isTrigger;
 		internal virtual bool Hit(Ray r, out float distance) { distance = 0; return false; }
 	}
 
@@ -59,8 +55,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 	}
 
@@ -74,7 +68,7 @@ namespace UnityEngine
 			{
 				Collider c = (Collider)o;
 				float d;
-				if (c.enabled && c.Hit(ray, out d) && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d });
+				if (c.enabled && c.Hit(ray, out d) && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d });
 			}
 			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hits.ToArray();
@@ -91,74 +85,45 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
-		public Material material = new Material(), sharedMaterial;
-		public int sortingOrder;
 	}
-	public class MeshRenderer : Renderer { }
-	public class TrailRenderer : Renderer { public float time, startWidth = 1f, endWidth = 1f; }
+	public class TrailRenderer : Renderer { public float startWidth = 1f, endWidth = 1f; }
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
 		public bool loop;
 		public float startSize = 1f, startSpeed = 5f, startRotation;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Clear() { }
+		public void Play() { }
 	}
 
-	public class AudioClip : Object { public float length; }
-	public class AudioListener : Behaviour { public static float volume = 1f; }
+	public class AudioClip : Object { }
+	public class AudioListener : Behaviour { }
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, mute, playOnAwake = true;
-		public float volume = 1f, pitch = 1f;
+		public bool loop;
+		public float volume = 1f;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { }
 		public void PlayOneShot(AudioClip c, float v) { }
 	}
 
-	public enum WrapMode { Once, Loop, PingPong, Default, ClampForever }
-	public class AnimationState { public string name; public float speed = 1f, time, length; public WrapMode wrapMode; }
+	public class AnimationState { public float speed = 1f, time; }
 	public class AnimationClip : Object { public float length; }
-	/// <summary>Legacy animation: keeps which clip plays; no clip data exists here.</summary>
+	/// <summary>Legacy animation: no clip data exists here.</summary>
 	public class Animation : Behaviour, IEnumerable
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
-		string playing;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationState this[string name] { get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name }; return s; } }
-		public bool Play() { playing = clip == null ? "" : clip.name; return true; }
-		public bool Play(string name) { playing = name; return true; }
-		public void CrossFade(string name) { playing = name; }
-		public void Stop() { playing = null; }
-		public bool IsPlaying(string name) { return playing == name; }
-		public bool isPlaying { get { return playing != null; } }
+		public AnimationState this[string name] { get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState(); return s; } }
+		public bool Play() { return true; }
+		public bool Play(string name) { return true; }
+		public void Stop() { }
 		public IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 	}
 
-	public class RuntimeAnimatorController : Object { }
-	/// <summary>Mecanim animator: keeps the parameters and the state asked for; no state machine exists here.</summary>
+	/// <summary>Mecanim animator: no state machine exists here.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public RuntimeAnimatorController runtimeAnimatorController;
-		public float speed = 1f;
-		public string state;
-		public void SetBool(string n, bool v) { parameters[n] = v; }
-		public bool GetBool(string n) { object v; return parameters.TryGetValue(n, out v) && (bool)v; }
-		public void SetInteger(string n, int v) { parameters[n] = v; }
-		public int GetInteger(string n) { object v; return parameters.TryGetValue(n, out v) ? (int)v : 0; }
-		public void SetFloat(string n, float v) { parameters[n] = v; }
-		public void SetTrigger(string n) { parameters[n] = true; }
-		public void Play(string s) { state = s; }
-		public void Play(string s, int layer) { state = s; }
+		public void Play(string s) { }
 	}
 }

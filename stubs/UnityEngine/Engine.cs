@@ -13,7 +13,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		class Timer { public MonoBehaviour owner; public string method; public float due, rate; }
-		internal class Routine { public MonoBehaviour owner; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public Coroutine handle; public IEnumerator first; }
+		internal class Routine { public MonoBehaviour owner; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public Coroutine handle; }
 
 		static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Timer> timers = new List<Timer>();
@@ -183,13 +183,6 @@ namespace UnityEngine
 			return r;
 		}
 
-		internal static object CallMethod(MonoBehaviour b, string name, object arg, bool withArg)
-		{
-			MethodInfo m = Method(b.GetType(), name, withArg) ?? Method(b.GetType(), name, false);
-			try { return m.Invoke(b, m.GetParameters().Length == 1 ? new[] { arg } : null); }
-			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
-		}
-
 		internal static void Send(GameObject g, string name, object arg, bool withArg, bool require)
 		{
 			if (g == null) return;
@@ -213,7 +206,6 @@ namespace UnityEngine
 
 		internal static void AddTimer(MonoBehaviour b, string method, float time, float rate) { timers.Add(new Timer { owner = b, method = method, due = Time.time + time, rate = rate }); }
 		internal static void CancelTimers(MonoBehaviour b, string method) { timers.RemoveAll(t => t.owner == (object)b && (method == null || t.method == method)); }
-		internal static bool HasTimer(MonoBehaviour b, string method) { return timers.Exists(t => t.owner == (object)b && (method == null || t.method == method)); }
 
 		static void RunTimers()
 		{
@@ -231,18 +223,12 @@ namespace UnityEngine
 		internal static Coroutine StartRoutine(MonoBehaviour b, IEnumerator e)
 		{
 			if (e == null) return null;
-			Routine r = new Routine { owner = b, handle = new Coroutine(), first = e };
+			Routine r = new Routine { owner = b, handle = new Coroutine() };
 			r.stack.Push(e);
 			routines.Add(r);
 			Advance(r);
 			return r.handle;
 		}
-		internal static void StopRoutines(MonoBehaviour b, string method)
-		{
-			foreach (Routine r in routines.ToArray())
-				if (r.owner == (object)b && (method == null || r.first.GetType().Name.Contains("<" + method + ">"))) { routines.Remove(r); r.handle.done = true; }
-		}
-		internal static void StopRoutine(IEnumerator e) { foreach (Routine r in routines.ToArray()) if (r.first == e) { routines.Remove(r); r.handle.done = true; } }
 
 		static bool Waiting(object w)
 		{
@@ -329,7 +315,7 @@ namespace UnityEngine
 		/// <summary>Host's part: loads a scene now: the scene's objects go and the registered builder runs.</summary>
 		public static void LoadNow(string name)
 		{
-			foreach (GameObject g in scene.ToArray()) if (!g.destroyed && g.transform.parent == null && !g.keep) Kill(g);
+			foreach (GameObject g in scene.ToArray()) if (!g.destroyed && g.transform.parent == null) Kill(g);
 			KeyValuePair<int, Action> b;
 			bool known = builders.TryGetValue(name, out b);
 			Application.loadedLevelName = name;

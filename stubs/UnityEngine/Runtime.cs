@@ -21,12 +21,9 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static string dataPath { get { return Directory.GetCurrentDirectory(); } }
-		public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
-		public static bool isQuitting;
-		public static int targetFrameRate;
 		public static void LoadLevel(string name) { Engine.RequestLevel(name, null); }
 		public static AsyncOperation LoadLevelAsync(string name) { AsyncOperation op = new AsyncOperation(); Engine.RequestLevel(name, op); return op; }
-		public static void Quit() { isQuitting = true; Debug.Log("[engine] Application.Quit"); }
+		public static void Quit() { Debug.Log("[engine] Application.Quit"); }
 	}
 
 	public static class Time
@@ -58,49 +55,30 @@ namespace UnityEngine
 		UpArrow, DownArrow, LeftArrow, RightArrow, Mouse0, Mouse1
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public struct Touch { public int fingerId; public Vector2 position, deltaPosition; public TouchPhase phase; public int tapCount; }
-
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-		static readonly bool[] buttons = new bool[3], buttonsDown = new bool[3], buttonsUp = new bool[3];
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
+		static readonly bool[] buttonsDown = new bool[3], buttonsUp = new bool[3];
 		/// <summary>Set by the host: the pointer in screen pixels.</summary>
 		public static Vector3 mousePosition;
-		/// <summary>Set by the host: the touches of this frame.</summary>
-		public static Touch[] touches = new Touch[0];
-		public static int touchCount { get { return touches.Length; } }
-		public static Touch GetTouch(int i) { return touches[i]; }
-		public static bool multiTouchEnabled;
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKeyDown(string k) { return GetKeyDown(Key(k)); }
-		public static bool GetKey(string k) { return GetKey(Key(k)); }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 		public static bool GetMouseButtonDown(int b) { return buttonsDown[b]; }
 		public static bool GetMouseButtonUp(int b) { return buttonsUp[b]; }
-		public static bool GetMouseButton(int b) { return buttons[b]; }
 		static KeyCode Key(string k) { return (KeyCode)Enum.Parse(typeof(KeyCode), k, true); }
 
 		/// <summary>Host's part: the key goes down for the next frame and up in the one after.</summary>
 		public static void PressKey(KeyCode k) { down.Add(k); held.Add(k); }
 		/// <summary>Host's part: the mouse button goes down (or up) at a screen point for the next frame.</summary>
-		public static void SetMouse(Vector3 position, int button, bool pressed)
-		{
-			mousePosition = position;
-			if (pressed && !buttons[button]) buttonsDown[button] = true;
-			if (!pressed && buttons[button]) buttonsUp[button] = true;
-			buttons[button] = pressed;
-		}
+		public static void SetMouse(Vector3 position, int button, bool pressed) { mousePosition = position; (pressed ? buttonsDown : buttonsUp)[button] = true; }
 		internal static void EndFrame()
 		{
-			up.Clear();
-			foreach (KeyCode k in down) { held.Remove(k); up.Add(k); }
+			foreach (KeyCode k in down) { held.Remove(k); }
 			down.Clear();
 			for (int i = 0; i < 3; i++) { buttonsDown[i] = false; buttonsUp[i] = false; }
 		}
-		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); touches = new Touch[0]; for (int i = 0; i < 3; i++) buttons[i] = buttonsDown[i] = buttonsUp[i] = false; }
+		internal static void Reset() { held.Clear(); down.Clear(); for (int i = 0; i < 3; i++) buttonsDown[i] = buttonsUp[i] = false; }
 	}
 
 	public static class PlayerPrefs
@@ -148,26 +126,18 @@ namespace UnityEngine
 		static string Get(string key, char kind) { string v; return Data().TryGetValue(key, out v) && v.Length > 0 && v[0] == kind ? v.Substring(1) : null; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int def) { string v = Get(key, 'i'); return v == null ? def : int.Parse(v, CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float def) { string v = Get(key, 'f'); return v == null ? def : float.Parse(v, CultureInfo.InvariantCulture); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string def) { return Get(key, 's') ?? def; }
-		public static bool HasKey(string key) { return Data().ContainsKey(key); }
-		public static void DeleteKey(string key) { Data().Remove(key); Save(); }
 		public static void DeleteAll() { Data().Clear(); Save(); }
 	}
 
 	public class TextAsset : Object
 	{
 		public string text { get; private set; }
-		public byte[] bytes { get; private set; }
-		public TextAsset(string text, byte[] bytes) { this.text = text; this.bytes = bytes; }
+		public TextAsset(string text, byte[] bytes) { this.text = text; }
 	}
 
-	public class Texture : Object { public int width, height; }
-	public class Texture2D : Texture { }
-	public class Material : Object { public Color color = Color.white; public Texture mainTexture; }
-	public class Shader : Object { public static Shader Find(string name) { return new Shader { name = name }; } }
+	public class Texture : Object { }
 
 	public static class Resources
 	{
@@ -237,28 +207,24 @@ namespace UnityEngine
 
 	public class YieldInstruction { }
 	public class WaitForSeconds : YieldInstruction { internal float seconds, until; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public class WaitForEndOfFrame : YieldInstruction { }
 	public class Coroutine : YieldInstruction { internal bool done; }
 
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; private set; }
 		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation = true;
 		internal void Finish() { isDone = true; }
 	}
 
 	/// <summary>A real HTTP GET on a worker thread.</summary>
 	public class WWW : IDisposable
 	{
-		public string url { get; private set; }
 		public bool isDone { get; private set; }
 		public string error { get; private set; }
 		public byte[] bytes { get; private set; }
 		public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); } }
 		public WWW(string url)
 		{
-			this.url = url;
 			System.Threading.ThreadPool.QueueUserWorkItem(_ =>
 			{
 				try { using (WebClient c = new WebClient()) bytes = c.DownloadData(url); }
@@ -270,13 +236,11 @@ namespace UnityEngine
 	}
 
 	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
 
 	public static class Handheld
 	{
 		/// <summary>Plays nothing: a video is art; the call returns as the engine's does when the movie ends.</summary>
 		public static bool PlayFullScreenMovie(string path, Color bg, FullScreenMovieControlMode mode) { Debug.Log("[engine] movie " + path); return true; }
-		public static bool PlayFullScreenMovie(string path, Color bg, FullScreenMovieControlMode mode, FullScreenMovieScalingMode scaling) { return PlayFullScreenMovie(path, bg, mode); }
 	}
 
 	public static class GUI
@@ -284,7 +248,5 @@ namespace UnityEngine
 		/// <summary>True in the frame after the host clicked the button with this text (Engine.ClickGui).</summary>
 		public static bool Button(Rect r, string text) { return Engine.guiClicks.Contains(text); }
 		public static string TextArea(Rect r, string text, int maxLength) { return text; }
-		public static string TextArea(Rect r, string text) { return text; }
-		public static void Label(Rect r, string text) { }
 	}
 }
