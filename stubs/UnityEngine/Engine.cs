@@ -190,14 +190,10 @@ namespace UnityEngine
 			foreach (Component c in g.components.ToArray())
 			{
 				if (c.destroyed || !(c is MonoBehaviour)) continue;
-				MethodInfo m = Method(c.GetType(), name, withArg) ?? (withArg ? Method(c.GetType(), name, false) : null);
-				if (m == null && !withArg) m = Method(c.GetType(), name, true);
-				if (m == null) continue;
+				bool bare = Method(c.GetType(), name, false) != null;
+				if (!bare && Method(c.GetType(), name, true) == null) continue;
 				any = true;
-				object r = null;
-				try { r = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null); }
-				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-				if (r is IEnumerator) StartRoutine((MonoBehaviour)c, (IEnumerator)r);
+				Call(c, name, arg, withArg || !bare);
 			}
 			if (!any && require) Debug.LogError("SendMessage " + name + " has no receiver!");
 		}
