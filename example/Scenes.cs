@@ -1,16 +1,23 @@
-// The host's part of the start: the scenes the start runs through, holding just the objects that the
+// The host's part of the start: the scenes the scripts load, each holding just the objects that the
 // scripts look up (scenes are engine data the project does not have).
 using UnityEngine;
 
 public static class Scenes
 {
-	/// <summary>Registers the builders of the start's scenes with the engine stand-in.</summary>
+	/// <summary>Registers the builders of the game's scenes with the engine stand-in, with the build
+	/// index the scripts expect (GetDataInterface.RMoneyOrZuanShi switches on it).</summary>
 	public static void Register()
 	{
 		Engine.RegisterScene("load", Load, 0);
-		Engine.RegisterScene("KaiChangShiPin", () => new GameObject("PlayShiPin").AddComponent<PlayShiPin>(), 6);
-		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
 		Engine.RegisterScene("UI_ZhuJieMian", ZhuJieMian, 1);
+		Engine.RegisterScene("game", Game, 2);
+		Engine.RegisterScene("UI_ZhanqianZhunbei", ZhanqianZhunbei, 3);
+		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
+		Engine.RegisterScene("UI_ShangCheng", ShangCheng, 5);
+		Engine.RegisterScene("KaiChangShiPin", () => new GameObject("PlayShiPin").AddComponent<PlayShiPin>(), 6);
+		Engine.RegisterScene("UI_RenWuXInXi", RenWuXInXi, 7);
+		Engine.RegisterScene("UI_BangZhu", BangZhu, 8);
+		Engine.RegisterScene("UI_JieSuanJiemian", JieSuanJiemian, 9);
 	}
 
 	/// <summary>The "Camera" object that every scene's scripts reach the server through.</summary>
@@ -30,7 +37,62 @@ public static class Scenes
 		new GameObject("Load").AddComponent<global::Load>();
 	}
 
+	/// <summary>The main menu: its header and account panels, the level map and the events panel.</summary>
 	static void ZhuJieMian()
+	{
+		Camera();
+		Menu();
+		RankMap();
+		HuoDong();
+	}
+
+	/// <summary>The menu's header, account, nickname, avatar and dialog objects.</summary>
+	static void Menu()
+	{
+	}
+
+	/// <summary>The level map: background tiles, level buttons, bosses, chapter locks, opening story.</summary>
+	static void RankMap()
+	{
+	}
+
+	/// <summary>The events panel (GameAdjust/huoDong) and its tabs, the login and monthly-card rewards.</summary>
+	static void HuoDong()
+	{
+	}
+
+	/// <summary>The board of PlayManagement.gameRank with its skill bar and end panels.</summary>
+	static void Game()
+	{
+		Camera();
+	}
+
+	/// <summary>The pre-battle screen: goals, skill slots, bounties.</summary>
+	static void ZhanqianZhunbei()
+	{
+		Camera();
+	}
+
+	/// <summary>The shop.</summary>
+	static void ShangCheng()
+	{
+		Camera();
+	}
+
+	/// <summary>The profile with the strongholds.</summary>
+	static void RenWuXInXi()
+	{
+		Camera();
+	}
+
+	/// <summary>The help pages.</summary>
+	static void BangZhu()
+	{
+		Camera();
+	}
+
+	/// <summary>The result screen.</summary>
+	static void JieSuanJiemian()
 	{
 		Camera();
 	}

@@ -13,7 +13,7 @@ using System.Text;
 using System.Threading;
 using LitJson;
 
-public class Player
+public partial class Player
 {
 	public int id;
 	public string key, username, password, nickname = "", token;
@@ -22,7 +22,7 @@ public class Player
 	public Dictionary<int, int> items = new Dictionary<int, int>();
 }
 
-public class GameServer : IDisposable
+public partial class GameServer : IDisposable
 {
 	/// <summary>Items a new player is given: the 11 kinds of the daoju table, 3 of each.</summary>
 	public const int ItemKinds = 11;
@@ -164,5 +164,15 @@ public class GameServer : IDisposable
 		Handle(JsonRequestType.JsonRequest_Test6, (p, r) => new JsonResponse_Test6 { winner = new JuDianXinXi[0] });
 		Handle(JsonRequestType.JsonRequest_Test3, (p, r) => new JsonResponse_Test3 { jl = new tips2[0] });
 		Handle(JsonRequestType.JsonRequest_stageInformations, (p, r) => new JsonResponse_stageInformations { dj = Items(Need(p)), yk = p.monthly });
+		RegisterAccount(); RegisterMap(); RegisterBattle(); RegisterPlay(); RegisterShop(); RegisterActivities(); RegisterProfile();
 	}
+
+	// The answers of each area, in a file of their own beside this one.
+	partial void RegisterAccount();
+	partial void RegisterMap();
+	partial void RegisterBattle();
+	partial void RegisterPlay();
+	partial void RegisterShop();
+	partial void RegisterActivities();
+	partial void RegisterProfile();
 }
