@@ -1,5 +1,6 @@
 // The host's part of the start: the scenes the scripts load, each holding just the objects that the
 // scripts look up (scenes are engine data the project does not have).
+using System;
 using UnityEngine;
 
 public static class Scenes
@@ -59,6 +60,130 @@ public static class Scenes
 	/// <summary>The events panel (GameAdjust/huoDong) and its tabs, the login and monthly-card rewards.</summary>
 	static void HuoDong()
 	{
+		Transform adjust = GameObject.Find("GameAdjust").transform;
+		// The menu's own objects that these scripts also reach: made here only when Menu() has not made them.
+		Transform main = HdPath(adjust, "ZhuJieMian/Panel_Zhuejiemian_Use");
+		foreach (string s in new[] { "Touxiang_Use", "jinbidi_lable_Use", "zhuanshi_lable_Use", "caidan_button_use" })
+			if (HdPath(main, s).GetComponent<BoxCollider>() == null) main.FindChild(s).gameObject.AddComponent<BoxCollider>();
+		if (HdPath(main, "Touxiang_Use/Sprite").GetComponent<UISprite>() == null) main.FindChild("Touxiang_Use/Sprite").gameObject.AddComponent<UISprite>();
+		HdPath(main, "Touxiang_Use/touxiang"); HdPath(main, "jinbidi_lable_Use/jinbi"); HdPath(main, "zhuanshi_lable_Use/zhuanshi");
+		HdPath(main, "caidan_button_use/c5/denglu"); HdPath(main, "caidan_button_use/c5/zhuxiao"); HdPath(adjust, "DengLu/Panel_MingZi_New/QueDing");
+		if (UnityEngine.Object.FindObjectOfType(typeof(ButtonEvent_All)) == null) main.parent.gameObject.AddComponent<ButtonEvent_All>();
+		if (UnityEngine.Object.FindObjectOfType(typeof(MaterialDebug)) == null) main.parent.gameObject.AddComponent<MaterialDebug>();
+		if (UnityEngine.Object.FindObjectOfType(typeof(StartUmeng)) == null) new GameObject("StartUmeng", typeof(StartUmeng));
+		HdObj(main, "huodong", typeof(BoxCollider), typeof(HuoDong_Button));
+
+		// The monthly card's daily reward panel, opened by MaterialDebug when today's reward is due.
+		GameObject card = HdObj(main.parent, "Panel_Yuekajiangli_new", typeof(SetAnimation));
+		Yuekajiangli yk = HdObj(card.transform, "yuekajiangli", typeof(Yuekajiangli)).GetComponent<Yuekajiangli>();
+		yk.lable1 = HdObj(yk.transform, "yueka", typeof(UILabel)).GetComponent<UILabel>();
+		yk.lable2 = HdObj(yk.transform, "jinri", typeof(UILabel)).GetComponent<UILabel>();
+		HdObj(yk.transform, "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
+		card.SetActive(false);
+
+		GameObject huoDong = HdObj(adjust, "huoDong");
+		HdObj(huoDong.transform, "TuiChuHuoDong", typeof(BoxCollider), typeof(HuoDong_Button));
+		HdObj(huoDong.transform, "gengduoyouxi", typeof(BoxCollider), typeof(HuoDong_Button));
+		Transform bar = HdObj(huoDong.transform, "button", typeof(ButtonAll), typeof(huoDongOnClick)).transform;
+		string[] pages = { "FenXiang", "dazhuanpan", "HuoYueDu", "DengLuJiangLi", "QianDao", "CDKey", "ZhaoHuan" };
+		Type[] mains = { typeof(HD_FenXiang_Main), typeof(HD_DaZhuanPan_Main), typeof(HD_HuoYueDu_Main), typeof(Denglujiangli), typeof(HD_QianDao_Main), typeof(HD_CDKey_Main), typeof(HD_HaoYouHaoZhao_Main) };
+		Transform[] page = new Transform[7];
+		for (int i = 0; i < 7; i++)
+		{
+			GameObject tab = HdObj(bar, "Button" + (i + 1), typeof(BoxCollider), typeof(ButtonMove));
+			tab.transform.localPosition = new Vector3(0, 450 - 150 * i, 0);
+			HdObj(HdObj(tab.transform, "Background").transform, "xiala", typeof(UISprite)).GetComponent<UISprite>().spriteName = "caidan";
+			page[i] = HdObj(HdObj(tab.transform, "leirong", typeof(UIPanel)).transform, pages[i], mains[i]).transform;
+		}
+
+		// 1 share
+		HdObj(HdObj(page[0], "jinbi").transform, "Label", typeof(UILabel));
+		HdObj(HdObj(page[0], "zuanshi").transform, "Label", typeof(UILabel));
+		HdObj(page[0], "FenXiang", typeof(BoxCollider), typeof(HD_FenXiang_Button));
+		Transform claim = HdObj(page[0], "LingQuJiangLi", typeof(BoxCollider), typeof(HD_FenXiang_Button)).transform;
+		HdObj(claim, "di", typeof(UISprite)); HdObj(claim, "mb", typeof(UISprite)); HdObj(claim, "wz", typeof(UILabel));
+
+		// 2 prize wheel
+		HdObj(page[1], "zhuanPan", typeof(ZhuanPan));
+		HdObj(HdObj(page[1], "ZhuanPanKaiShi", typeof(BoxCollider)).transform, "Label", typeof(UILabel));
+		HdObj(page[1], "zpshuoming", typeof(UILabel));
+
+		// 3 activity points: the total, five chests and the task list
+		HdObj(page[2], "HuoYueDu", typeof(UILabel));
+		Transform chests = HdObj(page[2], "baoxiang").transform;
+		for (int i = 0; i < 5; i++)
+		{
+			Transform bx = HdObj(chests, "bx" + i, typeof(HD_HuoYueDu_BaoXiang)).transform;
+			HdObj(bx, "BaoXiang", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button)).GetComponent<UISprite>().spriteName = "baoxianghui" + (i + 1);
+			HdObj(bx, "HuoYueDu", typeof(UILabel));
+			HdObj(bx, "Button", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button));
+		}
+		HdObj(HdPath(page[2], "HuoYueNeiRong/LieBiao/Scroll View").gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(UIGrid));
+
+		// 4 seven-day login reward
+		Transform days = HdObj(page[3], "Jiangli_ALl_Use").transform;
+		for (int i = 1; i <= 7; i++)
+		{
+			Transform day = HdObj(days, i + "_day_Use", typeof(UISprite)).transform;
+			HdObj(day, "Sprite1", typeof(UISprite));
+			HdObj(day, "Sprite2", typeof(UISprite)).SetActive(false);
+			HdObj(day, "tx3.3");
+		}
+		HdObj(page[3], "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
+
+		// 5 thirty-day sign-in: coin cells, chest cells on days 5, 10, 20 and 28
+		Transform table = HdObj(page[4], "Table").transform;
+		for (int i = 1, chest = 1; i <= 30; i++)
+		{
+			bool isChest = i == 5 || i == 10 || i == 20 || i == 28;
+			GameObject cell = HdObj(table, i.ToString(), typeof(UISprite));
+			cell.GetComponent<UISprite>().spriteName = isChest ? "baoxiang" + chest++ : "jinbi11";
+			if (isChest) { cell.AddComponent<BoxCollider>(); cell.AddComponent<HD_QianDao_Button>(); }
+		}
+		HdObj(table, "jieZhiShiJian", typeof(UILabel));
+		HdObj(page[4], "tianshu", typeof(UILabel));
+		Transform sign = HdObj(page[4], "qiandao", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform;
+		HdObj(sign, "di", typeof(UISprite)); HdObj(sign, "mengban", typeof(UISprite)); HdObj(sign, "Label", typeof(UILabel));
+		HdObj(HdObj(page[4], "buqian", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform, "bj", typeof(UISprite));
+
+		// 6 gift code
+		HdObj(HdObj(page[5], "Input", typeof(UIInput)).transform, "Label", typeof(UILabel));
+		page[5].FindChild("Input").GetComponent<UIInput>().label = page[5].FindChild("Input/Label").GetComponent<UILabel>();
+		HdObj(page[5], "LingQu", typeof(BoxCollider), typeof(HD_CDKey_Button));
+
+		// 7 summon friends
+		HdObj(page[6], "UserId", typeof(UILabel));
+		HdObj(HdPath(page[6], "LieBiao/Scroll View").gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(HD_HaoYouHaoZhao_Grid));
+		foreach (string b in new[] { "HaoYouYingZhao", "HaoZhaoHaoYou", "GuiZhe" }) HdObj(page[6], b, typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		HdObj(page[6].FindChild("HaoYouYingZhao"), "Sprite", typeof(UISprite));
+		GameObject answer = HdObj(page[6], "ShuRuID");
+		HdObj(HdObj(answer.transform, "input", typeof(UIInput)).transform, "Label", typeof(UILabel));
+		HdObj(answer.transform, "tijiao", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		HdObj(answer.transform, "fanhui", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		answer.SetActive(false);
+		GameObject rules = HdObj(page[6], "HuoDongGuiZhePanel");
+		HdObj(rules.transform, "QueDing", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		rules.SetActive(false);
+		huoDong.SetActive(false);
+	}
+
+	/// <summary>A new object under parent, with its components.</summary>
+	static GameObject HdObj(Transform parent, string name, params Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		g.transform.parent = parent;
+		return g;
+	}
+
+	/// <summary>The object at path under root, making each part that is not there yet.</summary>
+	static Transform HdPath(Transform root, string path)
+	{
+		foreach (string part in path.Split('/'))
+		{
+			Transform t = root.FindChild(part);
+			root = t != null ? t : HdObj(root, part).transform;
+		}
+		return root;
 	}
 
 	/// <summary>The board of PlayManagement.gameRank with its skill bar and end panels.</summary>

@@ -131,6 +131,8 @@ namespace UnityEngine
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
+			// As the engine does, an object cannot become a child of itself or of its own children: the parent stays.
+			for (Transform t = p; t != null; t = t.parentT) if (t == this) { Debug.LogError("Cannot set the parent of " + go.name + " to itself or its child"); return; }
 			Vector3 pos = position, scl = lossyScale; Quaternion rot = rotation;
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = p;

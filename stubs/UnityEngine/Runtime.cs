@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -170,7 +171,8 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { AsyncOperation op = new AsyncOperation(); op.Finish(); return op; }
 	}
 
-	/// <summary>Reads the plain prefab form: one object a line, two spaces of indent a level, its name, then its components' simple names.</summary>
+	/// <summary>Reads the plain prefab form: one object a line, two spaces of indent a level, its name, then its components' simple names;
+	/// a word "member=value" sets that field or property of the component named before it (the value the prefab was saved with).</summary>
 	static class Prefab
 	{
 		internal static GameObject Parse(string[] lines)
@@ -186,14 +188,24 @@ namespace UnityEngine
 				if (depth > 0) g.transform.parent = stack[depth - 1].transform; else root = g;
 				if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
 				stack.Add(g);
+				Component last = null;
 				for (int i = 1; i < words.Length; i++)
 				{
+					string[] kv = words[i].Split(new[] { '=' }, 2);
+					if (kv.Length == 2) { Set(last, kv[0], kv[1]); continue; }
 					Type t = Engine.FindType(words[i]);
 					if (t == null) throw new InvalidOperationException("prefab component not found: " + words[i]);
-					g.AddComponent(t);
+					last = g.AddComponent(t);
 				}
 			}
 			return root;
+		}
+
+		static void Set(Component c, string member, string value)
+		{
+			PropertyInfo p = c.GetType().GetProperty(member);
+			if (p != null) p.SetValue(c, Convert.ChangeType(value, p.PropertyType), null);
+			else { FieldInfo f = c.GetType().GetField(member); f.SetValue(c, Convert.ChangeType(value, f.FieldType)); }
 		}
 	}
 
