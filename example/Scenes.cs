@@ -64,7 +64,54 @@ public static class Scenes
 	/// <summary>The board of PlayManagement.gameRank with its skill bar and end panels.</summary>
 	static void Game()
 	{
-		Camera();
+		GameObject ca = Camera();
+		// MapData reads the board before PlayManagement builds it; SquraeJN hands the effects to the tiles.
+		ca.AddComponent<MapData>();
+		ca.AddComponent<SquraeJN>();
+		Effects eff = ca.AddComponent<Effects>();
+		foreach (System.Reflection.FieldInfo f in typeof(Effects).GetFields())
+			if (f.FieldType == typeof(Object)) f.SetValue(eff, Resources.Load("Effects/" + f.Name));
+		new GameObject("CameraE", typeof(Camera), typeof(GameControl), typeof(InItMap), typeof(GetDataInterface));
+		GameObject ui = GameObject.Find("UI Root");
+		ui.transform.localScale = Vector3.one * (2f / Screen.height);
+		GameObject ga = GameObject.Find("GameAdjust");
+		GameChild(ga, "map");
+		GameChild(ga, "square");
+		GameChild(ga, "gameScore", typeof(UILabel));
+		GameObject buShu = GameChild(ga, "BuShu");
+		GameChild(buShu, "bushu", typeof(UILabel));
+		GameChild(buShu, "number", typeof(UILabel));
+		GameObject muBiao = GameChild(ga, "MuBiao");
+		GameChild(muBiao, "ban");
+		GameChild(muBiao, "MuBiaoNeiRong");
+		GameObject score = GameChild(GameChild(ga, "UI"), "Score");
+		GameChild(score, "ScoreBar", typeof(UIProgressBar));
+		for (int i = 1; i <= 3; i++) { GameChild(score, "xx" + i, typeof(UISprite)); GameChild(score, "xingxing" + i); }
+		score.AddComponent<YouXi>();
+		GameChild(ga, "zidanFaShe");
+		GameChild(ga, "CaiNiaoJNOBJ");
+		GameChild(ga, "shuaXin");
+		GameObject anim = GameChild(ga, "Animation", typeof(SpineChange));
+		GameChild(anim, "Man1");
+		GameChild(anim, "Man2");
+		anim.AddComponent<SetAnimator>();
+		GameObject bar = GameChild(ga, "JiNengChao");
+		for (int i = 1; i <= 5; i++) { GameObject jn = GameChild(bar, "JN" + i, typeof(BoxCollider)); GameChild(jn, "Sprite", typeof(UISprite)); GameChild(jn, "Label", typeof(UILabel)); }
+		GameObject jieSu = GameChild(ga, "JIESU");
+		GameObject fabu = GameChild(GameChild(GameChild(jieSu, "Panel_ShiBai_New"), "shibai"), "fabuxuanshang_button_Use");
+		GameChild(fabu, "fabuxuanshang");
+		GameChild(fabu, "cexiaoxuanshang");
+		jieSu.AddComponent<YouXIJieSuan>();
+		jieSu.SetActive(false);
+		ca.AddComponent<PlayManagement>();
+	}
+
+	/// <summary>An object of the game scene under its parent, with the given components.</summary>
+	static GameObject GameChild(GameObject parent, string name, params System.Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		g.transform.parent = parent.transform;
+		return g;
 	}
 
 	/// <summary>The pre-battle screen: goals, skill slots, bounties.</summary>
