@@ -86,11 +86,13 @@ public static class Scenes
 		GameChild(muBiao, "MuBiaoNeiRong");
 		GameObject score = GameChild(GameChild(ga, "UI"), "Score");
 		GameChild(score, "ScoreBar", typeof(UIProgressBar));
+		GameChild(score, "TargetBar");
 		for (int i = 1; i <= 3; i++) { GameChild(score, "xx" + i, typeof(UISprite)); GameChild(score, "xingxing" + i); }
 		score.AddComponent<YouXi>();
 		GameChild(ga, "zidanFaShe");
 		GameChild(ga, "CaiNiaoJNOBJ");
 		GameChild(ga, "shuaXin");
+		GameChild(ga, "SpriteLou", typeof(UISprite));
 		GameObject anim = GameChild(ga, "Animation", typeof(SpineChange));
 		GameChild(anim, "Man1");
 		GameChild(anim, "Man2");

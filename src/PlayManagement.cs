@@ -111,7 +111,7 @@ public class PlayManagement : MonoBehaviour {
 	
 	private int testIndex;
 
-    private int isOne;
+    private static int isOne;
 
     void Start() {
         me = this;

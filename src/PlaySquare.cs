@@ -437,9 +437,10 @@ public class PlaySquare : MonoBehaviour
             case InItMap.MapDataType.hengXiao:
             case InItMap.MapDataType.shuXiao:
             case InItMap.MapDataType.baoZha:
+            case InItMap.MapDataType.caiSeNiao:
                 // Power values sit one below the map codes, which AddJN mirrors when it builds
                 // sprite names from jn + 1.
-                this.squareJN = (PlaySquare.PlaySquareJN)(MapData.mapdata[x, y] - 1);
+                this.squareJN = (PlaySquare.PlaySquareJN)((int)mapDataType - 1);
                 GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Squares/obstacle"), Vector3.zero, base.transform.rotation);
                 if (PlayManagement.logicIndex == 3)
                 {
@@ -1022,6 +1023,7 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag2 = true;
                         i--;
+                        num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
                     }
                     // a1 and b1 are the two tiles the player swapped. Without them there is no
                     // bonus tile to pick and the pass stops.
@@ -1164,6 +1166,7 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag4 = true;
                         i--;
+                        num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
                     }
                     // Reaching the last cell of the row ends the run. The score here is added once
                     // more below, as flag4 is now set.
