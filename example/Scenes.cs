@@ -1,6 +1,5 @@
 // The host's part of the start: the scenes the scripts load, each holding just the objects that the
 // scripts look up (scenes are engine data the project does not have).
-using System;
 using UnityEngine;
 
 public static class Scenes
@@ -68,9 +67,9 @@ public static class Scenes
 		if (HdPath(main, "Touxiang_Use/Sprite").GetComponent<UISprite>() == null) main.FindChild("Touxiang_Use/Sprite").gameObject.AddComponent<UISprite>();
 		HdPath(main, "Touxiang_Use/touxiang"); HdPath(main, "jinbidi_lable_Use/jinbi"); HdPath(main, "zhuanshi_lable_Use/zhuanshi");
 		HdPath(main, "caidan_button_use/c5/denglu"); HdPath(main, "caidan_button_use/c5/zhuxiao"); HdPath(adjust, "DengLu/Panel_MingZi_New/QueDing");
-		if (UnityEngine.Object.FindObjectOfType(typeof(ButtonEvent_All)) == null) main.parent.gameObject.AddComponent<ButtonEvent_All>();
-		if (UnityEngine.Object.FindObjectOfType(typeof(MaterialDebug)) == null) main.parent.gameObject.AddComponent<MaterialDebug>();
-		if (UnityEngine.Object.FindObjectOfType(typeof(StartUmeng)) == null) new GameObject("StartUmeng", typeof(StartUmeng));
+		if (Object.FindObjectOfType(typeof(ButtonEvent_All)) == null) main.parent.gameObject.AddComponent<ButtonEvent_All>();
+		if (Object.FindObjectOfType(typeof(MaterialDebug)) == null) main.parent.gameObject.AddComponent<MaterialDebug>();
+		if (Object.FindObjectOfType(typeof(StartUmeng)) == null) new GameObject("StartUmeng", typeof(StartUmeng));
 		HdObj(main, "huodong", typeof(BoxCollider), typeof(HuoDong_Button));
 
 		// The monthly card's daily reward panel, opened by MaterialDebug when today's reward is due.
@@ -86,7 +85,7 @@ public static class Scenes
 		HdObj(huoDong.transform, "gengduoyouxi", typeof(BoxCollider), typeof(HuoDong_Button));
 		Transform bar = HdObj(huoDong.transform, "button", typeof(ButtonAll), typeof(huoDongOnClick)).transform;
 		string[] pages = { "FenXiang", "dazhuanpan", "HuoYueDu", "DengLuJiangLi", "QianDao", "CDKey", "ZhaoHuan" };
-		Type[] mains = { typeof(HD_FenXiang_Main), typeof(HD_DaZhuanPan_Main), typeof(HD_HuoYueDu_Main), typeof(Denglujiangli), typeof(HD_QianDao_Main), typeof(HD_CDKey_Main), typeof(HD_HaoYouHaoZhao_Main) };
+		System.Type[] mains = { typeof(HD_FenXiang_Main), typeof(HD_DaZhuanPan_Main), typeof(HD_HuoYueDu_Main), typeof(Denglujiangli), typeof(HD_QianDao_Main), typeof(HD_CDKey_Main), typeof(HD_HaoYouHaoZhao_Main) };
 		Transform[] page = new Transform[7];
 		for (int i = 0; i < 7; i++)
 		{
@@ -167,8 +166,23 @@ public static class Scenes
 		huoDong.SetActive(false);
 	}
 
+	/// <summary>The profile's monthly-card pop-up, opened by the profile's "yuka" button.</summary>
+	static void YueKaTanChuang()
+	{
+		Transform adjust = GameObject.Find("GameAdjust").transform;
+		GameObject pop = HdObj(adjust, "yuekatanchuang", typeof(SetAnimation), typeof(global::YueKaTanChuang));
+		HdObj(pop.transform, "yuekatanchuang_yueka", typeof(UILabel));
+		HdObj(pop.transform, "yuekatanchuang_jinri", typeof(UILabel));
+		Transform take = HdObj(pop.transform, "yuekashifoulingqu").transform;
+		HdObj(take, "Linwgqu_Button_Use", typeof(BoxCollider), typeof(YueKaLingQu));
+		HdObj(take, "yilingqu_Button_Use");
+		GameObject yuka = GameObject.Find("yuka") ?? HdObj(adjust, "yuka", typeof(UISprite), typeof(BoxCollider));
+		UIEventListener.Get(yuka).onClick = go => pop.GetComponent<SetAnimation>().SetTrue();
+		pop.SetActive(false);
+	}
+
 	/// <summary>A new object under parent, with its components.</summary>
-	static GameObject HdObj(Transform parent, string name, params Type[] components)
+	static GameObject HdObj(Transform parent, string name, params System.Type[] components)
 	{
 		GameObject g = new GameObject(name, components);
 		g.transform.parent = parent;
@@ -257,6 +271,7 @@ public static class Scenes
 	static void RenWuXInXi()
 	{
 		Camera();
+		YueKaTanChuang();
 	}
 
 	/// <summary>The help pages.</summary>

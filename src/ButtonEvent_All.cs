@@ -78,6 +78,7 @@ public class ButtonEvent_All : MonoBehaviour {
         // Run on the server reply; it marks the day as taken and moves the sign-in day count on by
         // one.
         User.isSignIn = 0;
+        GameObject.Find("GameAdjust").transform.FindChild("huoDong/button/Button4/leirong/DengLuJiangLi").GetComponent<Denglujiangli>().GetDengLuJiangLi(User.signInNumber, 0);
 
         //签到奖励领取
         User.signInNumber++;//第几天签到

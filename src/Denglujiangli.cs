@@ -92,8 +92,9 @@ public class Denglujiangli : MonoBehaviour
 			Flyjineng();
 		}
 
-        // The slot name is kept for DelaySetLingQu, which may run later.
+        // The slot name is kept for DelaySetLingQu, which marks the slot taken a second later.
         tempNme = temp;
+        Invoke("DelaySetLingQu", 1f);
     }
 
     /// <summary>

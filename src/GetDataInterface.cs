@@ -784,6 +784,7 @@ public class GetDataInterface : MonoBehaviour {
 		case 31:
 			ReceiveIndex = -1;
 			RMoneyOrZuanShi();
+			ButtonAll.me.button1.SetFenXiang(288,10,3);
 			break;
 		case 32:
 			ReceiveIndex = -1;

@@ -13,10 +13,10 @@ public class StartUmeng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// No share SDK call is wired yet, so this only logs the request.
+	/// Opens the UMeng share panel: kind 1 with the game's share text, kind 2 with an invitation carrying the player's ID.
 	/// </summary>
 	public void FenXiang(int kind)
 	{
-		Debug.Log("StartUmeng.FenXiang " + kind);
+		UMeng.Social.OpenShare(kind == 2 ? "好友号召，玩家 ID:" + User.publicId : "分享游戏", null);
 	}
 }

@@ -28,7 +28,7 @@ public partial class GameServer
 	/// <summary>Gift codes and their reward {item, number}; one is made at start.</summary>
 	public readonly Dictionary<string, int[]> codes = new Dictionary<string, int[]>();
 	/// <summary>The wheel's ten prizes {item, number}, in the order of its slots.</summary>
-	static readonly int[][] prizes = { new[] { 32, 2888 }, new[] { 1, 1 }, new[] { 2, 5 }, new[] { 32, 1888 }, new[] { 3, 2 }, new[] { 4, 2 }, new[] { 5, 3 }, new[] { 6, 1 }, new[] { 7, 3 }, new[] { 32, 1288 } };
+	public static readonly int[][] prizes = { new[] { 32, 2888 }, new[] { 1, 1 }, new[] { 2, 5 }, new[] { 32, 1888 }, new[] { 3, 2 }, new[] { 4, 2 }, new[] { 5, 3 }, new[] { 6, 1 }, new[] { 7, 3 }, new[] { 32, 1288 } };
 	static readonly int[] friendChestLevels = { 0, 5, 10 };
 	readonly System.Random dice = new System.Random();
 

@@ -1,6 +1,6 @@
 // Stand-in for the phone SDKs: CmBillingAndroid (China Mobile game billing: nothing is ever paid unless
 // the host sets a result), BaiDuStat (Baidu analytics: events are logged) and the UMeng namespace
-// (UMeng analytics: events are logged).
+// (UMeng analytics: events are logged; UMeng share: shares are kept).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -46,5 +46,15 @@ namespace UMeng
 	/// <summary>UMeng game analytics: the game only names the namespace.</summary>
 	public static class GA
 	{
+	}
+
+	/// <summary>UMeng social share: the share panel opens and the stand-in's player shares at once;
+	/// what was shared is kept for the host to read.</summary>
+	public static class Social
+	{
+		/// <summary>Host's part: the texts shared so far.</summary>
+		public static readonly List<string> shared = new List<string>();
+
+		public static void OpenShare(string text, string imagePath) { Debug.Log("[umeng] share " + text); shared.Add(text); }
 	}
 }
