@@ -873,6 +873,7 @@ public class GetDataInterface : MonoBehaviour {
 		case 43:
 			ReceiveIndex = -1;
 			ButtonAll.me.button7.LqFanLi(HuoDongIndex.clickBX);
+			HuoDongIndex.clickBX = null;
 			RMoneyOrZuanShi();
 			break;
 		}

@@ -233,4 +233,92 @@ public class ActivityTests : IDisposable
 		Assert.True(Engine.RunUntil(() => User.money == gold + 1000, 300));
 		Assert.Contains(code, p.codesUsed);
 	}
+
+	[Fact]
+	public void FriendAnswersASummonsAndTheInviterTakesChestRebateThenDeletesIt()
+	{
+		Player inviter = Start();
+		PlayerPrefs.DeleteAll();
+		Player friend = Start();
+		Transform page = Tab(7);
+		Assert.Equal("玩家 ID:" + GameServer.PublicId(friend), Text("ZhaoHuan/UserId"));
+		Engine.Click(page.FindChild("HaoYouYingZhao").gameObject);
+		Find("ShuRuID/input").GetComponent<UIInput>().value = GameServer.PublicId(inviter).ToString();
+		Engine.Click(Find("ShuRuID/tijiao"));
+		Assert.True(Engine.RunUntil(() => Dialog() == "应召成功，获得元素币*1288", 300));
+		Assert.Null(Find("ShuRuID"));
+		Assert.Equal(new[] { friend.id }, inviter.friends);
+
+		friend.rebate = 4;
+		PlayerPrefs.SetInt("User.id", inviter.id);
+		PlayerPrefs.SetString("User.password", inviter.key);
+		Start();
+		UMeng.Social.shared.Clear();
+		Transform grid = Tab(7, () => Find("Grid/000") != null).FindChild("LieBiao/Scroll View/Grid");
+		Assert.Equal(10, grid.childCount);
+		Transform row = grid.FindChild("000");
+		Assert.Equal("邀请成功", row.FindChild("LabelyaoQing").GetComponent<UILabel>().text);
+		Assert.Equal("baoxiang1", row.FindChild("bx1").GetComponent<UISprite>().spriteName);
+		Assert.Equal("baoxianghui2", row.FindChild("bx2").GetComponent<UISprite>().spriteName);
+		Assert.Equal("4", row.FindChild("fanli").GetComponent<UILabel>().text);
+
+		int gold = inviter.gold, diamond = inviter.diamond;
+		Engine.Click(row.FindChild("bx1").gameObject);
+		Assert.True(Engine.RunUntil(() => Dialog() == "恭喜！领取成功。", 300));
+		Assert.Equal("baoxiangkaiqi1", row.FindChild("bx1").GetComponent<UISprite>().spriteName);
+		Assert.Equal(gold + 1000, inviter.gold);
+		Engine.Click(row.FindChild("bx4").gameObject);
+		Assert.True(Engine.RunUntil(() => row.FindChild("fanli").GetComponent<UILabel>().text == "0", 300));
+		Assert.Equal(diamond + 4, User.diamond);
+
+		Assert.True(Engine.RunUntil(() => Dialog() == null, 500));
+		Engine.Click(row.FindChild("shanchu").gameObject);
+		Engine.RunFrames(2);
+		Assert.Equal("501", Find("err905(Clone)").GetComponent<Err905>().errID);
+		Engine.Click(Find("err905(Clone)/Yes"));
+		Assert.True(Engine.RunUntil(() => grid.FindChild("000") == null, 300));
+		Assert.Empty(inviter.friends);
+
+		Engine.Click(Find("ZhaoHuan/HaoZhaoHaoYou"));
+		Assert.Equal(new[] { "好友号召，玩家 ID:" + GameServer.PublicId(inviter) }, UMeng.Social.shared);
+	}
+
+	[Fact]
+	public void MonthlyCardRewardIsTakenOnceADay()
+	{
+		Player p = Start(a => a.monthly = 1);
+		Assert.True(Engine.RunUntil(() => Find("Panel_Yuekajiangli_new") != null, 10));
+		Assert.Equal("月卡剩余30天", Text("yuekajiangli/yueka"));
+		int diamond = p.diamond;
+		Engine.Click(Find("yuekajiangli/Lingqu_Button_Use"));
+		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 30, 300));
+		Assert.Equal(diamond + 30, p.diamond);
+		Assert.Equal(29, p.cardDays);
+		Assert.Null(Find("Panel_Yuekajiangli_new"));
+
+		Engine.LoadNow("load");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		Engine.RunFrames(2);
+		Assert.Null(Find("Panel_Yuekajiangli_new"));
+		Assert.Equal(0, User.isTakeRewardMU);
+
+		server.daysAhead = 1;
+		Engine.LoadNow("UI_RenWuXInXi");
+		Engine.RunFrames(2);
+		Engine.Click(Find("yuka"));
+		Engine.RunFrames(2);
+		Assert.Equal("月卡剩余29天", Text("yuekatanchuang_yueka"));
+		Assert.NotNull(Find("yilingqu_Button_Use"));
+		Engine.LoadNow("load");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		Engine.LoadNow("UI_RenWuXInXi");
+		Engine.RunFrames(2);
+		Engine.Click(Find("yuka"));
+		Engine.RunFrames(2);
+		Engine.Click(Find("Linwgqu_Button_Use"));
+		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 60, 300));
+		Assert.Equal(diamond + 60, p.diamond);
+		Assert.Null(Find("yuekatanchuang"));
+		Assert.Equal(28, p.cardDays);
+	}
 }
