@@ -9,11 +9,11 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("load", Load, 0);
-		Engine.RegisterScene("UI_ZhuJieMian", ZhuJieMian, 1);
+		Engine.RegisterScene("UI_ZhuJieMian", ZhuJieMian, 5);
 		Engine.RegisterScene("game", Game, 2);
-		Engine.RegisterScene("UI_ZhanqianZhunbei", ZhanqianZhunbei, 3);
+		Engine.RegisterScene("UI_ZhanqianZhunbei", ZhanqianZhunbei, 1);
 		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
-		Engine.RegisterScene("UI_ShangCheng", ShangCheng, 5);
+		Engine.RegisterScene("UI_ShangCheng", ShangCheng, 3);
 		Engine.RegisterScene("KaiChangShiPin", () => new GameObject("PlayShiPin").AddComponent<PlayShiPin>(), 6);
 		Engine.RegisterScene("UI_RenWuXInXi", RenWuXInXi, 7);
 		Engine.RegisterScene("UI_BangZhu", BangZhu, 8);
@@ -73,10 +73,51 @@ public static class Scenes
 		Camera();
 	}
 
-	/// <summary>The shop.</summary>
+	/// <summary>The shop: under "Main" (the dialogs' parent here) the wallet labels, the item and diamond
+	/// tabs with the item rows' table and the carrier billing buttons, the item detail pop-up, the
+	/// purchase loading panel and the back button; "AppStore" receives the billing results.</summary>
 	static void ShangCheng()
 	{
-		Camera();
+		Camera().transform.position = new Vector3(0f, 0f, -10f);
+		new GameObject("AppStore").AddComponent<AppStore>();
+		GameObject main = ShopChild(GameObject.Find("UI Root"), "Main");
+		GameObject shangcheng = ShopChild(main, "Shangcheng");
+		ShopChild(shangcheng, "Panel");
+		ShopChild(shangcheng, "money", typeof(UILabel));
+		ShopChild(shangcheng, "zuanshi", typeof(UILabel));
+		GameObject tip = ShopChild(shangcheng, "Panel_Jinengshuoming_new", typeof(SetAnimation));
+		UIEventListener.Get(ShopChild(tip, "jiaceng", typeof(BoxCollider))).onClick = go => tip.GetComponent<SetAnimation>().Setfalse();
+		GameObject shuoming = ShopChild(tip, "jinengshuoming", typeof(SCjinengshuoming));
+		ShopChild(shuoming, "jinengtubiao", typeof(UISprite));
+		foreach (string label in new[] { "mingcheng", "shuliang", "jinengxinxi" }) ShopChild(shuoming, label, typeof(UILabel));
+		tip.SetActive(false);
+
+		GameObject shangdian = ShopChild(shangcheng, "shangdian");
+		ShangDian shop = shangdian.AddComponent<ShangDian>();
+		// The item row prefab, its icon and buy button side by side in front of the row.
+		shop.daoju_new = (GameObject)Resources.Load("UI_prefab1/ShangCheng/daoju_new");
+		shop.daoju_new.transform.FindChild("jineng").localPosition = new Vector3(-500f, 0f, -1f);
+		shop.daoju_new.transform.FindChild("goumai").localPosition = new Vector3(500f, 0f, -1f);
+		UIEventListener.Get(ShopChild(shangdian, "daoju_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseDaoju();
+		UIEventListener.Get(ShopChild(shangdian, "zuanshi_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseZhanshi();
+		ShopChild(ShopChild(ShopChild(ShopChild(shangdian, "daoju_ScrollView_Use"), "Scroll View"), "root"), "Table", typeof(UITable)).GetComponent<UITable>().columns = 1;
+		GameObject grid = ShopChild(ShopChild(ShopChild(shangdian, "zhuanshi_ScrollView_Use"), "Scroll View"), "Grid", typeof(UIGrid));
+		string[] sms = { "SMS_yueKa", "SMS_1", "SMS_6", "SMS_18", "SMS_30", "SMS_128" };
+		for (int i = 0; i < sms.Length; i++) ShopChild(ShopChild(grid, "0" + i, typeof(BoxCollider)), sms[i], typeof(UISprite), typeof(BoxCollider), typeof(GouMai));
+		GameObject jinbi = ShopChild(shangdian, "jinbi_ScrollView_Use");
+		ShopChild(ShopChild(jinbi, "Scroll View"), "Grid", typeof(UIGrid));
+		jinbi.SetActive(false);
+
+		LoadScene back = ShopChild(main, "fanhui", typeof(BoxCollider)).AddComponent<LoadScene>();
+		UIEventListener.Get(back.gameObject).onClick = go => back.LoadlastScenesName();
+	}
+
+	/// <summary>A new object under the parent, with these components.</summary>
+	static GameObject ShopChild(GameObject parent, string name, params System.Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		g.transform.parent = parent.transform;
+		return g;
 	}
 
 	/// <summary>The profile with the strongholds.</summary>

@@ -16,7 +16,7 @@ public class AppStore : MonoBehaviour {
 	public const string sms_3 = "zs350";
 	public const string sms_4 = "zs60";
 	public const string sms_5 = "yk300";
-	private string[] Android_SMS = new string[]{"yk300" ,"zs10" ,"zs60" ,"zs200" ,"zs350"}; //android商品
+	private string[] Android_SMS = new string[]{"yk300" ,"zs10" ,"zs60" ,"zs200" ,"zs350" ,"zs1800"}; //android商品
 	private GameObject jiazai = null;
 	public static string receiveServerMessage;
 	private string getSms1Str;
@@ -133,6 +133,7 @@ public class AppStore : MonoBehaviour {
 	{
 		int i = result.IndexOf(";");
 		string subStr = result.Substring(0,i);
+		sendSmsRecord = subStr;
 		receipt = result.Substring(i+1,result.Length - i -1);
 
 		// The receipt is sent before it is stored, and stored until the server path clears it, so
@@ -171,6 +172,7 @@ public class AppStore : MonoBehaviour {
 			break;
 		case "1":
 			// res[0] is 1-based, so "3|1" maps to Android_SMS[2], "zs60".
+			sendSmsRecord = Android_SMS[int.Parse(res[0]) - 1];
 			GameObject.Find("Camera").GetComponent<GetDataInterface>().set30("android" ,"ydsw" , User.id ,1 ,1 ,"null" ,Android_SMS[int.Parse(res[0]) - 1]);
 			break;
 		case "0":

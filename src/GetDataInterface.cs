@@ -1368,7 +1368,7 @@ public class GetDataInterface : MonoBehaviour {
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
-		ReceiveIndex = 9;
+		ReceiveIndex = 30;
 		
 	}
 	public void ReceiveData_Test9(JsonResponse_Test9 j9)

@@ -1,5 +1,5 @@
 // Stand-in for the phone SDKs: CmBillingAndroid (China Mobile game billing: nothing is ever paid unless
-// the host sets a result), BaiDuStat (Baidu analytics: events are logged) and the UMeng namespace
+// the host sets a result), BaiDuStat (Baidu analytics: events are logged and kept) and the UMeng namespace
 // (UMeng analytics: events are logged).
 using System;
 using System.Collections.Generic;
@@ -35,10 +35,12 @@ public class CmBillingAndroid
 	}
 }
 
-/// <summary>Baidu mobile statistics: events are written to the log.</summary>
+/// <summary>Baidu mobile statistics: events are written to the log and kept in order.</summary>
 public static class BaiDuStat
 {
-	public static void BaiDuEvent(string eventId) { Debug.Log("[baidu] event " + eventId); }
+	/// <summary>Host's part: the events sent so far.</summary>
+	public static readonly List<string> events = new List<string>();
+	public static void BaiDuEvent(string eventId) { Debug.Log("[baidu] event " + eventId); events.Add(eventId); }
 }
 
 namespace UMeng
