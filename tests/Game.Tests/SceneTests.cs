@@ -16,7 +16,7 @@ public class SceneTests : IDisposable
 	[Fact]
 	public void LoadSceneButtonGoesThroughTheTransitionSceneToTheTarget()
 	{
-		bool shopBuilt = false;
+		Scenes.Register();
 		GameObject button = null;
 		Engine.RegisterScene("UI_ZhanqianZhunbei", () =>
 		{
@@ -27,12 +27,11 @@ public class SceneTests : IDisposable
 			UIEventListener.Get(button).onClick = go => load.LoadShangcheng();
 		}, 3);
 		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
-		Engine.RegisterScene("UI_ShangCheng", () => shopBuilt = true, 5);
 		Engine.LoadNow("UI_ZhanqianZhunbei");
 		Engine.RunFrames(2);
 
 		Engine.Click(button);
-		Assert.True(Engine.RunUntil(() => shopBuilt, 10));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("shangdian") != null, 10));
 		Assert.Equal("UI_ShangCheng", Application.loadedLevelName);
 		Assert.Equal("UI_ZhanqianZhunbei", GuoDu.lastScenesName);
 		Assert.Equal(1, PlayerPrefs.GetInt("shangcheng"));
