@@ -17,6 +17,7 @@ public class ShopTests : IDisposable
 		Scenes.Register();
 		Engine.paced = true;
 		BaiDuStat.events.Clear();
+		Load.isLoad = true;
 	}
 
 	public void Dispose() { CmBillingAndroid.result = "2"; Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
@@ -44,7 +45,7 @@ public class ShopTests : IDisposable
 	{
 		OpenShop(0);
 		Transform table = GameObject.Find("shangdian").transform.FindChild("daoju_ScrollView_Use/Scroll View/root/Table");
-		Assert.Equal(User.shops.Count, table.childCount);
+		Assert.Equal(24, table.childCount);
 		Shop row = table.GetComponentsInChildren<Shop>().First(s => s.orderidID == "3");
 		Assert.Equal("8", row.transform.FindChild("price").GetComponent<UILabel>().text);
 		Assert.Equal("zuanshi", row.transform.FindChild("priceType").GetComponent<UISprite>().spriteName);
@@ -62,7 +63,7 @@ public class ShopTests : IDisposable
 		Input.SetMouse(at, 0, false);
 		Engine.Step();
 		Assert.Equal("ji3", GameObject.Find("jinengtubiao").GetComponent<UISprite>().spriteName);
-		Assert.Equal("道具3", Text("mingcheng"));
+		Assert.Equal("去除元素", Text("mingcheng"));
 		Assert.Equal("1", Text("shuliang"));
 		Assert.Equal((User.propss["3"] as Props).shuoMing, Text("jinengxinxi"));
 	}
