@@ -66,6 +66,8 @@ public static class Scenes
 			if (HdPath(main, s).GetComponent<BoxCollider>() == null) main.FindChild(s).gameObject.AddComponent<BoxCollider>();
 		if (HdPath(main, "Touxiang_Use/Sprite").GetComponent<UISprite>() == null) main.FindChild("Touxiang_Use/Sprite").gameObject.AddComponent<UISprite>();
 		HdPath(main, "Touxiang_Use/touxiang"); HdPath(main, "jinbidi_lable_Use/jinbi"); HdPath(main, "zhuanshi_lable_Use/zhuanshi");
+		foreach (string s in new[] { "jinbidi_lable_Use/jinbiNumber", "zhuanshi_lable_Use/zhuanshiNumber" })
+			if (GameObject.Find(s.Substring(s.IndexOf('/') + 1)) == null) HdPath(main, s).gameObject.AddComponent<UILabel>();
 		HdPath(main, "caidan_button_use/c5/denglu"); HdPath(main, "caidan_button_use/c5/zhuxiao"); HdPath(adjust, "DengLu/Panel_MingZi_New/QueDing");
 		if (Object.FindObjectOfType(typeof(ButtonEvent_All)) == null) main.parent.gameObject.AddComponent<ButtonEvent_All>();
 		if (Object.FindObjectOfType(typeof(MaterialDebug)) == null) main.parent.gameObject.AddComponent<MaterialDebug>();

@@ -15,6 +15,7 @@ public class ActivityTests : IDisposable
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 		Scenes.Register();
 		Engine.paced = true;
+		Load.isLoad = true;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
@@ -102,6 +103,8 @@ public class ActivityTests : IDisposable
 		Assert.Equal(diamond + 10, User.diamond);
 		Assert.Equal(gold + 288, p.gold);
 		Engine.RunFrames(2);
+		Assert.Equal(User.money.ToString(), Text("jinbiNumber"));
+		Assert.Equal(User.diamond.ToString(), Text("zhuanshiNumber"));
 		Assert.Equal("已领取", page.FindChild("LingQuJiangLi/wz").GetComponent<UILabel>().text);
 		Assert.False(page.FindChild("LingQuJiangLi").GetComponent<BoxCollider>().enabled);
 	}
