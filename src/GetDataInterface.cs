@@ -840,7 +840,7 @@ public class GetDataInterface : MonoBehaviour {
 			{
 				test17[2]--;
 			}
-			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : 1, test17[1], test17[2], endTIme.ToString());
+			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : (test17[0] == 7 ? 3 : 1), test17[1], test17[2], endTIme.ToString());
 
 			break;
 		case 40:

@@ -194,6 +194,12 @@ public class ActivityTests : IDisposable
 		Assert.NotNull(Find("Table/2/HD_Qd(Clone)"));
 		Assert.Equal("当前可补签" + (left - 1) + "天", Text("QianDao/tianshu"));
 		Assert.Equal(2, p.signs);
+
+		Engine.Click(Find("huoDong/button/Button5"));
+		Engine.Click(Find("huoDong/button/Button5"));
+		Find("qiandao/Label").GetComponent<UILabel>().text = "";
+		Assert.True(Engine.RunUntil(() => Text("qiandao/Label") != "", 300));
+		Assert.Equal("已签到", Text("qiandao/Label"));
 	}
 
 	[Fact]
