@@ -96,4 +96,81 @@ public static class Scenes
 	{
 		Camera();
 	}
+
+	/// <summary>The game scene's skill bar, help and pause panels, money labels, tutorial layer and the
+	/// win, fail, summary and bounty panels under "JIESU" (the board's part makes the bar's slots and JIESU).</summary>
+	static void GameHud(GameObject ga)
+	{
+		System.Func<Transform, string, System.Type[], GameObject> obj = (parent, name, types) =>
+		{
+			Transform t = parent.FindChild(name);
+			GameObject g = t != null ? t.gameObject : new GameObject(name);
+			if (t == null) g.transform.parent = parent;
+			foreach (System.Type type in types) if (g.GetComponent(type) == null) g.AddComponent(type);
+			return g;
+		};
+		System.Func<Transform, string, GameObject> panel = (parent, name) => obj(parent, name, new[] { typeof(SetAnimation) });
+		System.Action<Transform> digits = (parent) => { obj(parent, "guankashu", new[] { typeof(UIGrid) }); foreach (string d in new[] { "b", "s", "g" }) obj(parent.FindChild("guankashu"), d, new[] { typeof(UISprite) }); };
+		Transform root = ga.transform;
+
+		Transform bar = obj(root, "JiNengChao", new[] { typeof(JiNengCao) }).transform;
+		for (int i = 1; i <= 5; i++) obj(bar, "JN" + i, new[] { typeof(BoxCollider), typeof(JiNengCao) });
+		Transform tiShi = obj(bar, "TiShi", new[] { typeof(BoxCollider), typeof(WanFaTS) }).transform;
+		obj(tiShi, "Sprite", new[] { typeof(UISprite) });
+		GameObject help = panel(bar, "ChaoZhuoTS");
+		obj(help.transform, "Sprite", new[] { typeof(BoxCollider), typeof(OpenChaoZhuoTS) });
+		help.SetActive(false);
+
+		Transform ui = obj(root, "UI", new System.Type[0]).transform;
+		obj(ui, "zhanTing", new[] { typeof(BoxCollider), typeof(GameButton) });
+		GameObject pause = panel(root, "Panel_ZhanTingJieMian");
+		obj(pause.transform, "zhanting", new[] { typeof(UISprite) });
+		Transform pauseMenu = obj(pause.transform, "ZhanTingJieMian", new System.Type[0]).transform;
+		obj(pauseMenu, "tuichu", new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		foreach (string b in new[] { "jixuyouxi", "wanfajieshao" })
+			UIEventListener.Get(obj(pauseMenu, b, new[] { typeof(BoxCollider), typeof(GameButton) })).onClick = go => pause.GetComponent<SetAnimation>().Setfalse();
+		pauseMenu.FindChild("wanfajieshao").gameObject.AddComponent<ChaoZhuoTS>();
+		pause.SetActive(false);
+
+		obj(obj(root, "0jinbidi_lable_Use", new System.Type[0]).transform, "jinbi", new[] { typeof(UILabel) });
+		obj(obj(root, "zhuanshi_lable_Use", new System.Type[0]).transform, "zhuanshi", new[] { typeof(UILabel) });
+		obj(root, "Top1JiaoXue", new System.Type[0]);
+		obj(root, "JiaoXue", new[] { typeof(JiaoXue) });
+		obj(root, "StartUmeng", new[] { typeof(StartUmeng) });
+
+		Transform jieSu = obj(root, "JIESU", new System.Type[0]).transform;
+		GameObject win = panel(jieSu, "Panel_Shengli_New");
+		Transform shengli = obj(win.transform, "shengli", new[] { typeof(Shengli) }).transform;
+		Transform stars = obj(shengli, "xingxingbeijing", new System.Type[0]).transform;
+		for (int i = 1; i <= 3; i++) obj(stars, "xing" + i, new[] { typeof(UISprite) }).SetActive(false);
+		foreach (string l in new[] { "defenWZ", "jiangliWZ", "shengli_defen", "shengli_jiangli", "fbrWZ", "fbrXM" }) obj(shengli, l, new[] { typeof(UILabel) });
+		obj(shengli, "jinbi", new[] { typeof(UISprite) });
+		digits(shengli);
+		foreach (string b in new[] { "xiayiguan", "fenxiang", "queding" }) obj(shengli, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		win.SetActive(false);
+
+		GameObject fail = panel(jieSu, "Panel_ShiBai_New");
+		Transform shibai = obj(fail.transform, "shibai", new[] { typeof(Shibai) }).transform;
+		shibai.GetComponent<Shibai>().obj = (GameObject)Resources.Load("UI_prefab1/ShouJiTS/jiesuanjiemian_Shibai");
+		digits(shibai);
+		Transform goal = obj(shibai, "RenWuMuBiao", new System.Type[0]).transform;
+		obj(obj(goal, "FenShu", new System.Type[0]).transform, "Lable", new[] { typeof(UILabel) });
+		obj(goal, "Dacheng", new[] { typeof(UIGrid) });
+		foreach (string b in new[] { "tuichu", "fenxiang" }) obj(shibai, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		Transform post = obj(shibai, "fabuxuanshang_button_Use", new System.Type[0]).transform;
+		obj(post, "fabuxuanshang", new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		obj(post, "cexiaoxuanshang", new[] { typeof(BoxCollider) });
+		fail.SetActive(false);
+
+		GameObject summary = panel(jieSu, "Panel_Jiesuan_New");
+		Transform jieusuan = obj(summary.transform, "jieusuan", new System.Type[0]).transform;
+		foreach (string b in new[] { "queding", "quxiao" }) obj(jieusuan, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		summary.SetActive(false);
+
+		GameObject postPanel = panel(jieSu, "Panel_fabuxuanshang_new");
+		Transform postForm = obj(postPanel.transform, "fabuxuanshang", new System.Type[0]).transform;
+		obj(postForm, "xuanShangJinE", new[] { typeof(UILabel) });
+		foreach (string b in new[] { "fabu", "fanhui" }) obj(postForm, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		postPanel.SetActive(false);
+	}
 }

@@ -34,6 +34,8 @@ public class GameButton : MonoBehaviour {
         
         if (this.gameObject.name == "zhanTing")
         {
+            zhanTingJieMian.GetComponent<SetAnimation>().SetTrue();
+            PlayManagement.isZhuanTing = true;
         }
         if (this.gameObject.name == "jixuyouxi")
         {

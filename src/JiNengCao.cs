@@ -9,7 +9,7 @@ public class JiNengCao : MonoBehaviour {
 
 
 	/// <summary>
-	/// Must be assigned before the first Start runs, because Count is read with no null check.
+	/// Goal counts by element; ZhanQIanMuBiao fills it on the pre-battle screen, else the first Start does.
 	/// </summary>
 	public static Dictionary<string,sbyte> dic;
 	/// <summary>
@@ -24,6 +24,7 @@ public class JiNengCao : MonoBehaviour {
 
 		// The map is static, so later instances skip the adds. Dictionary.Add would throw on the
 		// duplicate keys.
+		if (dic == null) dic = new Dictionary<string,sbyte>();
 		if (dic.Count <= 0){
 
 			dic.Add("square1",RankData.jin);
