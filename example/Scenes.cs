@@ -103,6 +103,7 @@ public static class Scenes
 		GameChild(fabu, "cexiaoxuanshang");
 		jieSu.AddComponent<YouXIJieSuan>();
 		jieSu.SetActive(false);
+		GameHud(ga);
 		ca.AddComponent<PlayManagement>();
 	}
 
@@ -160,16 +161,19 @@ public static class Scenes
 		System.Action<Transform> digits = (parent) => { obj(parent, "guankashu", new[] { typeof(UIGrid) }); foreach (string d in new[] { "b", "s", "g" }) obj(parent.FindChild("guankashu"), d, new[] { typeof(UISprite) }); };
 		Transform root = ga.transform;
 
+		// The bar sits below the board and the pause button above it, out of the way of the board's taps.
 		Transform bar = obj(root, "JiNengChao", new[] { typeof(JiNengCao) }).transform;
-		for (int i = 1; i <= 5; i++) obj(bar, "JN" + i, new[] { typeof(BoxCollider), typeof(JiNengCao) });
+		bar.localPosition = new Vector3(0, -580, 0);
+		for (int i = 1; i <= 5; i++) obj(bar, "JN" + i, new[] { typeof(BoxCollider), typeof(JiNengCao) }).transform.localPosition = new Vector3(i * 110 - 330, 0, 0);
 		Transform tiShi = obj(bar, "TiShi", new[] { typeof(BoxCollider), typeof(WanFaTS) }).transform;
+		tiShi.localPosition = new Vector3(300, 0, 0);
 		obj(tiShi, "Sprite", new[] { typeof(UISprite) });
 		GameObject help = panel(bar, "ChaoZhuoTS");
 		obj(help.transform, "Sprite", new[] { typeof(BoxCollider), typeof(OpenChaoZhuoTS) });
 		help.SetActive(false);
 
 		Transform ui = obj(root, "UI", new System.Type[0]).transform;
-		obj(ui, "zhanTing", new[] { typeof(BoxCollider), typeof(GameButton) });
+		obj(ui, "zhanTing", new[] { typeof(BoxCollider), typeof(GameButton) }).transform.localPosition = new Vector3(300, 600, 0);
 		GameObject pause = panel(root, "Panel_ZhanTingJieMian");
 		obj(pause.transform, "zhanting", new[] { typeof(UISprite) });
 		Transform pauseMenu = obj(pause.transform, "ZhanTingJieMian", new System.Type[0]).transform;

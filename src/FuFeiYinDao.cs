@@ -140,7 +140,7 @@ public class FuFeiYinDao : MonoBehaviour {
                     {
                         // Only the request is sent here; diamonds and stock are not changed by
                         // this script.
-                        GameObject.Find("Camera").GetComponent<GetDataInterface>().BuyProps(User.id, int.Parse(jninde) + 100, 0);
+                        GameObject.Find("Camera").GetComponent<GetDataInterface>().BuyProps(User.id, int.Parse(jninde) + 100, int.Parse(shopTemp.daoJuNumber));
 
 
                     }

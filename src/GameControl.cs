@@ -719,7 +719,8 @@ public class GameControl : PlayManagement
 		
 		//移除周围不可用方块
 
-		InItMap.CheckMoFaChui(moFaChuiMuBiao);
+		Vector2 xy=moFaChuiMuBiao.GetComponent<PlaySquare>().xy;
+		InItMap.CheckMoFaChui(GameObject.Find("kuang"+(int)xy.x+(int)xy.y));
 
 		//移除对应方块
 		moFaChuiMuBiao.GetComponent<PlaySquare>().SetDie();

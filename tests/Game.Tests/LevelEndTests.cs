@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class LevelEndTests : IDisposable
+{
+	readonly GameServer server = new GameServer(0);
+	readonly Player player;
+
+	public LevelEndTests()
+	{
+		Engine.Reset();
+		PlayerPrefs.path = Path.GetTempFileName();
+		PlayerPrefs.DeleteAll();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+		Scenes.Register();
+		player = new Player { id = 20001, key = "k20001", map = "2" + new string('1', GameServer.Levels - 1) };
+		for (int i = 1; i <= GameServer.ItemKinds; i++) player.items[i] = 3;
+		server.players[player.id] = player;
+		PlayerPrefs.SetInt("User.id", player.id);
+		PlayerPrefs.SetString("User.password", player.key);
+	}
+
+	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
+
+	/// <summary>Logs in through the start, then opens the level with the given items in the skill slots.</summary>
+	void Play(int rank, params int[] slots)
+	{
+		Engine.paced = true;
+		Engine.LoadNow("load");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		Engine.paced = false;
+		User.propsGrooves.Clear();
+		for (int i = 0; i < slots.Length; i++) User.propsGrooves.Add(new PropsGroove(i + 1, 1, 0, 1f, 32) { daoJuIndex = slots[i] });
+		PlayManagement.gameRank = rank;
+		Engine.LoadNow("game");
+		Engine.RunFrames(400);
+	}
+
+	static PlaySquare Tile(int x, int y) { return PlayManagement.squares[x + y * PlayManagement.line].GetComponent<PlaySquare>(); }
+	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	/// <summary>Presses and releases the pointer on the tile at (x, y).</summary>
+	static void Tap(int x, int y)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(Tile(x, y).transform.position);
+		Input.SetMouse(p, 0, true);
+		Engine.Step();
+		Input.SetMouse(p, 0, false);
+		Engine.Step();
+	}
+
+	[Fact]
+	public void SkillBarItemsActAndAreReported()
+	{
+		player.items[4] = 0;
+		player.diamond = 100;
+		Play(2, 2, 1, 8, 4);
+		// The hammer, then a tap: the two-layer ice of the cell (5,5) goes with the tile.
+		Engine.Click(GameObject.Find("JiNengChao/JN1"));
+		Assert.NotNull(GameObject.Find("kuang55").transform.FindChild("7"));
+		Tap(5, 5);
+		Engine.RunFrames(100);
+		Assert.Equal("2", Text("JiNengChao/JN1/Label"));
+		Assert.Null(GameObject.Find("kuang55").transform.FindChild("7"));
+
+		Engine.Click(GameObject.Find("JiNengChao/JN2"));
+		Assert.Equal("2", Text("JiNengChao/JN2/Label"));
+		Assert.True(Engine.RunUntil(() => player.items[1] == 2 && player.items[2] == 2, 300));
+
+		// Removing an element kind: allowed with five kinds, refused with dialog 303 at four.
+		Engine.RunFrames(150);
+		Engine.Click(GameObject.Find("JiNengChao/JN3"));
+		Assert.Equal(4, RankData.yuanSu.Length);
+		Engine.RunFrames(150);
+		Engine.Click(GameObject.Find("JiNengChao/JN3"));
+		Assert.Contains("不能少于四种", Text("err905(Clone)/errLabel"));
+		Assert.Equal("2", Text("JiNengChao/JN3/Label"));
+		Engine.Click(GameObject.Find("err905(Clone)/Yes"));
+		Assert.True(Engine.RunUntil(() => player.items[8] == 2, 300));
+		Engine.Step();
+
+		// None left: the buy prompt; buying sends BuyProps, and its dialog's "Yes" uses the item (+3 moves).
+		Engine.Click(GameObject.Find("JiNengChao/JN4"));
+		GameObject prompt = GameObject.Find("GouMaiYinDao(Clone)");
+		Assert.Equal("40", prompt.transform.FindChild("Button/Label").GetComponent<UILabel>().text);
+		int moves = RankData.buShu, diamonds = player.diamond;
+		Engine.Click(prompt.transform.FindChild("Button").gameObject);
+		Assert.True(Engine.RunUntil(() => GameObject.Find("err905(Clone)") != null, 300));
+		Assert.Equal(diamonds - 40, player.diamond);
+		Assert.Equal(1, player.items[4]);
+		Engine.Click(GameObject.Find("err905(Clone)/Yes"));
+		Engine.RunFrames(5);
+		Assert.Equal(moves + 3, RankData.buShu);
+		Assert.Equal("0", Text("JiNengChao/JN4/Label"));
+		Assert.Null(GameObject.Find("GouMaiYinDao(Clone)"));
+	}
+}
