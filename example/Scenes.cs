@@ -187,6 +187,7 @@ public static class Scenes
 
 		obj(obj(root, "0jinbidi_lable_Use", new System.Type[0]).transform, "jinbi", new[] { typeof(UILabel) });
 		obj(obj(root, "zhuanshi_lable_Use", new System.Type[0]).transform, "zhuanshi", new[] { typeof(UILabel) });
+		obj(root, "SpriteLou", new[] { typeof(UISprite) });
 		obj(root, "Top1JiaoXue", new System.Type[0]);
 		obj(root, "JiaoXue", new[] { typeof(JiaoXue) });
 		obj(root, "StartUmeng", new[] { typeof(StartUmeng) });

@@ -96,4 +96,30 @@ public class LevelEndTests : IDisposable
 		Assert.Equal("0", Text("JiNengChao/JN4/Label"));
 		Assert.Null(GameObject.Find("GouMaiYinDao(Clone)"));
 	}
+
+	[Fact]
+	public void WinningShowsTheVictoryPanelAndOpensTheNextLevel()
+	{
+		Play(2, 2);
+		// The last goal element: one gold tile left to collect, cleared with the hammer.
+		RankData.jin = 1;
+		RankData.mu = 0;
+		Tile(4, 4).SetType(PlaySquare.PlaySquareType.type1);
+		Engine.Click(GameObject.Find("JiNengChao/JN1"));
+		Tap(4, 4);
+		Engine.paced = true;
+		Assert.True(Engine.RunUntil(() => GameObject.Find("JIESU/Panel_Shengli_New") != null, 3000));
+		Assert.Equal(0, RankData.buShu);
+		Assert.Equal('5', player.map[1]);
+		Assert.Equal('2', player.map[2]);
+		Assert.Equal(5, User.userMapData[1]);
+		Assert.Equal(2, User.userMapData[2]);
+		Assert.True(GameObject.Find("Panel_Shengli_New/shengli/xingxingbeijing/xing3") != null);
+		Assert.Equal(PlayManagement.gameScore.ToString(), Text("shengli_defen"));
+		Assert.Equal("ji32", GameObject.Find("Panel_Shengli_New/shengli/jinbi").GetComponent<UISprite>().spriteName);
+		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("shengli_jiangli"));
+
+		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/queding"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+	}
 }
