@@ -122,4 +122,48 @@ public class LevelEndTests : IDisposable
 		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/queding"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
 	}
+
+	/// <summary>With one move left, a swipe that makes a row of three spends the last move.</summary>
+	static void LastMove()
+	{
+		RankData.buShu = 1;
+		foreach (GameObject g in PlayManagement.squares)
+		{
+			PlaySquare ps = g.GetComponent<PlaySquare>();
+			if (ps.GetST() == PlaySquare.PlaySquareST.effective) ps.SetType((PlaySquare.PlaySquareType)(((int)ps.xy.x + 2 * (int)ps.xy.y) % 5 + 1));
+		}
+		foreach (PlaySquare ps in new[] { Tile(0, 6), Tile(1, 6), Tile(2, 7) }) { ps.SetType(PlaySquare.PlaySquareType.type3); ps.SetJN(PlaySquare.PlaySquareJN.wu); }
+		Vector3 p = Camera.main.WorldToScreenPoint(Tile(2, 7).transform.position);
+		Input.SetMouse(p, 0, true);
+		Engine.Step();
+		Input.mousePosition = p + new Vector3(0, -30, 0);
+		Engine.Step();
+		Input.SetMouse(Input.mousePosition, 0, false);
+		Engine.Step();
+	}
+
+	[Fact]
+	public void OutOfMovesOffersMovesThenShowsTheFailPanel()
+	{
+		Play(2, 4);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("GouMaiYinDao(Clone)") != null, 1000));
+		GameObject prompt = GameObject.Find("GouMaiYinDao(Clone)");
+		Assert.Equal("增加步数", prompt.transform.FindChild("JNname").GetComponent<UILabel>().text);
+		Engine.Click(prompt.transform.FindChild("shiYong").gameObject);
+		Engine.RunFrames(5);
+		Assert.Equal(3, RankData.buShu);
+		Assert.Equal("2", Text("JiNengChao/JN1/Label"));
+		Assert.Null(GameObject.Find("JIESU"));
+
+		Engine.RunFrames(200);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("GouMaiYinDao(Clone)") != null, 1000));
+		Engine.Click(GameObject.Find("GouMaiYinDao(Clone)/XXX"));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("JIESU/Panel_ShiBai_New") != null, 300));
+		Transform goal = GameObject.Find("RenWuMuBiao/Dacheng").transform;
+		Assert.Equal(2, goal.childCount);
+		Assert.True(Engine.RunUntil(() => player.items[4] == 2, 300));
+		Assert.Equal('1', player.map[1]);
+	}
 }
