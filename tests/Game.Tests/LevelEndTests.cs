@@ -166,4 +166,34 @@ public class LevelEndTests : IDisposable
 		Assert.True(Engine.RunUntil(() => player.items[4] == 2, 300));
 		Assert.Equal('1', player.map[1]);
 	}
+
+	[Fact]
+	public void PauseStopsPlayAndHelpAndQuitWorkFromIt()
+	{
+		Play(2, 4);
+		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		Assert.NotNull(GameObject.Find("Panel_ZhanTingJieMian"));
+		LastMove();
+		Engine.RunFrames(100);
+		Assert.Equal(1, RankData.buShu);
+		Engine.Click(GameObject.Find("ZhanTingJieMian/jixuyouxi"));
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("Panel_ZhanTingJieMian"));
+		Assert.False(PlayManagement.isZhuanTing);
+
+		// The play-mode help pop-up from the pause panel holds the clock until it closes.
+		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		Engine.Click(GameObject.Find("ZhanTingJieMian/wanfajieshao"));
+		Engine.RunFrames(2);
+		Assert.Equal("1", GameObject.Find("ChaoZhuoTS(Clone)/wanfa/wf2").GetComponent<UISprite>().spriteName);
+		Assert.True(YouXIJieSuan.IsSouPin2);
+		Engine.Click(GameObject.Find("ChaoZhuoTS(Clone)/jiaceng"));
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("ChaoZhuoTS(Clone)"));
+		Assert.False(YouXIJieSuan.IsSouPin2);
+
+		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+	}
 }
