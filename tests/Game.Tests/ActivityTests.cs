@@ -301,6 +301,7 @@ public class ActivityTests : IDisposable
 		int diamond = p.diamond;
 		Engine.Click(Find("yuekajiangli/Lingqu_Button_Use"));
 		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 30, 300));
+		Engine.RunFrames(2);
 		Assert.Equal(diamond + 30, p.diamond);
 		Assert.Equal(29, p.cardDays);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
@@ -326,6 +327,7 @@ public class ActivityTests : IDisposable
 		Engine.RunFrames(2);
 		Engine.Click(Find("Linwgqu_Button_Use"));
 		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 60, 300));
+		Engine.RunFrames(2);
 		Assert.Equal(diamond + 60, p.diamond);
 		Assert.Null(Find("yuekatanchuang"));
 		Assert.Equal(28, p.cardDays);

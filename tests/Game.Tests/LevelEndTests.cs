@@ -15,6 +15,7 @@ public class LevelEndTests : IDisposable
 		PlayerPrefs.DeleteAll();
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 		Scenes.Register();
+		Load.isLoad = true;
 		player = new Player { id = 20001, key = "k20001", map = "2" + new string('1', GameServer.Levels - 1) };
 		for (int i = 1; i <= GameServer.ItemKinds; i++) player.items[i] = 3;
 		server.players[player.id] = player;
