@@ -1,5 +1,6 @@
 // The host's part of the start: the scenes the scripts load, each holding just the objects that the
 // scripts look up (scenes are engine data the project does not have).
+using System;
 using UnityEngine;
 
 public static class Scenes
@@ -23,7 +24,7 @@ public static class Scenes
 	/// <summary>The "Camera" object that every scene's scripts reach the server through.</summary>
 	public static GameObject Camera()
 	{
-		GameObject ca = new GameObject("Camera", typeof(Camera), typeof(GetDataInterface), typeof(GameData));
+		GameObject ca = new GameObject("Camera", typeof(Camera), typeof(GetDataInterface), typeof(GameData), typeof(Back));
 		ca.tag = "MainCamera";
 		new GameObject("GameAdjust").transform.parent = new GameObject("UI Root").transform;
 		return ca;
@@ -79,16 +80,93 @@ public static class Scenes
 		Camera();
 	}
 
-	/// <summary>The profile with the strongholds.</summary>
+	/// <summary>An object under parent (at the top when parent is null), with its components.</summary>
+	static GameObject Obj(Transform parent, string name, params Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		if (parent != null) g.transform.parent = parent;
+		return g;
+	}
+
+	/// <summary>A pop-up panel that SetAnimation opens and closes; hidden until opened.</summary>
+	static GameObject Panel(Transform parent, string name, params Type[] components)
+	{
+		GameObject g = Obj(parent, name, components);
+		g.AddComponent<SetAnimation>();
+		g.SetActive(false);
+		return g;
+	}
+
+	/// <summary>The profile with the skills and strongholds, and the stronghold rewards panel.</summary>
 	static void RenWuXInXi()
 	{
 		Camera();
+		Transform root = Obj(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
+		Transform head = Obj(root, "Touxiang_Use", typeof(UISprite)).transform;
+		Obj(head, "mingzi", typeof(UILabel));
+		Obj(head, "touXiang", typeof(UISprite));
+		Obj(head, "mingziBanckGround");
+		Obj(head, "TouXIang_NoName").SetActive(false);
+		Obj(Obj(root, "0jinbidi_lable_Use").transform, "jinbi", typeof(UILabel));
+		Obj(Obj(root, "zhuanshi_lable_Use").transform, "zhuanshi", typeof(UILabel));
+		Obj(root, "yuka", typeof(UISprite), typeof(BoxCollider)).transform.localPosition = new Vector3(0, -3000, 0);
+		Obj(Obj(Obj(Obj(root, "jineng_ScrollView _use").transform, "Scroll View").transform, "root").transform, "Table", typeof(UITable));
+		Transform points = Obj(root, "zhanlingjudian").transform;
+		points.localPosition = new Vector3(0, -1000, 0);
+		Obj(Obj(points, "Scroll View").transform, "Grid", typeof(UIGrid));
+
+		GameObject point = Panel(root, "Panel_judianjiangli_new");
+		Transform pointInfo = Obj(point.transform, "judianjiangli").transform;
+		Obj(pointInfo, "judianjiangli_huode", typeof(UILabel));
+		Obj(pointInfo, "judianjiangli_shijian", typeof(UILabel));
+
+		GameObject tip = Panel(root, "Panel_jinegshuoming_new", typeof(SkillTip));
+		Transform tips = Obj(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
+		foreach (string side in new[] { "left", "right" })
+		{
+			Transform t = Obj(tips, "jineng_tip" + side + "_Use").transform;
+			foreach (string label in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) Obj(t, label + side, typeof(UILabel));
+			Obj(t, "jinengtubiao_" + side, typeof(UISprite));
+			if (side == "left") tip.GetComponent<SkillTip>().objleft = t.gameObject; else tip.GetComponent<SkillTip>().objright = t.gameObject;
+		}
+
+		GameObject rewards = Panel(root, "Panel_jianglixiangqing_new");
+		Transform list = Obj(rewards.transform, "jianglixiangqing").transform;
+		list.gameObject.AddComponent<jianglixiangqing>().obj = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/jianglixiangqing");
+		Obj(list, "kelingqujiangli_sprite", typeof(UISprite));
+		Obj(list, "kelingqujiangli_lable", typeof(UILabel));
+		Obj(Obj(Obj(list, "zhanling_Scroll view_Use").transform, "Scroll View").transform, "Grid", typeof(UIGrid));
+		Obj(list, "yilingqu", typeof(BoxCollider), typeof(Onclick));
+		GameObject open = Obj(Obj(root, "lingquxiangqing_Button").transform, "Background", typeof(BoxCollider));
+		open.transform.localPosition = new Vector3(0, -4000, 0);
+		UIEventListener.Get(open).onClick = go => rewards.GetComponent<SetAnimation>().SetTrue();
+
+		RenWuXinXi screen = root.gameObject.AddComponent<RenWuXinXi>();
+		screen.obj_zhanlingjudian = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/zhanlingjudian");
+		screen.obj_jineng = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/jineng");
+		GameObject back = Obj(root, "fanhui", typeof(BoxCollider), typeof(LoadScene));
+		back.transform.localPosition = new Vector3(0, -5000, 0);
+		UIEventListener.Get(back).onClick = go => back.GetComponent<LoadScene>().LoadZhujiemian();
 	}
 
-	/// <summary>The help pages.</summary>
+	/// <summary>The help pages: three pages of the carousel on BangZhu/Center and the page dots.</summary>
 	static void BangZhu()
 	{
 		Camera();
+		Transform center = Obj(Obj(null, "BangZhu").transform, "Center", typeof(UICenterOnChild), typeof(MyScroll), typeof(BoxCollider)).transform;
+		center.GetComponent<BoxCollider>().size = new Vector3(3000, 2000, 1);
+		int[] pages = { 7, 1, 2 };
+		for (int i = 0; i < pages.Length; i++)
+		{
+			GameObject page = Obj(center, pages[i].ToString(), typeof(UITexture), typeof(TextureMove), typeof(global::BangZhu));
+			page.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("UI_prefab1/TEXTURE/" + pages[i]);
+			page.GetComponent<UITexture>().width = 700;
+			page.GetComponent<UITexture>().height = 1244;
+			page.transform.localPosition = new Vector3(1000 * (i - 1), 0, 0);
+		}
+		Transform round = Obj(null, "Round").transform;
+		for (int i = 1; i <= 7; i++) Obj(round, i.ToString()).transform.localPosition = new Vector3(30 * i, -600, 0);
+		Obj(round, "Check");
 	}
 
 	/// <summary>The result screen.</summary>

@@ -154,6 +154,7 @@ public class RenWuXinXi : MonoBehaviour {
 								// the number itself is used as an index and may throw, which the
 								// catch also absorbs.
 								whitchAccu = i;
+								break;
 							}
 						}
 						accu = whitchAccu;
