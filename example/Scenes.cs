@@ -1,6 +1,5 @@
 // The host's part of the start: the scenes the scripts load, each holding just the objects that the
 // scripts look up (scenes are engine data the project does not have).
-using System;
 using UnityEngine;
 
 public static class Scenes
@@ -128,7 +127,7 @@ public static class Scenes
 	}
 
 	/// <summary>An object under parent (at the top when parent is null), with its components.</summary>
-	static GameObject Obj(Transform parent, string name, params Type[] components)
+	static GameObject Obj(Transform parent, string name, params System.Type[] components)
 	{
 		GameObject g = new GameObject(name, components);
 		if (parent != null) g.transform.parent = parent;
@@ -136,7 +135,7 @@ public static class Scenes
 	}
 
 	/// <summary>A pop-up panel that SetAnimation opens and closes; hidden until opened.</summary>
-	static GameObject Panel(Transform parent, string name, params Type[] components)
+	static GameObject Panel(Transform parent, string name, params System.Type[] components)
 	{
 		GameObject g = Obj(parent, name, components);
 		g.AddComponent<SetAnimation>();

@@ -10,6 +10,7 @@ public class ProfileTests : IDisposable
 	public ProfileTests()
 	{
 		Engine.Reset();
+		Load.isLoad = true;
 		PlayerPrefs.path = Path.GetTempFileName();
 		PlayerPrefs.DeleteAll();
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
@@ -104,6 +105,7 @@ public class ProfileTests : IDisposable
 
 public class HelpAndBackTests : IDisposable
 {
+	readonly GameServer server = new GameServer(0);
 	readonly StringWriter log = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
@@ -111,11 +113,12 @@ public class HelpAndBackTests : IDisposable
 	{
 		Engine.Reset();
 		PlayerPrefs.path = Path.GetTempFileName();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 		Scenes.Register();
 		Console.SetOut(log);
 	}
 
-	public void Dispose() { Console.SetOut(console); Engine.Reset(); File.Delete(PlayerPrefs.path); }
+	public void Dispose() { Console.SetOut(console); Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
 
 	[Fact]
 	public void ASwipeMovesTheHelpPagesOnePageAndTheDotFollows()
