@@ -9,11 +9,11 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("load", Load, 0);
-		Engine.RegisterScene("UI_ZhuJieMian", ZhuJieMian, 1);
+		Engine.RegisterScene("UI_ZhuJieMian", ZhuJieMian, 5);
 		Engine.RegisterScene("game", Game, 2);
 		Engine.RegisterScene("UI_ZhanqianZhunbei", ZhanqianZhunbei, 3);
 		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
-		Engine.RegisterScene("UI_ShangCheng", ShangCheng, 5);
+		Engine.RegisterScene("UI_ShangCheng", ShangCheng, 1);
 		Engine.RegisterScene("KaiChangShiPin", () => new GameObject("PlayShiPin").AddComponent<PlayShiPin>(), 6);
 		Engine.RegisterScene("UI_RenWuXInXi", RenWuXInXi, 7);
 		Engine.RegisterScene("UI_BangZhu", BangZhu, 8);
@@ -49,6 +49,75 @@ public static class Scenes
 	/// <summary>The menu's header, account, nickname, avatar and dialog objects.</summary>
 	static void Menu()
 	{
+		Transform gameAdjust = GameObject.Find("GameAdjust").transform;
+		GameObject menu = MenuNode(gameAdjust, "ZhuJieMian", typeof(ZhuJieMian), typeof(ButtonEvent_All), typeof(MaterialDebug));
+		Transform header = MenuNode(menu.transform, "Panel_Zhuejiemian_Use").transform;
+		Transform head = MenuNode(header, "Touxiang_Use", typeof(UISprite)).transform;
+		MenuNode(head, "touxiang", typeof(UISprite));
+		MenuNode(head, "mingzi", typeof(UILabel));
+		MenuNode(head, "mingziBanckGround", typeof(UISprite));
+		MenuNode(head, "Sprite", typeof(UISprite));
+		UIEventListener.Get(MenuNode(head, "TouXIang_NoName", typeof(UISprite), typeof(BoxCollider))).onClick = go => menu.GetComponent<ZhuJieMian>().OpenMingZi();
+		Transform coins = MenuNode(header, "jinbidi_lable_Use").transform;
+		MenuNode(coins, "jinbi", typeof(UISprite));
+		MenuNode(coins, "jinbiNumber", typeof(UILabel));
+		Transform diamonds = MenuNode(header, "zhuanshi_lable_Use").transform;
+		MenuNode(diamonds, "zhuanshi", typeof(UISprite));
+		MenuNode(diamonds, "zhuanshiNumber", typeof(UILabel));
+		MenuNode(header, "jiaceng2222").SetActive(false);
+		GameObject buttons = MenuNode(header, "caidan_button_use", typeof(BoxCollider), typeof(caidan_SetAnimation), typeof(LoadScene));
+		LoadScene load = buttons.GetComponent<LoadScene>();
+		UIEventListener.Get(MenuNode(buttons.transform, "shangcheng_button", typeof(BoxCollider))).onClick = go => load.LoadShangcheng();
+		UIEventListener.Get(MenuNode(buttons.transform, "renwuxinxi_button", typeof(BoxCollider))).onClick = go => load.LoadRenwuxnxi();
+		UIEventListener.Get(MenuNode(buttons.transform, "bangzhu_button", typeof(BoxCollider))).onClick = go => load.LoadBangZhu();
+		Transform c5 = MenuNode(buttons.transform, "c5").transform;
+		MenuNode(c5, "denglu", typeof(BoxCollider), typeof(IsLogin));
+		MenuNode(c5, "zhuxiao", typeof(BoxCollider), typeof(IsLogin));
+
+		// The account panels: log in (with the way to register), register, log out, nickname.
+		Transform dengLu = MenuNode(gameAdjust, "DengLu").transform;
+		GameObject login = MenuPanel(dengLu, "Panel_yonghudenglu_new", "yonghudenglu");
+		MenuNode(login.transform.Find("yonghudenglu"), "yonghuming/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "mima/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "Denglu", typeof(BoxCollider), typeof(YongHuDengLu));
+		GameObject register = MenuPanel(dengLu, "Panel_zhuce_new", "zhuce");
+		UIEventListener.Get(MenuNode(login.transform.Find("yonghudenglu"), "zhuce", typeof(BoxCollider))).onClick = go => register.GetComponent<SetAnimation>().SetTrue();
+		MenuNode(register.transform.Find("zhuce"), "zcuserName", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword2", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "ZhuChe", typeof(BoxCollider), typeof(YongHuZhuChe), typeof(zhuJieMian));
+		GameObject logout = MenuPanel(dengLu, "Panel_zhuxiao_new", "zhuxiao");
+		GameObject logoutYes = MenuNode(logout.transform.Find("zhuxiao"), "queding", typeof(BoxCollider), typeof(zhuJieMian));
+		UIEventListener.Get(logoutYes).onClick = go => logoutYes.GetComponent<zhuJieMian>().ZhuXiao();
+		GameObject name = MenuNode(dengLu, "Panel_MingZi_New");
+		MenuNode(name.transform, "Name/Sprite", typeof(UIInput));
+		MenuNode(name.transform, "Name/Label", typeof(UILabel));
+		MenuNode(name.transform, "QueDing", typeof(BoxCollider), typeof(MingZi));
+		MenuNode(name.transform, "SuiJi", typeof(BoxCollider), typeof(MingZi));
+		name.SetActive(false);
+	}
+
+	/// <summary>Makes an object with the given components under a parent; a path "a/b" makes the objects
+	/// between too.</summary>
+	static GameObject MenuNode(Transform parent, string path, params System.Type[] components)
+	{
+		foreach (string part in path.Split('/'))
+		{
+			Transform t = parent.Find(part);
+			if (t == null) (t = new GameObject(part).transform).parent = parent;
+			parent = t;
+		}
+		foreach (System.Type c in components) parent.gameObject.AddComponent(c);
+		return parent.gameObject;
+	}
+
+	/// <summary>A pop-up panel opened and closed by SetAnimation, with its content object; hidden at first.</summary>
+	static GameObject MenuPanel(Transform parent, string name, string content)
+	{
+		GameObject panel = MenuNode(parent, name, typeof(SetAnimation));
+		MenuNode(panel.transform, content);
+		panel.SetActive(false);
+		return panel;
 	}
 
 	/// <summary>The level map: background tiles, level buttons, bosses, chapter locks, opening story.</summary>

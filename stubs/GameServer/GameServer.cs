@@ -139,7 +139,10 @@ public partial class GameServer : IDisposable
 		{
 			string key = (string)r["key"];
 			if ((int)r["lx"] == 1)
+			{
+				p = null;
 				foreach (Player a in players.Values) if (a.username != null && a.username == (string)r["zh"] && a.password == key) p = a;
+			}
 			if (p == null || ((int)r["lx"] != 1 && p.key != key)) throw new Refusal("302", "账号或密码错误");
 			r["id"] = p.id;
 			p.token = new System.Random().Next(1000, 10000).ToString();

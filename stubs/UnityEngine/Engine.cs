@@ -19,7 +19,7 @@ namespace UnityEngine
 		static readonly List<Timer> timers = new List<Timer>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, KeyValuePair<int, Action>> builders = new Dictionary<string, KeyValuePair<int, Action>>();
+		static readonly Dictionary<string, KeyValuePair<int, Action>> builders = new Dictionary<string, KeyValuePair<int, Action>>(StringComparer.OrdinalIgnoreCase);
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static List<Component> waking;
 		static string pendingLevel;
@@ -308,12 +308,14 @@ namespace UnityEngine
 
 		internal static void RequestLevel(string name, AsyncOperation op) { pendingLevel = name; pendingOp = op; }
 
-		/// <summary>Host's part: loads a scene now: the scene's objects go and the registered builder runs.</summary>
+		/// <summary>Host's part: loads a scene now: the scene's objects go and the registered builder runs (names match
+		/// without regard to case, as in the engine).</summary>
 		public static void LoadNow(string name)
 		{
 			foreach (GameObject g in scene.ToArray()) if (!g.destroyed && g.transform.parent == null) Kill(g);
 			KeyValuePair<int, Action> b;
 			bool known = builders.TryGetValue(name, out b);
+			if (known) name = builders.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
 			Application.loadedLevelName = name;
 			Application.loadedLevel = known ? b.Key : 0;
 			Debug.Log("[engine] scene " + name);
