@@ -44,6 +44,14 @@ public static class Scenes
 		Menu();
 		RankMap();
 		HuoDong();
+		SoundSetting();
+	}
+
+	/// <summary>The sound on/off toggle in the menu's buttons; its "guanbi" child shows sound off.</summary>
+	static void SoundSetting()
+	{
+		GameObject toggle = MenuNode(GameObject.Find("caidan_button_use").transform, "shezhi", typeof(BoxCollider), typeof(SheZhi));
+		MenuNode(toggle.transform, "guanbi");
 	}
 
 	/// <summary>The menu's header, account, nickname, avatar and dialog objects.</summary>

@@ -166,3 +166,42 @@ public class HelpAndBackTests : IDisposable
 		Assert.Contains("ExitWithUI", log.ToString());
 	}
 }
+
+public class SoundSettingTests : IDisposable
+{
+	public SoundSettingTests()
+	{
+		Engine.Reset();
+		PlayerPrefs.path = Path.GetTempFileName();
+		Scenes.Register();
+	}
+
+	public void Dispose() { CmBillingAndroid.musicEnabled = true; User.sceneSound = true; Engine.Reset(); File.Delete(PlayerPrefs.path); }
+
+	static AudioSource Music() { return Array.Find(GameObject.Find("PlaySoundEffect").GetComponents<AudioSource>(), a => a.loop); }
+
+	[Fact]
+	public void TheToggleStartsFromThePhonesSettingAndTurnsSoundOffAndOn()
+	{
+		CmBillingAndroid.musicEnabled = false;
+		Engine.LoadNow("UI_ZhuJieMian");
+		Engine.Step();
+		GameObject toggle = GameObject.Find("shezhi");
+		Assert.True(toggle.transform.FindChild("guanbi").gameObject.activeSelf);
+		Assert.False(User.sceneSound);
+		Assert.Equal(0f, Music().volume);
+
+		Engine.Click(toggle);
+		Assert.False(toggle.transform.FindChild("guanbi").gameObject.activeSelf);
+		Assert.True(User.sceneSound);
+		Assert.True(Music().isPlaying && Music().volume > 0 && Music().clip.name == "20");
+
+		Engine.Click(toggle);
+		Assert.True(toggle.transform.FindChild("guanbi").gameObject.activeSelf);
+		Assert.Equal(0f, Music().volume);
+
+		Engine.LoadNow("UI_BangZhu");
+		Engine.Step();
+		Assert.True(GameObject.Find("PlaySoundEffect") == null || Music() == null || !Music().isPlaying || Music().volume == 0f);
+	}
+}
