@@ -38,8 +38,8 @@ public class ProfileTests : IDisposable
 
 	void OpenProfile()
 	{
-		if (UnityEngine.Object.FindObjectOfType<LoadScene>() == null) { new GameObject("TEMP").AddComponent<LoadScene>(); Engine.Step(); }
-		UnityEngine.Object.FindObjectOfType<LoadScene>().LoadRenwuxnxi();
+		Engine.Step();
+		Engine.Click(GameObject.Find("renwuxinxi_button"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_RenWuXInXi", 300));
 		Engine.RunFrames(2);
 	}
