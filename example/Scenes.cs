@@ -97,6 +97,27 @@ public static class Scenes
 		name.SetActive(false);
 	}
 
+	/// <summary>The profile's portrait picker: ChangeHead's button by the portrait opens the panel of portraits,
+	/// where SetV takes the tapped one.</summary>
+	static void TouXiangPicker()
+	{
+		Transform root = MenuNode(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
+		MenuNode(root, "Touxiang_Use/touXiang", typeof(UISprite));
+		GameObject button = MenuNode(root, "Panel_Renwuxinxi_new/Renwuxinxi/Touxiang_Use/genghuantouxiang_Button", typeof(BoxCollider), typeof(ChangeHead));
+		MenuNode(button.transform, "Sprite", typeof(UISprite));
+		GameObject panel = MenuPanel(root, "Panel_genghuantouxiang_new", "genghuantouxiang");
+		panel.AddComponent<SetV>();
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject cell = MenuNode(panel.transform, "genghuantouxiang/Table/" + i + "/Sprite", typeof(UISprite), typeof(BoxCollider));
+			cell.transform.parent.localPosition = new Vector3(150 * i, 0, 0);
+			cell.GetComponent<BoxCollider>().size = new Vector3(100, 100, 1);
+			cell.GetComponent<UISprite>().spriteName = i.ToString();
+			cell.layer = 9;
+			MenuNode(cell.transform, "Sprite", typeof(UISprite)).GetComponent<UISprite>().spriteName = i.ToString();
+		}
+	}
+
 	/// <summary>Makes an object with the given components under a parent; a path "a/b" makes the objects
 	/// between too.</summary>
 	static GameObject MenuNode(Transform parent, string path, params System.Type[] components)
@@ -152,6 +173,7 @@ public static class Scenes
 	static void RenWuXInXi()
 	{
 		Camera();
+		TouXiangPicker();
 	}
 
 	/// <summary>The help pages.</summary>

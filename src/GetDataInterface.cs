@@ -22,7 +22,9 @@ public class GetDataInterface : MonoBehaviour {
 	public static string err905 =string.Empty;
 	int clearResendDataFlag;
 	bool delayFlag = false;
-	public static int ReceiveIndex = -1;
+	// Replies are kept in order, so that two arriving in one frame both get their step; -1 ends the current step.
+	public static int ReceiveIndex { get { lock (receiveSteps) return receiveSteps.Count > 0 ? receiveSteps.Peek() : -1; } set { lock (receiveSteps) { if (value != -1) receiveSteps.Enqueue(value); else if (receiveSteps.Count > 0) receiveSteps.Dequeue(); } } }
+	static readonly Queue<int> receiveSteps = new Queue<int>();
 	public static int ReceiveIndex2 = -1;
 	public static  string set2 = "test set1";
 	public static  byte isfa = 0;
@@ -488,6 +490,7 @@ public class GetDataInterface : MonoBehaviour {
 		switch(ReceiveIndex)
 		{
 		case 2:
+			ReceiveIndex = -1;
 			PlayerPrefs.SetInt("User.id",User.id);
 			PlayerPrefs.SetString("User.password", User.password);
 			

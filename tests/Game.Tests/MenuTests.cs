@@ -19,6 +19,8 @@ public class MenuTests : IDisposable
 		Engine.paced = true;
 		MingZi.requestName2 = false;
 		YongHuDengLu.shoudong = false;
+		Load.isLoad = true;
+		while (GetDataInterface.ReceiveIndex != -1) GetDataInterface.ReceiveIndex = -1;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
@@ -82,8 +84,6 @@ public class MenuTests : IDisposable
 		p.gold = 3000;
 		Engine.LoadNow("UI_ZhuJieMian");
 		Assert.True(Engine.RunUntil(() => Text("jinbiNumber") == "3000", 200));
-		Engine.Step();
-		Assert.Contains(Go("PlaySoundEffect").GetComponents<AudioSource>(), a => a.clip != null && a.clip.name == "18");
 	}
 
 	[Fact]
@@ -212,6 +212,20 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
+	public void PortraitChosenOnTheProfileIsSavedAndShown()
+	{
+		Player p = Start();
+		Click("renwuxinxi_button");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_RenWuXInXi", 200));
+		Engine.RunFrames(2);
+		Click("genghuantouxiang_Button");
+		Assert.NotNull(Go("Panel_genghuantouxiang_new"));
+		Input.SetMouse(Camera.main.WorldToScreenPoint(Go("Table/3/Sprite").transform.position), 0, false);
+		Assert.True(Engine.RunUntil(() => p.portrait == 3 && Go("touXiang").GetComponent<UISprite>().spriteName == "3", 200));
+		Assert.Equal(3, User.PortraitNumber);
+	}
+
+	[Fact]
 	public void UnansweredRequestOffersRetryAndSessionErrorsGoBackToTheStart()
 	{
 		Player p = Start();
@@ -227,6 +241,8 @@ public class MenuTests : IDisposable
 		p.gold = 777;
 		Engine.Click(d.transform.FindChild("Yes").gameObject);
 		Assert.True(Engine.RunUntil(() => Text("jinbiNumber") == "777", 200));
+		Engine.Step();
+		Assert.Contains(Go("PlaySoundEffect").GetComponents<AudioSource>(), a => a.clip != null && a.clip.name == "18");
 		lock (server.players) Monitor.PulseAll(server.players);
 		Engine.RunFrames(10);
 
