@@ -222,7 +222,10 @@ public class HttpWebResponseUtility : MonoBehaviour {
 
         RequestState rs = (RequestState)ar.AsyncState;
 	    HttpWebRequest request = rs.Request;
-        HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(ar);
+        HttpWebResponse response;
+        // A request aborted by the next one, or refused, ends here; the resend timer deals with it.
+        try { response = (HttpWebResponse)request.EndGetResponse(ar); }
+        catch (WebException) { return; }
         string encoding = "utf-8";
         using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
         {
