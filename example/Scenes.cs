@@ -49,6 +49,96 @@ public static class Scenes
 	/// <summary>The menu's header, account, nickname, avatar and dialog objects.</summary>
 	static void Menu()
 	{
+		Transform gameAdjust = GameObject.Find("GameAdjust").transform;
+		GameObject menu = MenuNode(gameAdjust, "ZhuJieMian", typeof(ZhuJieMian), typeof(ButtonEvent_All), typeof(MaterialDebug));
+		Transform header = MenuNode(menu.transform, "Panel_Zhuejiemian_Use").transform;
+		Transform head = MenuNode(header, "Touxiang_Use", typeof(UISprite)).transform;
+		MenuNode(head, "touxiang", typeof(UISprite));
+		MenuNode(head, "mingzi", typeof(UILabel));
+		MenuNode(head, "mingziBanckGround", typeof(UISprite));
+		MenuNode(head, "Sprite", typeof(UISprite));
+		UIEventListener.Get(MenuNode(head, "TouXIang_NoName", typeof(UISprite), typeof(BoxCollider))).onClick = go => menu.GetComponent<ZhuJieMian>().OpenMingZi();
+		Transform coins = MenuNode(header, "jinbidi_lable_Use").transform;
+		MenuNode(coins, "jinbi", typeof(UISprite));
+		MenuNode(coins, "jinbiNumber", typeof(UILabel));
+		Transform diamonds = MenuNode(header, "zhuanshi_lable_Use").transform;
+		MenuNode(diamonds, "zhuanshi", typeof(UISprite));
+		MenuNode(diamonds, "zhuanshiNumber", typeof(UILabel));
+		MenuNode(header, "jiaceng2222").SetActive(false);
+		GameObject buttons = MenuNode(header, "caidan_button_use", typeof(BoxCollider), typeof(caidan_SetAnimation), typeof(LoadScene));
+		LoadScene load = buttons.GetComponent<LoadScene>();
+		UIEventListener.Get(MenuNode(buttons.transform, "shangcheng_button", typeof(BoxCollider))).onClick = go => load.LoadShangcheng();
+		UIEventListener.Get(MenuNode(buttons.transform, "renwuxinxi_button", typeof(BoxCollider))).onClick = go => load.LoadRenwuxnxi();
+		UIEventListener.Get(MenuNode(buttons.transform, "bangzhu_button", typeof(BoxCollider))).onClick = go => load.LoadBangZhu();
+		Transform c5 = MenuNode(buttons.transform, "c5").transform;
+		MenuNode(c5, "denglu", typeof(BoxCollider), typeof(IsLogin));
+		MenuNode(c5, "zhuxiao", typeof(BoxCollider), typeof(IsLogin));
+
+		// The account panels: log in (with the way to register), register, log out, nickname.
+		Transform dengLu = MenuNode(gameAdjust, "DengLu").transform;
+		GameObject login = MenuPanel(dengLu, "Panel_yonghudenglu_new", "yonghudenglu");
+		MenuNode(login.transform.Find("yonghudenglu"), "yonghuming/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "mima/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "Denglu", typeof(BoxCollider), typeof(YongHuDengLu));
+		GameObject register = MenuPanel(dengLu, "Panel_zhuce_new", "zhuce");
+		UIEventListener.Get(MenuNode(login.transform.Find("yonghudenglu"), "zhuce", typeof(BoxCollider))).onClick = go => register.GetComponent<SetAnimation>().SetTrue();
+		MenuNode(register.transform.Find("zhuce"), "zcuserName", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword2", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "ZhuChe", typeof(BoxCollider), typeof(YongHuZhuChe), typeof(zhuJieMian));
+		GameObject logout = MenuPanel(dengLu, "Panel_zhuxiao_new", "zhuxiao");
+		GameObject logoutYes = MenuNode(logout.transform.Find("zhuxiao"), "queding", typeof(BoxCollider), typeof(zhuJieMian));
+		UIEventListener.Get(logoutYes).onClick = go => logoutYes.GetComponent<zhuJieMian>().ZhuXiao();
+		GameObject name = MenuNode(dengLu, "Panel_MingZi_New");
+		MenuNode(name.transform, "Name/Sprite", typeof(UIInput));
+		MenuNode(name.transform, "Name/Label", typeof(UILabel));
+		MenuNode(name.transform, "QueDing", typeof(BoxCollider), typeof(MingZi));
+		MenuNode(name.transform, "SuiJi", typeof(BoxCollider), typeof(MingZi));
+		name.SetActive(false);
+	}
+
+	/// <summary>The profile's portrait picker: ChangeHead's button by the portrait opens the panel of portraits,
+	/// where SetV takes the tapped one.</summary>
+	static void TouXiangPicker()
+	{
+		Transform root = MenuNode(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
+		MenuNode(root, "Touxiang_Use/touXiang", typeof(UISprite));
+		GameObject button = MenuNode(root, "Panel_Renwuxinxi_new/Renwuxinxi/Touxiang_Use/genghuantouxiang_Button", typeof(BoxCollider), typeof(ChangeHead));
+		MenuNode(button.transform, "Sprite", typeof(UISprite));
+		GameObject panel = MenuPanel(root, "Panel_genghuantouxiang_new", "genghuantouxiang");
+		panel.AddComponent<SetV>();
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject cell = MenuNode(panel.transform, "genghuantouxiang/Table/" + i + "/Sprite", typeof(UISprite), typeof(BoxCollider));
+			cell.transform.parent.localPosition = new Vector3(150 * i, 0, 0);
+			cell.GetComponent<BoxCollider>().size = new Vector3(100, 100, 1);
+			cell.GetComponent<UISprite>().spriteName = i.ToString();
+			cell.layer = 9;
+			MenuNode(cell.transform, "Sprite", typeof(UISprite)).GetComponent<UISprite>().spriteName = i.ToString();
+		}
+	}
+
+	/// <summary>Makes an object with the given components under a parent; a path "a/b" makes the objects
+	/// between too.</summary>
+	static GameObject MenuNode(Transform parent, string path, params System.Type[] components)
+	{
+		foreach (string part in path.Split('/'))
+		{
+			Transform t = parent.Find(part);
+			if (t == null) (t = new GameObject(part).transform).parent = parent;
+			parent = t;
+		}
+		foreach (System.Type c in components) parent.gameObject.AddComponent(c);
+		return parent.gameObject;
+	}
+
+	/// <summary>A pop-up panel opened and closed by SetAnimation, with its content object; hidden at first.</summary>
+	static GameObject MenuPanel(Transform parent, string name, string content)
+	{
+		GameObject panel = MenuNode(parent, name, typeof(SetAnimation));
+		MenuNode(panel.transform, content);
+		panel.SetActive(false);
+		return panel;
 	}
 
 	/// <summary>The level map: background tiles, level buttons, bosses, chapter locks, opening story.</summary>
@@ -174,6 +264,7 @@ public static class Scenes
 	static void RenWuXInXi()
 	{
 		Camera();
+		TouXiangPicker();
 	}
 
 	/// <summary>The help pages.</summary>
