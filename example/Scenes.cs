@@ -71,6 +71,86 @@ public static class Scenes
 	static void ZhanqianZhunbei()
 	{
 		Camera();
+		Transform youXI = ZQ(GameObject.Find("GameAdjust").transform, "YouXI").transform;
+		Transform zq = ZQ(ZQ(youXI, "Panel_Zhanqianzhunbei").transform, "zhanqianzhunbei", typeof(XieDaiJiNeng), typeof(SetServerTask)).transform;
+		Transform biaoti = ZQ(zq, "biaoti", typeof(UIGrid)).transform;
+		foreach (string n in new[] { "b", "s", "g" }) ZQ(biaoti, n, typeof(UISprite));
+		Transform muBiao = ZQ(zq, "RenWuMuBiao", typeof(ZhanQIanMuBiao)).transform;
+		ZQ(muBiao, "fenshu", typeof(UILabel));
+		ZQ(muBiao, "shouji", typeof(UIGrid));
+		ZQ(muBiao, "target_wenzi", typeof(UILabel));
+		Transform slots = ZQ(zq, "xiedaijineng").transform;
+		for (int i = 1; i <= 5; i++)
+		{
+			Transform slot = ZQ(slots, "jinengchao_" + i, typeof(UISprite), typeof(BoxCollider), typeof(Button_Zhangqin)).transform;
+			foreach (string n in new[] { "suo", "Sprite", "tx7.2" }) ZQ(slot, n, typeof(UISprite)).SetActive(false);
+			ZQ(slot, "Label", typeof(UILabel)).SetActive(false);
+		}
+
+		// Pop-ups, closed until their buttons open them.
+		GameObject skills = ZQ(youXI, "Panel_Genghuanjineng_Use", typeof(SetAnimation));
+		GenghuanJineng list = ZQ(skills.transform, "jineng_ScrollView _use", typeof(GenghuanJineng)).GetComponent<GenghuanJineng>();
+		list.obj_jineng = (GameObject)Resources.Load("UI_prefab1/ZhanQian/jineng");
+		ZQ(ZQ(ZQ(list.transform, "Scroll View").transform, "Root").transform, "Table", typeof(UITable));
+		GameObject tip = ZQ(youXI, "Panel_jinegshuoming_new", typeof(SetAnimation), typeof(BoxCollider));
+		Transform tipAll = ZQ(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
+		foreach (string side in new[] { "left", "right" })
+		{
+			Transform t = ZQ(tipAll, "jineng_tip" + side + "_Use").transform;
+			foreach (string n in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) ZQ(t, n + side, typeof(UILabel));
+			ZQ(t, "jinengtubiao_" + side, typeof(UISprite));
+		}
+		GameObject open = ZQ(youXI, "Panel_Kaiqijinengchao_new", typeof(SetAnimation));
+		Transform kq = ZQ(open.transform, "kaiqijinengchao", typeof(Kaiqijinengchao)).transform;
+		ZQ(kq, "kaiqijinengchao_Label", typeof(UILabel));
+		GameObject kqYes = ZQ(kq, "queding", typeof(BoxCollider), typeof(Button_Zhangqin));
+		GameObject kqNo = ZQ(kq, "quxiao", typeof(BoxCollider));
+		GameObject post = ZQ(youXI, "Panel_fabuxuanshang_new", typeof(SetAnimation));
+		Transform fabu = ZQ(post.transform, "fabu").transform;
+		ZQ(ZQ(fabu, "xuanShangJinE_Input", typeof(UIInput), typeof(BoxCollider)).transform, "xuanShangJinE", typeof(UILabel));
+		ZQ(fabu, "xuanShang", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject revoke = ZQ(youXI, "Panel_Chexiaoxuanmshang", typeof(SetAnimation));
+		GameObject revokeYes = ZQ(ZQ(revoke.transform, "chexiaoxuanshang").transform, "cheXiaoqueding", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject bounties = ZQ(youXI, "Panel_xuanshangfabu_new", typeof(SetAnimation));
+		Xuanshangfabu rows = ZQ(bounties.transform, "xuanshangfabu", typeof(Xuanshangfabu), typeof(UIScrollBar)).GetComponent<Xuanshangfabu>();
+		rows.obj = (GameObject)Resources.Load("UI_prefab1/ZhanQian/Task");
+		rows.GetComponent<UIScrollBar>().value = 0f;
+		ZQ(ZQ(ZQ(rows.transform, "xuanshangfabu_Scroll View_Use").transform, "Scroll View", typeof(UIPanel), typeof(UIScrollView)).transform, "Grid", typeof(UIGrid));
+		GameObject rowsBack = ZQ(rows.transform, "fanhui", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject detail = ZQ(youXI, "Panel_xuanshangxiangqing_new", typeof(SetAnimation), typeof(Task));
+		Transform xq = ZQ(detail.transform, "xuanshangxiangqing", typeof(xuanshangxiangqing)).transform;
+		Transform info = ZQ(xq, "Info").transform;
+		foreach (string n in new[] { "faburen", "mubiaoguanka", "guankawanfa", "xuanshangjine", "fabushijian", "youxiaoshijian " }) ZQ(info, n, typeof(UILabel));
+		ZQ(info, "xuanshangleixing", typeof(UISprite));
+		ZQ(xq, "queding", typeof(BoxCollider), typeof(LingQuXuanShang));
+		foreach (GameObject g in new[] { skills, tip, open, post, revoke, bounties, detail }) g.SetActive(false);
+
+		// The screen's buttons; what a button does beyond its scripts is wired here, as the scene does.
+		Transform fabuButtons = ZQ(zq, "fabuxuanshang_button_Use").transform;
+		GameObject postButton = ZQ(fabuButtons, "fabuxuanshang", typeof(BoxCollider));
+		GameObject revokeButton = ZQ(fabuButtons, "cexiaoxuanshang", typeof(BoxCollider));
+		revokeButton.SetActive(false);
+		GameObject listButton = ZQ(zq, "lingqurenwu", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject start = ZQ(zq, "kaishiyouxi", typeof(BoxCollider), typeof(SetGameXuanShangType), typeof(LoadScene));
+		GameObject shop = ZQ(zq, "shangcheng_button", typeof(BoxCollider), typeof(LoadScene));
+		shop.GetComponent<LoadScene>().shangchengState = 1;
+		UIEventListener.Get(start).onClick = go => go.GetComponent<LoadScene>().LoadYouxi();
+		UIEventListener.Get(shop).onClick = go => go.GetComponent<LoadScene>().LoadShangcheng();
+		UIEventListener.Get(postButton).onClick = go => post.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(revokeButton).onClick = go => revoke.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(listButton).onClick = go => bounties.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(tip).onClick = go => tip.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(kqYes).onClick = UIEventListener.Get(kqNo).onClick = go => open.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(revokeYes).onClick = go => revoke.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(rowsBack).onClick = go => bounties.GetComponent<SetAnimation>().Setfalse();
+	}
+
+	/// <summary>An object of the pre-battle screen under its parent, with its components.</summary>
+	static GameObject ZQ(Transform parent, string name, params System.Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		g.transform.parent = parent;
+		return g;
 	}
 
 	/// <summary>The shop.</summary>

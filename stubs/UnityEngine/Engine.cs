@@ -98,7 +98,7 @@ namespace UnityEngine
 
 		internal static Component AddComponent(GameObject g, Type t)
 		{
-			Component c = (Component)Activator.CreateInstance(t, true);
+			Component c = New(t);
 			c.go = g;
 			g.components.Add(c);
 			if (g.inScene)
@@ -107,6 +107,20 @@ namespace UnityEngine
 				else Wake(c);
 			}
 			return c;
+		}
+
+		/// <summary>A new component, as the engine makes one: a class with only constructors that take
+		/// arguments (Task, PropsGroove, button) gets its base classes' constructors and none of its own.</summary>
+		static Component New(Type t)
+		{
+			if (t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(t, true);
+			object o = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
+			for (Type k = t.BaseType; k != null; k = k.BaseType)
+			{
+				ConstructorInfo ci = k.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (ci != null) { ci.Invoke(o, null); break; }
+			}
+			return (Component)o;
 		}
 
 		static void Wake(Component c)
@@ -394,7 +408,7 @@ namespace UnityEngine
 			foreach (Component c in s.components)
 			{
 				if (c is Transform || c.destroyed) continue;
-				Component n = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component n = New(c.GetType());
 				n.go = g;
 				g.components.Add(n);
 				map[c] = n;
