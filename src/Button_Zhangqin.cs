@@ -4,6 +4,8 @@ public class Button_Zhangqin : MonoBehaviour {
     GetDataInterface net;
 	public static GameObject changeJineng;
 	private static bool JNlock = true;
+	// The slot whose unlock dialog is open; its confirm button sends it.
+	private static int kaiqiIndex;
 	void Start () {
         net = GameObject.Find("Camera").GetComponent<GetDataInterface>();
 	}
@@ -35,6 +37,7 @@ public class Button_Zhangqin : MonoBehaviour {
 					// The slot number comes after the '_' in the name and is 1-based into
 					// User.propsGrooves.
 					int x = int.Parse (gameObject.name.ToString().Split('_')[1]);
+					kaiqiIndex = x;
 					GameObject.Find ("GameAdjust").transform.FindChild ("YouXI").FindChild("Panel_Kaiqijinengchao_new")
 						.GetComponent<SetAnimation>().SetTrue();
 					
@@ -94,7 +97,7 @@ public class Button_Zhangqin : MonoBehaviour {
 		}
         if (transform.parent.gameObject.name == "kaiqijinengchao")
         {
-            net.OpenGroove(User.id, 1, 1, 1);
+            net.OpenGroove(User.id, kaiqiIndex, User.propsGrooves[kaiqiIndex - 1].typeMoney, User.propsGrooves[kaiqiIndex - 1].price);
         }
 	}
 }

@@ -50,7 +50,6 @@ public class GengHuanJiNeng_Button : MonoBehaviour {
                         o4.transform.position = pressObj.transform.position;
                         o3.SetActive(false);
 						JNlock = false;
-						pressTime = 0;
 
                     }
                     else
@@ -60,7 +59,6 @@ public class GengHuanJiNeng_Button : MonoBehaviour {
                         o4.transform.position = pressObj.transform.position;
                         o2.SetActive(false);
 						JNlock = false;
-						pressTime = 0;
                     }
                 }
             }
@@ -87,7 +85,6 @@ public class GengHuanJiNeng_Button : MonoBehaviour {
         {
             isPress = false;
 			JNlock = false;
-            pressTime = 0;
 			// A release with no tip showing closes the swap panel.
 			if(!GameObject.Find("YouXI").transform.FindChild("Panel_jinegshuoming_new").gameObject.activeSelf)
 			{
