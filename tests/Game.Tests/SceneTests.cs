@@ -17,21 +17,13 @@ public class SceneTests : IDisposable
 	public void LoadSceneButtonGoesThroughTheTransitionSceneToTheTarget()
 	{
 		bool shopBuilt = false;
-		GameObject button = null;
-		Engine.RegisterScene("UI_ZhanqianZhunbei", () =>
-		{
-			new GameObject("Camera").AddComponent<GetDataInterface>();
-			button = new GameObject("shangcheng_button");
-			LoadScene load = button.AddComponent<LoadScene>();
-			load.shangchengState = 1;
-			UIEventListener.Get(button).onClick = go => load.LoadShangcheng();
-		}, 3);
+		Scenes.Register();
 		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
 		Engine.RegisterScene("UI_ShangCheng", () => shopBuilt = true, 5);
 		Engine.LoadNow("UI_ZhanqianZhunbei");
 		Engine.RunFrames(2);
 
-		Engine.Click(button);
+		Engine.Click(GameObject.Find("shangcheng_button"));
 		Assert.True(Engine.RunUntil(() => shopBuilt, 10));
 		Assert.Equal("UI_ShangCheng", Application.loadedLevelName);
 		Assert.Equal("UI_ZhanqianZhunbei", GuoDu.lastScenesName);
