@@ -45,8 +45,8 @@ public class ZQZBButton : MonoBehaviour {
 		{
 			Xuanshangfabu.requestPageNum = 1;
 			
-			// The -2 page is sent ahead of page 1; both requests go out together.
-			net.Task(User.id,-2,PlayManagement.gameRank);
+			// Only page 1 is asked for: each reply replaces User.tasks, so a -2 reply sent beside it
+			// could arrive last and empty the list.
 			net.Task(User.id,Xuanshangfabu.requestPageNum ,PlayManagement.gameRank);
 		}
 		if(this.gameObject.name == "lingqu")
