@@ -15,6 +15,7 @@ public class BattleTests : IDisposable
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 		Scenes.Register();
 		Engine.paced = true;
+		Load.isLoad = true;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
