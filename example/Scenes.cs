@@ -128,8 +128,6 @@ public static class Scenes
 		ZQ(muBiao, "fenshu", typeof(UILabel));
 		ZQ(muBiao, "shouji", typeof(UIGrid));
 		ZQ(muBiao, "target_wenzi", typeof(UILabel));
-		ZQ(zq, "money", typeof(UILabel));
-		ZQ(zq, "zuanshi", typeof(UILabel));
 		Transform slots = ZQ(zq, "xiedaijineng").transform;
 		for (int i = 1; i <= 5; i++)
 		{

@@ -133,7 +133,7 @@ public class BattleTests : IDisposable
 		Assert.Equal(1, b.gkh);
 		Assert.Equal(150, b.je);
 		Assert.Equal(850, p.gold);
-		Assert.True(Engine.RunUntil(() => Text("money") == "850", 100));
+		Assert.True(Engine.RunUntil(() => User.money == 850, 100));
 
 		Engine.Click(Find("fabuxuanshang_button_Use/cexiaoxuanshang"));
 		Engine.RunFrames(2);
