@@ -92,7 +92,7 @@ public class BattleTests : IDisposable
 		Engine.RunFrames(60);
 		skill.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		skill.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-		Assert.Equal("道具3", Find("jineng_TIpAll_Use").transform.Find("jineng_tipleft_Use/jinengmingcheng_left").GetComponent<UILabel>().text);
+		Assert.Equal("去除元素", Find("jineng_TIpAll_Use").transform.Find("jineng_tipleft_Use/jinengmingcheng_left").GetComponent<UILabel>().text);
 		Assert.Equal("ji1", Sprite("jinengchao_1/Sprite"));
 
 		Engine.Click(skill);
