@@ -18,7 +18,7 @@ public class BattleTests : IDisposable
 		Load.isLoad = true;
 	}
 
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
+	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); JiNengCao.dic = null; }
 
 	/// <summary>Starts the game as a player of the server with this map, then opens the level as the map's button does.</summary>
 	Player Start(string map, int level)
