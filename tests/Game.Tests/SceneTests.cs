@@ -17,20 +17,11 @@ public class SceneTests : IDisposable
 	public void LoadSceneButtonGoesThroughTheTransitionSceneToTheTarget()
 	{
 		Scenes.Register();
-		GameObject button = null;
-		Engine.RegisterScene("UI_ZhanqianZhunbei", () =>
-		{
-			new GameObject("Camera").AddComponent<GetDataInterface>();
-			button = new GameObject("shangcheng_button");
-			LoadScene load = button.AddComponent<LoadScene>();
-			load.shangchengState = 1;
-			UIEventListener.Get(button).onClick = go => load.LoadShangcheng();
-		}, 3);
 		Engine.RegisterScene("GuoDU", () => new GameObject("GuoDu").AddComponent<GuoDu>(), 4);
 		Engine.LoadNow("UI_ZhanqianZhunbei");
 		Engine.RunFrames(2);
 
-		Engine.Click(button);
+		Engine.Click(GameObject.Find("shangcheng_button"));
 		Assert.True(Engine.RunUntil(() => GameObject.Find("shangdian") != null, 10));
 		Assert.Equal("UI_ShangCheng", Application.loadedLevelName);
 		Assert.Equal("UI_ZhanqianZhunbei", GuoDu.lastScenesName);
