@@ -18,10 +18,6 @@ public class jianglixiangqing : MonoBehaviour {
             SetV.net = GameObject.Find("Camera").GetComponent<GetDataInterface>();
 		}
 
-        // Called before the loop reads User.accumulations. If the request is asynchronous, the
-        // loop shows the list as it was before.
-        SetV.net.GetAccumulation(User.id);
-
         for (int j = 0; j < User.accumulations.Count; j++)
         {
 			AccumulationPoint a = User.accumulations[j];
@@ -29,6 +25,9 @@ public class jianglixiangqing : MonoBehaviour {
 			// countTime1 is in milliseconds and is formatted by GetHHMM: 3,660,000 ms gives "1:1".
 			Changejianglixiangqing(rank[a.mapNumber-1].ToString(), "zhuanshi", a.diamondHours.ToString(), GetHHMM(a.countTime1));
         }
+        // Asked after the rows are built from the list fetched on entering the screen: the reply
+        // refills User.accumulations on the network thread, and only refreshes the total here.
+        SetV.net.GetAccumulation(User.id);
 		SetKelingqujiangli(string.Empty,AccumulationPoint.diamondWard.ToString());
 	}
 
