@@ -88,9 +88,10 @@ public class ProfileTests : IDisposable
 		int diamonds = p.diamond;
 		OpenProfile();
 		Engine.Click(GameObject.Find("lingquxiangqing_Button/Background"));
-		Assert.True(Engine.RunUntil(() => Text("kelingqujiangli_lable") == "16", 100));
+		Engine.Step();
 		Transform rows = GameObject.Find("zhanling_Scroll view_Use/Scroll View/Grid").transform;
 		Assert.Equal(3, rows.childCount);
+		Assert.Equal("16", Text("kelingqujiangli_lable"));
 		Assert.Equal("60", rows.GetChild(0).FindChild("weizi").GetComponent<UILabel>().text);
 		Assert.Equal("3", rows.GetChild(0).FindChild("jianglijine").GetComponent<UILabel>().text);
 
