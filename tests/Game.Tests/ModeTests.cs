@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class ModeTests : IDisposable
+{
+	public ModeTests()
+	{
+		Engine.Reset();
+		PlayerPrefs.path = Path.GetTempFileName();
+		PlayerPrefs.DeleteAll();
+		Scenes.Register();
+	}
+
+	public void Dispose() { Engine.Reset(); File.Delete(PlayerPrefs.path); }
+
+	/// <summary>Opens level n (mode n) as the level map's button does: rank and its mode set, then the scene.</summary>
+	static void Open(int rank)
+	{
+		PlayManagement.gameRank = rank;
+		PlayManagement.logicIndex = rank;
+		Engine.LoadNow("game");
+		Engine.RunFrames(400);
+	}
+
+	static GameObject At(int x, int y) { return PlayManagement.squares[x + y * PlayManagement.line]; }
+	static PlaySquare Ps(int x, int y) { return At(x, y).GetComponent<PlaySquare>(); }
+	static bool Live(int x, int y) { return Ps(x, y).GetST() == PlaySquare.PlaySquareST.effective; }
+	static Vector3 Screen(GameObject g) { return Camera.main.WorldToScreenPoint(g.transform.position); }
+	static void Press(GameObject g) { Input.SetMouse(Screen(g), 0, true); Engine.Step(); }
+	static void Drag(GameObject g) { Input.mousePosition = Screen(g); Engine.Step(); }
+	static void Release(GameObject g) { Input.SetMouse(Screen(g), 0, false); Engine.Step(); }
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+	static bool Ended() { return GameObject.Find("JIESU") != null; }
+	/// <summary>Gives the tiles of rows y0..y1 a colour the level does not deal.</summary>
+	static void Paint(int y0, int y1, PlaySquare.PlaySquareType type)
+	{
+		for (int y = y0; y <= y1; y++) for (int x = 0; x < PlayManagement.line; x++) Ps(x, y).SetType(type);
+	}
+	/// <summary>Runs frames and counts the tiles cleared in them.</summary>
+	static int Cleared(int frames)
+	{
+		int n = 0;
+		for (int i = 0; i < frames; i++)
+		{
+			List<PlaySquare> live = PlayManagement.squares.ConvertAll(g => g.GetComponent<PlaySquare>()).FindAll(p => p.GetST() == PlaySquare.PlaySquareST.effective);
+			Engine.Step();
+			n += live.FindAll(p => p.GetST() == PlaySquare.PlaySquareST.invalid).Count;
+		}
+		return n;
+	}
+
+	[Fact]
+	public void ModeOneTapClearsTheGroupAndBigGroupsFireTheirBonusesToTheEnd()
+	{
+		Open(1);
+		int x = 0, y = 1;
+		while (Ps(x, y).GetType() != Ps(x + 1, y).GetType()) x++;
+		Press(At(x, y));
+		Release(At(x, y));
+		Assert.False(Live(x, y) || Live(x + 1, y));
+		int n = Logic2Group();
+		Assert.Equal(n * Numerical.GetCountScore(n), PlayManagement.gameScore);
+		Assert.Equal(PlayManagement.gameScore.ToString(), Label("gameScore"));
+		Engine.RunFrames(100);
+		Assert.Equal("19", Label("BuShu/number"));
+
+		// 14 tiles: the lightning volley clears 16 more tiles one by one
+		Paint(1, 2, PlaySquare.PlaySquareType.type5);
+		Ps(0, 2).SetType(PlaySquare.PlaySquareType.type1);
+		Ps(1, 2).SetType(PlaySquare.PlaySquareType.type2);
+		Press(At(7, 1));
+		Release(At(7, 1));
+		Assert.InRange(Cleared(250), 12, 16);
+		Assert.Null(GameObject.Find("shanDianTX(Clone)"));
+		Engine.RunFrames(150);
+
+		// 24 tiles over rows 3-5: every even column clears from row 1 up
+		Paint(3, 5, PlaySquare.PlaySquareType.type5);
+		Press(At(0, 3));
+		Release(At(0, 3));
+		Assert.False(Live(0, 1) || Live(0, 2) || Live(2, 8) || Live(6, 7));
+		Assert.True(Live(1, 1) || Live(1, 2));
+		// the score passed three stars: the level ends on its end panel
+		Assert.True(Engine.RunUntil(Ended, 100));
+		Assert.Equal(3, YouXIJieSuan.xx);
+	}
+
+	static void Dump()
+	{
+		for (int y = PlayManagement.column - 1; y >= 0; y--)
+		{
+			string row = "";
+			for (int x = 0; x < PlayManagement.line; x++)
+			{
+				PlaySquare ps = PlayManagement.squares[x + y * PlayManagement.line].GetComponent<PlaySquare>();
+				row += " " + (int)ps.GetType() + "stu"[(int)ps.GetST()] + (int)ps.GetJN() + ":" + ps.GetComponent<UISprite>().fillAmount.ToString("0.0");
+			}
+			Console.WriteLine(row);
+		}
+		Console.WriteLine("score " + Label("gameScore") + " moves " + Label("BuShu/number"));
+	}
+
+	static int Logic2Group() { return PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.invalid && g.GetComponent<PlaySquare>().xy.y > 0 && g.GetComponent<PlaySquare>().xy.y < PlayManagement.column - 1).Count; }
+}
