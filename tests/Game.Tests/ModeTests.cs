@@ -88,6 +88,48 @@ public class ModeTests : IDisposable
 		Assert.Equal(3, YouXIJieSuan.xx);
 	}
 
+	[Fact]
+	public void ModeThreeDragDrawsTheChainAndReleaseClearsItLongChainsMakeSpecials()
+	{
+		Open(3);
+		Paint(1, 4, PlaySquare.PlaySquareType.type6);
+		Press(At(1, 1));
+		Drag(At(1, 2));
+		Drag(At(1, 3));
+		Assert.Equal(5, Logic3.lianXian.Count);
+		Assert.NotNull(GameObject.Find("quan" + Ps(1, 3).xy));
+		Release(At(1, 3));
+		Assert.False(Live(1, 1) || Live(1, 2) || Live(1, 3));
+		Assert.Equal("45", Label("gameScore"));
+		Assert.Empty(Logic3.lianXian);
+		Engine.RunFrames(100);
+		Assert.Equal("19", Label("BuShu/number"));
+
+		// six tiles: the last one becomes a bomb
+		Paint(1, 4, PlaySquare.PlaySquareType.type6);
+		Chain(new[] { 0, 1, 0, 2, 0, 3, 0, 4, 1, 4, 1, 3 });
+		Assert.Equal(PlaySquare.PlaySquareJN.baoZha, Ps(1, 3).GetJN());
+		Assert.False(Live(0, 1) || Live(0, 4) || Live(1, 4));
+		Engine.RunFrames(100);
+
+		// 24 tiles: a colour bird that clears the board, and the score passes three stars
+		Paint(1, 4, PlaySquare.PlaySquareType.type6);
+		List<int> path = new List<int>();
+		for (int y = 1; y <= 4; y++) for (int i = 0; i < 6; i++) { path.Add(y % 2 == 1 ? i : 5 - i); path.Add(y); }
+		Chain(path.ToArray());
+		Assert.True(Engine.RunUntil(() => PlayManagement.squares.TrueForAll(g => !g.GetComponent<PlaySquare>().GetComponent<UISprite>().enabled || g.GetComponent<PlaySquare>().xy.y == 0 || g.GetComponent<UISprite>().fillAmount < 1), 100));
+		Assert.True(Engine.RunUntil(Ended, 100));
+		Assert.Equal(3, YouXIJieSuan.xx);
+	}
+
+	/// <summary>Presses the first tile of the path (x,y pairs), drags through the rest and releases on the last.</summary>
+	static void Chain(int[] p)
+	{
+		Press(At(p[0], p[1]));
+		for (int i = 2; i < p.Length; i += 2) Drag(At(p[i], p[i + 1]));
+		Release(At(p[p.Length - 2], p[p.Length - 1]));
+	}
+
 	static void Dump()
 	{
 		for (int y = PlayManagement.column - 1; y >= 0; y--)
