@@ -122,6 +122,35 @@ public class ModeTests : IDisposable
 		Assert.Equal(3, YouXIJieSuan.xx);
 	}
 
+	[Fact]
+	public void ModeFiveDragSwapsLiveAndASwapThatClearsNothingIsUndone()
+	{
+		Open(5);
+		GameObject a = At(0, 1), b = At(1, 1);
+		Press(a);
+		Drag(b);
+		Assert.Same(a, At(1, 1));
+		Release(b);
+		Engine.RunFrames(150);
+		Assert.Same(a, At(0, 1));
+		Assert.Same(b, At(1, 1));
+		Assert.Equal(0, PlayManagement.gameScore);
+
+		Ps(0, 1).SetType(PlaySquare.PlaySquareType.type6);
+		Ps(1, 2).SetType(PlaySquare.PlaySquareType.type6);
+		Ps(2, 2).SetType(PlaySquare.PlaySquareType.type6);
+		Press(At(0, 1));
+		Drag(At(0, 2));
+		Release(At(0, 2));
+		Engine.RunFrames(15);
+		Assert.False(Live(0, 2) || Live(1, 2) || Live(2, 2));
+		Assert.Equal(45, PlayManagement.gameScore);
+
+		// the time runs out: the level ends on its end panel
+		Assert.True(Engine.RunUntil(Ended, 5000));
+		Assert.Equal("0", Label("BuShu/number"));
+	}
+
 	/// <summary>Presses the first tile of the path (x,y pairs), drags through the rest and releases on the last.</summary>
 	static void Chain(int[] p)
 	{
