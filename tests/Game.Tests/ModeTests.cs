@@ -151,6 +151,44 @@ public class ModeTests : IDisposable
 		Assert.Equal("0", Label("BuShu/number"));
 	}
 
+	[Fact]
+	public void ModeFourPickedTileDropsIntoAColumnRunsClearAndAFullBoardEnds()
+	{
+		Open(4);
+		Engine.RunFrames(600);
+		int c = 0, h = 1;
+		for (; ; c++) { h = 1; while (Live(c, h)) h++; if (h >= 3) break; }
+		int x0 = 0, y0 = 1;
+		while (x0 == c || !Live(x0, 1)) x0++;
+		while (Live(x0, y0 + 1)) y0++;
+		Ps(c, h - 1).SetType(PlaySquare.PlaySquareType.type5);
+		Ps(c, h - 2).SetType(PlaySquare.PlaySquareType.type5);
+		Ps(x0, y0).SetType(PlaySquare.PlaySquareType.type5);
+		int score = PlayManagement.gameScore;
+		Press(At(x0, y0));
+		Assert.False(Live(x0, y0));
+		Drag(At(c, h - 1));
+		Release(At(c, h - 1));
+		Assert.Equal(PlaySquare.PlaySquareType.type5, Ps(c, h).GetType());
+		Assert.Equal("29", Label("BuShu/number"));
+		Engine.RunFrames(30);
+		Assert.False(Live(c, h) || Live(c, h - 1) || Live(c, h - 2));
+		Assert.True(PlayManagement.gameScore >= score + 45);
+
+		// rows 1-8 full but for one cell: the next refill from the top row fills it and the level ends
+		Engine.RunFrames(100);
+		for (int y = 1; y < PlayManagement.column - 1; y++)
+			for (int x = 0; x < PlayManagement.line; x++)
+			{
+				Ps(x, y).SetType((x + y) % 2 == 0 ? PlaySquare.PlaySquareType.type6 : PlaySquare.PlaySquareType.type7);
+				Ps(x, y).SetST(x == 3 && y == 8 ? PlaySquare.PlaySquareST.invalid : PlaySquare.PlaySquareST.effective);
+				At(x, y).GetComponent<UISprite>().enabled = Live(x, y);
+			}
+		Assert.False(Ended());
+		Assert.True(Engine.RunUntil(Ended, 700));
+		Assert.True(Live(3, 8));
+	}
+
 	/// <summary>Presses the first tile of the path (x,y pairs), drags through the rest and releases on the last.</summary>
 	static void Chain(int[] p)
 	{
