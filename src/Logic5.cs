@@ -453,7 +453,7 @@ public class Logic5 : PlayManagement {
                             break;
                         }
                         if (temp.GetComponent<PlaySquare>().GetType() == obj.GetComponent<PlaySquare>().GetType()) {
-                            obj.GetComponent<PlaySquare>().isCheck[1] = true;
+                            obj.GetComponent<PlaySquare>().isCheck[0] = true;
                             checkSquare(temp);
                             AddSquare(temp);
                             AddSquare(obj);

@@ -177,16 +177,74 @@ public class ModeTests : IDisposable
 
 		// rows 1-8 full but for one cell: the next refill from the top row fills it and the level ends
 		Engine.RunFrames(100);
-		for (int y = 1; y < PlayManagement.column - 1; y++)
-			for (int x = 0; x < PlayManagement.line; x++)
-			{
-				Ps(x, y).SetType((x + y) % 2 == 0 ? PlaySquare.PlaySquareType.type6 : PlaySquare.PlaySquareType.type7);
-				Ps(x, y).SetST(x == 3 && y == 8 ? PlaySquare.PlaySquareST.invalid : PlaySquare.PlaySquareST.effective);
-				At(x, y).GetComponent<UISprite>().enabled = Live(x, y);
-			}
+		Board(PlayManagement.column - 2);
+		Ps(3, 8).SetST(PlaySquare.PlaySquareST.invalid);
 		Assert.False(Ended());
 		Assert.True(Engine.RunUntil(Ended, 700));
 		Assert.True(Live(3, 8));
+	}
+
+	[Fact]
+	public void ModeFourGroupIsFoundWhole()
+	{
+		Open(4);
+		Board(4);
+		// a U of seven whose foot (0,2) hangs under a tile that also has one above: seven or more clear the board
+		int[] u = { 2, 1, 2, 2, 2, 3, 1, 3, 0, 3, 0, 4, 0, 2 };
+		for (int i = 0; i < u.Length; i += 2) Ps(u[i], u[i + 1]).SetType(PlaySquare.PlaySquareType.type5);
+		Press(At(6, 4));
+		Drag(At(6, 3));
+		Release(At(6, 3));
+		Engine.RunFrames(30);
+		Assert.False(Live(0, 2) || Live(5, 1) || Live(6, 4));
+	}
+
+	/// <summary>Mode 4: rows 1..top filled in two colours that never touch their own, the rows above empty.</summary>
+	static void Board(int top)
+	{
+		for (int y = 1; y < PlayManagement.column - 1; y++)
+			for (int x = 0; x < PlayManagement.line; x++)
+			{
+				Ps(x, y).SetJN(PlaySquare.PlaySquareJN.wu);
+				Ps(x, y).SetType((x + y) % 2 == 0 ? PlaySquare.PlaySquareType.type6 : PlaySquare.PlaySquareType.type7);
+				Ps(x, y).SetST(y <= top ? PlaySquare.PlaySquareST.effective : PlaySquare.PlaySquareST.invalid);
+				At(x, y).GetComponent<UISprite>().enabled = y <= top;
+			}
+	}
+
+	[Fact]
+	public void EnemyChallengeComboTauntsAndMeetingTheTaskFiresTheVolley()
+	{
+		Open(1);
+		GameObject talk = null;
+		for (int i = 0; i < 7 && talk == null; i++)
+		{
+			Ps(0, 1).SetType(PlaySquare.PlaySquareType.type5);
+			Ps(1, 1).SetType(PlaySquare.PlaySquareType.type5);
+			Press(At(0, 1));
+			Release(At(0, 1));
+			Engine.RunFrames(60);
+			talk = GameObject.Find("Label(Clone)");
+		}
+		Assert.NotNull(talk);
+		int type = PlayManagement.renWuLeiXing;
+		Assert.Equal(type == 1 ? "哈哈，终于识破你的弱点了，看招！" : "哼哼！老虎不发威，你真当我是Hello Kitty了？！", talk.GetComponent<UILabel>().text);
+		Assert.Equal("Man" + type, talk.transform.parent.name);
+		Engine.RunFrames(100);
+		Assert.Equal(type == 1 ? "10s内消除 7 个" : "3步内不能消除", GameObject.Find("Label(Clone)").GetComponent<UILabel>().text);
+
+		// type 1: clear seven of the colour shown; type 2: three moves that clear none of it
+		PlaySquare.PlaySquareType colour = (PlaySquare.PlaySquareType)PlayManagement.renwuMuBiaoLeiXing;
+		for (int i = 0; i < (type == 1 ? 1 : 3); i++)
+		{
+			Paint(1, 1, type == 1 ? colour : PlaySquare.PlaySquareType.type5);
+			Press(At(0, 1));
+			Release(At(0, 1));
+			Engine.RunFrames(i < 2 && type == 2 ? 60 : 1);
+		}
+		SkeletonAnimation man = GameObject.Find("Man" + type + "/man").GetComponent<SkeletonAnimation>();
+		Assert.Equal("gongji01", man.state.GetCurrent(1).Animation.Name);
+		Assert.InRange(Cleared(300), 12, 16);
 	}
 
 	/// <summary>Presses the first tile of the path (x,y pairs), drags through the rest and releases on the last.</summary>
@@ -195,21 +253,6 @@ public class ModeTests : IDisposable
 		Press(At(p[0], p[1]));
 		for (int i = 2; i < p.Length; i += 2) Drag(At(p[i], p[i + 1]));
 		Release(At(p[p.Length - 2], p[p.Length - 1]));
-	}
-
-	static void Dump()
-	{
-		for (int y = PlayManagement.column - 1; y >= 0; y--)
-		{
-			string row = "";
-			for (int x = 0; x < PlayManagement.line; x++)
-			{
-				PlaySquare ps = PlayManagement.squares[x + y * PlayManagement.line].GetComponent<PlaySquare>();
-				row += " " + (int)ps.GetType() + "stu"[(int)ps.GetST()] + (int)ps.GetJN() + ":" + ps.GetComponent<UISprite>().fillAmount.ToString("0.0");
-			}
-			Console.WriteLine(row);
-		}
-		Console.WriteLine("score " + Label("gameScore") + " moves " + Label("BuShu/number"));
 	}
 
 	static int Logic2Group() { return PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.invalid && g.GetComponent<PlaySquare>().xy.y > 0 && g.GetComponent<PlaySquare>().xy.y < PlayManagement.column - 1).Count; }
