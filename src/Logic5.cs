@@ -187,9 +187,9 @@ public class Logic5 : PlayManagement {
                 } else if (obj != clickSquare && ps.GetST() == PlaySquare.PlaySquareST.effective) {
                     // Dropping onto a filled cell puts the tile in the lowest empty cell of that
                     // column, scanning i upward. Index = i * line + x, e.g. line 7, x 2, i 3 gives
-                    // 23.
-                    for (int i = 0; i < column; i++) {
-                        PlaySquare p = squares[(int)(i * line + (int)ps.xy.x)].GetComponent<PlaySquare>();
+                    // 23. A full column sends the tile back to the cell it was picked from.
+                    for (int i = 0; i <= column; i++) {
+                        PlaySquare p = i < column ? squares[(int)(i * line + (int)ps.xy.x)].GetComponent<PlaySquare>() : ddsp3;
                         if (p.GetST() == PlaySquare.PlaySquareST.invalid) {
                             p.SetST(PlaySquare.PlaySquareST.effective);
                             p.GetComponent<UISprite>().enabled = true;

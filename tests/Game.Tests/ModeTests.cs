@@ -185,18 +185,26 @@ public class ModeTests : IDisposable
 	}
 
 	[Fact]
-	public void ModeFourGroupIsFoundWhole()
+	public void ModeFourDropOnAFullColumnKeepsTheTileAndGroupsAreFoundWhole()
 	{
 		Open(4);
 		Board(4);
-		// a U of seven whose foot (0,2) hangs under a tile that also has one above: seven or more clear the board
+		Engine.RunFrames(30);
+		for (int y = 5; y < PlayManagement.column; y++) { Ps(0, y).SetST(PlaySquare.PlaySquareST.effective); At(0, y).GetComponent<UISprite>().enabled = true; }
+		// a U of seven whose foot (0,2) hangs under a tile that also has one above
 		int[] u = { 2, 1, 2, 2, 2, 3, 1, 3, 0, 3, 0, 4, 0, 2 };
 		for (int i = 0; i < u.Length; i += 2) Ps(u[i], u[i + 1]).SetType(PlaySquare.PlaySquareType.type5);
+		int live = PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective).Count;
 		Press(At(6, 4));
-		Drag(At(6, 3));
-		Release(At(6, 3));
+		Drag(At(0, 5));
+		Release(At(0, 5));
+		Engine.Step();
+		Assert.True(Live(6, 4));
+		Assert.Equal(live, PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective).Count);
+		Assert.Equal(PlayManagement.squares.Count, GameObject.FindObjectsOfType(typeof(PlaySquare)).Length);
+		// the check after the drop finds all seven of the U, and seven or more clear the board
 		Engine.RunFrames(30);
-		Assert.False(Live(0, 2) || Live(5, 1) || Live(6, 4));
+		Assert.False(Live(0, 2) || Live(5, 1) || Live(1, 3));
 	}
 
 	/// <summary>Mode 4: rows 1..top filled in two colours that never touch their own, the rows above empty.</summary>
