@@ -56,11 +56,10 @@ public class ModeTests : IDisposable
 	public void ModeOneTapClearsTheGroupAndBigGroupsFireTheirBonusesToTheEnd()
 	{
 		Open(1);
-		int x = 0, y = 1;
-		while (Ps(x, y).GetType() != Ps(x + 1, y).GetType()) x++;
-		Press(At(x, y));
-		Release(At(x, y));
-		Assert.False(Live(x, y) || Live(x + 1, y));
+		Ps(1, 1).SetType(Ps(0, 1).GetType());
+		Press(At(0, 1));
+		Release(At(0, 1));
+		Assert.False(Live(0, 1) || Live(1, 1));
 		int n = Logic2Group();
 		Assert.Equal(n * Numerical.GetCountScore(n), PlayManagement.gameScore);
 		Assert.Equal(PlayManagement.gameScore.ToString(), Label("gameScore"));
@@ -127,6 +126,8 @@ public class ModeTests : IDisposable
 	{
 		Open(5);
 		GameObject a = At(0, 1), b = At(1, 1);
+		Ps(0, 1).SetType(PlaySquare.PlaySquareType.type6);
+		Ps(1, 1).SetType(PlaySquare.PlaySquareType.type7);
 		Press(a);
 		Drag(b);
 		Assert.Same(a, At(1, 1));
@@ -136,7 +137,6 @@ public class ModeTests : IDisposable
 		Assert.Same(b, At(1, 1));
 		Assert.Equal(0, PlayManagement.gameScore);
 
-		Ps(0, 1).SetType(PlaySquare.PlaySquareType.type6);
 		Ps(1, 2).SetType(PlaySquare.PlaySquareType.type6);
 		Ps(2, 2).SetType(PlaySquare.PlaySquareType.type6);
 		Press(At(0, 1));
@@ -155,25 +155,21 @@ public class ModeTests : IDisposable
 	public void ModeFourPickedTileDropsIntoAColumnRunsClearAndAFullBoardEnds()
 	{
 		Open(4);
-		Engine.RunFrames(600);
-		int c = 0, h = 1;
-		for (; ; c++) { h = 1; while (Live(c, h)) h++; if (h >= 3) break; }
-		int x0 = 0, y0 = 1;
-		while (x0 == c || !Live(x0, 1)) x0++;
-		while (Live(x0, y0 + 1)) y0++;
-		Ps(c, h - 1).SetType(PlaySquare.PlaySquareType.type5);
-		Ps(c, h - 2).SetType(PlaySquare.PlaySquareType.type5);
-		Ps(x0, y0).SetType(PlaySquare.PlaySquareType.type5);
+		Board(3);
+		Engine.RunFrames(30);
+		Ps(0, 2).SetType(PlaySquare.PlaySquareType.type5);
+		Ps(0, 3).SetType(PlaySquare.PlaySquareType.type5);
+		Ps(6, 3).SetType(PlaySquare.PlaySquareType.type5);
 		int score = PlayManagement.gameScore;
-		Press(At(x0, y0));
-		Assert.False(Live(x0, y0));
-		Drag(At(c, h - 1));
-		Release(At(c, h - 1));
-		Assert.Equal(PlaySquare.PlaySquareType.type5, Ps(c, h).GetType());
+		Press(At(6, 3));
+		Assert.False(Live(6, 3));
+		Drag(At(0, 3));
+		Release(At(0, 3));
+		Assert.Equal(PlaySquare.PlaySquareType.type5, Ps(0, 4).GetType());
 		Assert.Equal("29", Label("BuShu/number"));
 		Engine.RunFrames(30);
-		Assert.False(Live(c, h) || Live(c, h - 1) || Live(c, h - 2));
-		Assert.True(PlayManagement.gameScore >= score + 45);
+		Assert.False(Live(0, 2) || Live(0, 3) || Live(0, 4));
+		Assert.Equal(score + 45, PlayManagement.gameScore);
 
 		// rows 1-8 full but for one cell: the next refill from the top row fills it and the level ends
 		Engine.RunFrames(100);
@@ -210,7 +206,7 @@ public class ModeTests : IDisposable
 	/// <summary>Mode 4: rows 1..top filled in two colours that never touch their own, the rows above empty.</summary>
 	static void Board(int top)
 	{
-		for (int y = 1; y < PlayManagement.column - 1; y++)
+		for (int y = 1; y < PlayManagement.column; y++)
 			for (int x = 0; x < PlayManagement.line; x++)
 			{
 				Ps(x, y).SetJN(PlaySquare.PlaySquareJN.wu);
@@ -246,6 +242,7 @@ public class ModeTests : IDisposable
 		for (int i = 0; i < (type == 1 ? 1 : 3); i++)
 		{
 			Paint(1, 1, type == 1 ? colour : PlaySquare.PlaySquareType.type5);
+			Paint(2, 2, PlaySquare.PlaySquareType.type7);
 			Press(At(0, 1));
 			Release(At(0, 1));
 			Engine.RunFrames(i < 2 && type == 2 ? 60 : 1);
