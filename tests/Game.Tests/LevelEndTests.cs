@@ -11,6 +11,7 @@ public class LevelEndTests : IDisposable
 	public LevelEndTests()
 	{
 		Engine.Reset();
+		Load.isLoad = true;
 		PlayerPrefs.path = Path.GetTempFileName();
 		PlayerPrefs.DeleteAll();
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
