@@ -14,7 +14,7 @@ public class ModeTests : IDisposable
 		Scenes.Register();
 	}
 
-	public void Dispose() { Engine.Reset(); File.Delete(PlayerPrefs.path); }
+	public void Dispose() { Engine.Reset(); PlayManagement.renWuLeiXing = 0; File.Delete(PlayerPrefs.path); }
 
 	/// <summary>Opens level n (mode n) as the level map's button does: rank and its mode set, then the scene.</summary>
 	static void Open(int rank)
