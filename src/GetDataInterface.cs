@@ -787,6 +787,7 @@ public class GetDataInterface : MonoBehaviour {
 		case 31:
 			ReceiveIndex = -1;
 			RMoneyOrZuanShi();
+			ButtonAll.me.button1.SetFenXiang(288,10,3);
 			break;
 		case 32:
 			ReceiveIndex = -1;
@@ -842,7 +843,7 @@ public class GetDataInterface : MonoBehaviour {
 			{
 				test17[2]--;
 			}
-			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : 1, test17[1], test17[2], endTIme.ToString());
+			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : (test17[0] == 7 ? 3 : 1), test17[1], test17[2], endTIme.ToString());
 
 			break;
 		case 40:
@@ -875,6 +876,7 @@ public class GetDataInterface : MonoBehaviour {
 		case 43:
 			ReceiveIndex = -1;
 			ButtonAll.me.button7.LqFanLi(HuoDongIndex.clickBX);
+			HuoDongIndex.clickBX = null;
 			RMoneyOrZuanShi();
 			break;
 		}
