@@ -54,6 +54,34 @@ public static class Scenes
 	/// <summary>The level map: background tiles, level buttons, bosses, chapter locks, opening story.</summary>
 	static void RankMap()
 	{
+		Transform adjust = GameObject.Find("GameAdjust").transform;
+		GameObject map = new GameObject("RankMap", typeof(InItRankButton));
+		map.transform.parent = adjust.parent;
+		new GameObject("RankMapButton").transform.parent = map.transform;
+		if (adjust.FindChild("huoDong") == null) MapChild(adjust, "huoDong").SetActive(false);
+		Transform menu = adjust.FindChild("ZhuJieMian") ?? MapChild(adjust, "ZhuJieMian").transform;
+		GameObject boss = MapChild(menu, "Panel_Boss_new", typeof(SetAnimation));
+		Transform info = MapChild(boss.transform, "boss", typeof(guankajiangli)).transform;
+		foreach (string l in new[] { "xingming", "guanka", "jiangli" }) MapChild(info, l, typeof(UILabel));
+		boss.SetActive(false);
+		GameObject story = MapChild(adjust, "JuQIng", typeof(JuQing1));
+		JuQing1 juQing = story.GetComponent<JuQing1>();
+		Transform panel = MapChild(story.transform, "Panel_Juqing_new", typeof(BoxCollider)).transform;
+		UIEventListener.Get(panel.gameObject).onClick = g => juQing.ShowTalk();
+		UIEventListener.Get(MapChild(panel, "TiaoGuo", typeof(BoxCollider))).onClick = g => juQing.TiaoGuo();
+		Transform animations = MapChild(MapChild(panel, "Juqing").transform, "Animations").transform;
+		MapChild(animations, "man1");
+		MapChild(animations, "man2");
+		MapChild(animations, "Talk", typeof(UILabel), typeof(TypewriterEffect));
+		story.SetActive(false);
+	}
+
+	/// <summary>A new object under parent with the given components.</summary>
+	static GameObject MapChild(Transform parent, string name, params System.Type[] types)
+	{
+		GameObject g = new GameObject(name, types);
+		g.transform.parent = parent;
+		return g;
 	}
 
 	/// <summary>The events panel (GameAdjust/huoDong) and its tabs, the login and monthly-card rewards.</summary>

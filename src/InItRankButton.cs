@@ -519,7 +519,7 @@ public void AddBJ2(float y,bool chuShi){
 		}
 	// Buttons refresh before the tiles, so their bands follow the same band number.
 	AddButton (ping2);
-	if (speed > 0) {
+	if (speed < 0) {
 		//向上加载
 	for(int i=0;i<4;i++	){
 			
@@ -614,7 +614,6 @@ public void AddBJ2(float y,bool chuShi){
 		if (Input.GetMouseButtonUp (0)) {
 			yun=null;
 			isDown2 = false;
-			speed = 0;
 		}
 		
 		if (isDown2) {

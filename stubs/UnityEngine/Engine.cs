@@ -98,7 +98,7 @@ namespace UnityEngine
 
 		internal static Component AddComponent(GameObject g, Type t)
 		{
-			Component c = (Component)Activator.CreateInstance(t, true);
+			Component c = New(t);
 			c.go = g;
 			g.components.Add(c);
 			if (g.inScene)
@@ -107,6 +107,19 @@ namespace UnityEngine
 				else Wake(c);
 			}
 			return c;
+		}
+
+		/// <summary>A new component as the engine makes one: its parameterless constructor runs, or that of
+		/// its nearest base class when it declares only constructors with parameters.</summary>
+		static Component New(Type t)
+		{
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			if (t.GetConstructor(all, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(t, true);
+			object o = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
+			Type b = t.BaseType;
+			while (b.GetConstructor(all, null, Type.EmptyTypes, null) == null) b = b.BaseType;
+			b.GetConstructor(all, null, Type.EmptyTypes, null).Invoke(o, null);
+			return (Component)o;
 		}
 
 		static void Wake(Component c)
@@ -394,7 +407,7 @@ namespace UnityEngine
 			foreach (Component c in s.components)
 			{
 				if (c is Transform || c.destroyed) continue;
-				Component n = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component n = New(c.GetType());
 				n.go = g;
 				g.components.Add(n);
 				map[c] = n;
