@@ -1326,7 +1326,6 @@ public class GetDataInterface : MonoBehaviour {
 	}
 	public void ReceiveData_Test5(JsonResponse_Test5 j5)
 	{
-		User.userMapData[PlayManagement.gameRank]=2;
 
 		ZhuJieMian.openNextRank = PlayManagement.gameRank+1;
 		ReceiveIndex = 27;

@@ -21,9 +21,9 @@ public class jieSuoDaGuanKa : MonoBehaviour
 	/// </summary>
 	void OnClick()
 	{
-		rank=rankIndex;
 		if(gameObject.name == "Button_suo")			// 解锁点击
 		{
+			rank=rankIndex;
 			int currentWenhao=0;
 			// Counts stars only over the run of cleared levels from the start. It stops at the
 			// first level without stars.
@@ -71,7 +71,7 @@ public class jieSuoDaGuanKa : MonoBehaviour
 			{
 				Yun = yun;
 				obj=this.gameObject.transform.parent.transform.parent.gameObject;
-				GameObject.Find("Camera").GetComponent<GetDataInterface>().set27(User.id,rankIndex/66+1,2);
+				GameObject.Find("Camera").GetComponent<GetDataInterface>().set27(User.id,rank/66+1,2);
 				
 			}
 		}

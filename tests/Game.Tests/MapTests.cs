@@ -102,7 +102,7 @@ public class MapTests : IDisposable
 		Assert.True(Engine.RunUntil(() => User.userMapData[66] == 2, 200));
 		Assert.Equal('2', p.map[66]);
 		Assert.Equal(150, p.diamond);
-		Engine.RunFrames(150);
+		Engine.RunFrames(110);
 		Assert.Equal("guanka_weiwan", Sprite(Level(67), "Background"));
 		Assert.True(Level(67).GetComponent<BoxCollider>().enabled);
 		Assert.Equal(5, User.userMapData[1]);
@@ -110,6 +110,7 @@ public class MapTests : IDisposable
 		Assert.Null(GameObject.Find("YUN"));
 
 		Drag(-25000);
+		Transform cloud = GameObject.Find("YUN/Button_suo/yy").transform.GetChild(0);
 		Engine.Click(GameObject.Find("YUN/Button_suo"));
 		GameObject dialog = GameObject.Find("GameAdjust/JieSuoChangJIng(Clone)");
 		Assert.Equal("198/336", dialog.transform.Find("di1/Label").GetComponent<UILabel>().text);
@@ -118,8 +119,10 @@ public class MapTests : IDisposable
 		Assert.True(Engine.RunUntil(() => User.userMapData[132] == 2, 200));
 		Assert.Equal(50, p.diamond);
 		Assert.Equal('2', p.map[132]);
-		Engine.RunFrames(300);
+		Engine.RunFrames(60);
+		Assert.True(cloud.localPosition.x > 500);
 		Assert.Null(GameObject.Find("JieSuoChangJIng(Clone)"));
+		Engine.RunFrames(200);
 		Assert.Null(GameObject.Find("YUN"));
 	}
 }
