@@ -125,4 +125,31 @@ public class MapTests : IDisposable
 		Engine.RunFrames(200);
 		Assert.Null(GameObject.Find("YUN"));
 	}
+
+	[Fact]
+	public void AnOpenLevelTellsItsOpeningStoryThenGoesToThePreBattleScreen()
+	{
+		Enter("32");
+		Engine.Click(Level(2).gameObject);
+		Assert.Equal(2, PlayManagement.gameRank);
+		Assert.Equal(2, PlayManagement.logicIndex);
+		string[] lines = KaiShiShuoMing.neiRong.ToArray();
+		Transform animations = GameObject.Find("GameAdjust/JuQIng/Panel_Juqing_new/Juqing/Animations").transform;
+		GameObject panel = animations.parent.parent.gameObject;
+		UILabel talk = animations.Find("Talk").GetComponent<UILabel>();
+		Transform first = animations.Find("man1").GetChild(0), second = animations.Find("man2").GetChild(0);
+		Assert.Equal("rw_3065a", first.GetComponent<SkeletonAnimation>().skeleton.Skin.Name);
+		Assert.True(first.gameObject.activeSelf);
+		Assert.False(second.gameObject.activeSelf);
+		Engine.RunFrames(3);
+		Assert.True(talk.text.Length > 0 && talk.text.Length < lines[0].Length);
+		Engine.Click(panel);
+		Assert.Equal(lines[0], talk.text);
+		Engine.Click(panel);
+		Assert.True(second.gameObject.activeSelf);
+		Assert.False(first.gameObject.activeSelf);
+		Assert.StartsWith(talk.text, lines[1]);
+		Engine.Click(panel.transform.Find("TiaoGuo").gameObject);
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhanqianZhunbei", 100));
+	}
 }
