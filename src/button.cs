@@ -40,8 +40,8 @@ public class button : MonoBehaviour {
 			UnityEngine.Object yunPrefab = Resources.Load("JIeSuoChangJing/YUN");
 			GameObject yunIntan = Instantiate(yunPrefab) as GameObject;
 			yunIntan.name="YUN";
-			yunIntan.transform.parent = transform.parent;
-			yunIntan.transform.localPosition = new Vector3(0, y-1500, 0);
+			yunIntan.transform.parent = transform;
+			yunIntan.transform.localPosition = new Vector3(-x, -1500, 0);
 			yunIntan.transform.localScale = Vector3.one;
 			yunIntan.transform.FindChild("Button_suo").GetComponent<jieSuoDaGuanKa>().rankIndex=rankIndex;
 		}

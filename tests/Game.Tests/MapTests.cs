@@ -98,6 +98,8 @@ public class MapTests : IDisposable
 	{
 		Player p = Enter(new string('5', 66));
 		Drag(-11000);
+		Drag(-2000);
+		Drag(-11000);
 		Engine.Click(GameObject.Find("YUN/Button_suo"));
 		Assert.True(Engine.RunUntil(() => User.userMapData[66] == 2, 200));
 		Assert.Equal('2', p.map[66]);
