@@ -16,6 +16,7 @@ public class MapTests : IDisposable
 		Scenes.Register();
 		Engine.paced = true;
 		InItRankButton.isDing = false;
+		Load.isLoad = true;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
