@@ -109,16 +109,17 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>A new component as the engine makes one: its parameterless constructor runs, or that of
-		/// its nearest base class when it declares only constructors with parameters.</summary>
+		/// <summary>A new component, as the engine makes one: a class with only constructors that take
+		/// arguments (Task, PropsGroove, button) gets its base classes' constructors and none of its own.</summary>
 		static Component New(Type t)
 		{
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			if (t.GetConstructor(all, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(t, true);
+			if (t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(t, true);
 			object o = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
-			Type b = t.BaseType;
-			while (b.GetConstructor(all, null, Type.EmptyTypes, null) == null) b = b.BaseType;
-			b.GetConstructor(all, null, Type.EmptyTypes, null).Invoke(o, null);
+			for (Type k = t.BaseType; k != null; k = k.BaseType)
+			{
+				ConstructorInfo ci = k.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (ci != null) { ci.Invoke(o, null); break; }
+			}
 			return (Component)o;
 		}
 
