@@ -1326,7 +1326,8 @@ public class GetDataInterface : MonoBehaviour {
 	}
 	public void ReceiveData_Test5(JsonResponse_Test5 j5)
 	{
-
+		User.money = j5.gold;
+		User.diamond = j5.diam;
 		ZhuJieMian.openNextRank = PlayManagement.gameRank+1;
 		ReceiveIndex = 27;
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_Test5);
