@@ -69,6 +69,7 @@ public static class Scenes
 		Transform panel = MapChild(story.transform, "Panel_Juqing_new", typeof(BoxCollider)).transform;
 		UIEventListener.Get(panel.gameObject).onClick = g => juQing.ShowTalk();
 		UIEventListener.Get(MapChild(panel, "TiaoGuo", typeof(BoxCollider))).onClick = g => juQing.TiaoGuo();
+		UIEventListener.Get(MapChild(panel, "guanbi", typeof(BoxCollider))).onClick = g => juQing.ExitTalk();
 		Transform animations = MapChild(MapChild(panel, "Juqing").transform, "Animations").transform;
 		MapChild(animations, "man1");
 		MapChild(animations, "man2");
