@@ -17,6 +17,8 @@ public class MapTests : IDisposable
 		Engine.paced = true;
 		InItRankButton.isDing = false;
 		Load.isLoad = true;
+		ZhuJieMian.openNextRank = -1;
+		ZhuJieMian.openRank = new[] { -1, -1 };
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
