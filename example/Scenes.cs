@@ -23,7 +23,7 @@ public static class Scenes
 	/// <summary>The "Camera" object that every scene's scripts reach the server through.</summary>
 	public static GameObject Camera()
 	{
-		GameObject ca = new GameObject("Camera", typeof(Camera), typeof(GetDataInterface), typeof(GameData));
+		GameObject ca = new GameObject("Camera", typeof(Camera), typeof(GetDataInterface), typeof(GameData), typeof(Back));
 		ca.tag = "MainCamera";
 		new GameObject("GameAdjust").transform.parent = new GameObject("UI Root").transform;
 		return ca;
@@ -44,11 +44,108 @@ public static class Scenes
 		Menu();
 		RankMap();
 		HuoDong();
+		SoundSetting();
+	}
+
+	/// <summary>The sound on/off toggle in the menu's buttons; its "guanbi" child shows sound off.</summary>
+	static void SoundSetting()
+	{
+		GameObject toggle = MenuNode(GameObject.Find("caidan_button_use").transform, "shezhi", typeof(BoxCollider), typeof(SheZhi));
+		MenuNode(toggle.transform, "guanbi");
 	}
 
 	/// <summary>The menu's header, account, nickname, avatar and dialog objects.</summary>
 	static void Menu()
 	{
+		Transform gameAdjust = GameObject.Find("GameAdjust").transform;
+		GameObject menu = MenuNode(gameAdjust, "ZhuJieMian", typeof(ZhuJieMian), typeof(ButtonEvent_All), typeof(MaterialDebug));
+		Transform header = MenuNode(menu.transform, "Panel_Zhuejiemian_Use").transform;
+		Transform head = MenuNode(header, "Touxiang_Use", typeof(UISprite)).transform;
+		MenuNode(head, "touxiang", typeof(UISprite));
+		MenuNode(head, "mingzi", typeof(UILabel));
+		MenuNode(head, "mingziBanckGround", typeof(UISprite));
+		MenuNode(head, "Sprite", typeof(UISprite));
+		UIEventListener.Get(MenuNode(head, "TouXIang_NoName", typeof(UISprite), typeof(BoxCollider))).onClick = go => menu.GetComponent<ZhuJieMian>().OpenMingZi();
+		Transform coins = MenuNode(header, "jinbidi_lable_Use").transform;
+		MenuNode(coins, "jinbi", typeof(UISprite));
+		MenuNode(coins, "jinbiNumber", typeof(UILabel));
+		Transform diamonds = MenuNode(header, "zhuanshi_lable_Use").transform;
+		MenuNode(diamonds, "zhuanshi", typeof(UISprite));
+		MenuNode(diamonds, "zhuanshiNumber", typeof(UILabel));
+		MenuNode(header, "jiaceng2222").SetActive(false);
+		GameObject buttons = MenuNode(header, "caidan_button_use", typeof(BoxCollider), typeof(caidan_SetAnimation), typeof(LoadScene));
+		LoadScene load = buttons.GetComponent<LoadScene>();
+		UIEventListener.Get(MenuNode(buttons.transform, "shangcheng_button", typeof(BoxCollider))).onClick = go => load.LoadShangcheng();
+		UIEventListener.Get(MenuNode(buttons.transform, "renwuxinxi_button", typeof(BoxCollider))).onClick = go => load.LoadRenwuxnxi();
+		UIEventListener.Get(MenuNode(buttons.transform, "bangzhu_button", typeof(BoxCollider))).onClick = go => load.LoadBangZhu();
+		Transform c5 = MenuNode(buttons.transform, "c5").transform;
+		MenuNode(c5, "denglu", typeof(BoxCollider), typeof(IsLogin));
+		MenuNode(c5, "zhuxiao", typeof(BoxCollider), typeof(IsLogin));
+
+		// The account panels: log in (with the way to register), register, log out, nickname.
+		Transform dengLu = MenuNode(gameAdjust, "DengLu").transform;
+		GameObject login = MenuPanel(dengLu, "Panel_yonghudenglu_new", "yonghudenglu");
+		MenuNode(login.transform.Find("yonghudenglu"), "yonghuming/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "mima/Sprite/Label", typeof(UILabel), typeof(UIInput));
+		MenuNode(login.transform.Find("yonghudenglu"), "Denglu", typeof(BoxCollider), typeof(YongHuDengLu));
+		GameObject register = MenuPanel(dengLu, "Panel_zhuce_new", "zhuce");
+		UIEventListener.Get(MenuNode(login.transform.Find("yonghudenglu"), "zhuce", typeof(BoxCollider))).onClick = go => register.GetComponent<SetAnimation>().SetTrue();
+		MenuNode(register.transform.Find("zhuce"), "zcuserName", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "zcpassword2", typeof(UILabel), typeof(UIInput));
+		MenuNode(register.transform.Find("zhuce"), "ZhuChe", typeof(BoxCollider), typeof(YongHuZhuChe), typeof(zhuJieMian));
+		GameObject logout = MenuPanel(dengLu, "Panel_zhuxiao_new", "zhuxiao");
+		GameObject logoutYes = MenuNode(logout.transform.Find("zhuxiao"), "queding", typeof(BoxCollider), typeof(zhuJieMian));
+		UIEventListener.Get(logoutYes).onClick = go => logoutYes.GetComponent<zhuJieMian>().ZhuXiao();
+		GameObject name = MenuNode(dengLu, "Panel_MingZi_New");
+		MenuNode(name.transform, "Name/Sprite", typeof(UIInput));
+		MenuNode(name.transform, "Name/Label", typeof(UILabel));
+		MenuNode(name.transform, "QueDing", typeof(BoxCollider), typeof(MingZi));
+		MenuNode(name.transform, "SuiJi", typeof(BoxCollider), typeof(MingZi));
+		name.SetActive(false);
+	}
+
+	/// <summary>The profile's portrait picker: ChangeHead's button by the portrait opens the panel of portraits,
+	/// where SetV takes the tapped one.</summary>
+	static void TouXiangPicker()
+	{
+		Transform root = MenuNode(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
+		GameObject button = MenuNode(root, "Panel_Renwuxinxi_new/Renwuxinxi/Touxiang_Use/genghuantouxiang_Button", typeof(BoxCollider), typeof(ChangeHead));
+		MenuNode(button.transform, "Sprite", typeof(UISprite));
+		GameObject panel = MenuPanel(root, "Panel_genghuantouxiang_new", "genghuantouxiang");
+		panel.AddComponent<SetV>();
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject cell = MenuNode(panel.transform, "genghuantouxiang/Table/" + i + "/Sprite", typeof(UISprite), typeof(BoxCollider));
+			cell.transform.parent.localPosition = new Vector3(150 * i, 0, 0);
+			cell.GetComponent<BoxCollider>().size = new Vector3(100, 100, 1);
+			cell.GetComponent<UISprite>().spriteName = i.ToString();
+			cell.layer = 9;
+			MenuNode(cell.transform, "Sprite", typeof(UISprite)).GetComponent<UISprite>().spriteName = i.ToString();
+		}
+	}
+
+	/// <summary>Makes an object with the given components under a parent; a path "a/b" makes the objects
+	/// between too.</summary>
+	static GameObject MenuNode(Transform parent, string path, params System.Type[] components)
+	{
+		foreach (string part in path.Split('/'))
+		{
+			Transform t = parent.Find(part);
+			if (t == null) (t = new GameObject(part).transform).parent = parent;
+			parent = t;
+		}
+		foreach (System.Type c in components) parent.gameObject.AddComponent(c);
+		return parent.gameObject;
+	}
+
+	/// <summary>A pop-up panel opened and closed by SetAnimation, with its content object; hidden at first.</summary>
+	static GameObject MenuPanel(Transform parent, string name, string content)
+	{
+		GameObject panel = MenuNode(parent, name, typeof(SetAnimation));
+		MenuNode(panel.transform, content);
+		panel.SetActive(false);
+		return panel;
 	}
 
 	/// <summary>The level map: background tiles, level buttons, bosses, chapter locks, opening story.</summary>
@@ -150,6 +247,86 @@ public static class Scenes
 	static void ZhanqianZhunbei()
 	{
 		Camera();
+		Transform youXI = ZQ(GameObject.Find("GameAdjust").transform, "YouXI").transform;
+		Transform zq = ZQ(ZQ(youXI, "Panel_Zhanqianzhunbei").transform, "zhanqianzhunbei", typeof(XieDaiJiNeng), typeof(SetServerTask)).transform;
+		Transform biaoti = ZQ(zq, "biaoti", typeof(UIGrid)).transform;
+		foreach (string n in new[] { "b", "s", "g" }) ZQ(biaoti, n, typeof(UISprite));
+		Transform muBiao = ZQ(zq, "RenWuMuBiao", typeof(ZhanQIanMuBiao)).transform;
+		ZQ(muBiao, "fenshu", typeof(UILabel));
+		ZQ(muBiao, "shouji", typeof(UIGrid));
+		ZQ(muBiao, "target_wenzi", typeof(UILabel));
+		Transform slots = ZQ(zq, "xiedaijineng").transform;
+		for (int i = 1; i <= 5; i++)
+		{
+			Transform slot = ZQ(slots, "jinengchao_" + i, typeof(UISprite), typeof(BoxCollider), typeof(Button_Zhangqin)).transform;
+			foreach (string n in new[] { "suo", "Sprite", "tx7.2" }) ZQ(slot, n, typeof(UISprite)).SetActive(false);
+			ZQ(slot, "Label", typeof(UILabel)).SetActive(false);
+		}
+
+		// Pop-ups, closed until their buttons open them.
+		GameObject skills = ZQ(youXI, "Panel_Genghuanjineng_Use", typeof(SetAnimation));
+		GenghuanJineng list = ZQ(skills.transform, "jineng_ScrollView _use", typeof(GenghuanJineng)).GetComponent<GenghuanJineng>();
+		list.obj_jineng = (GameObject)Resources.Load("UI_prefab1/ZhanQian/jineng");
+		ZQ(ZQ(ZQ(list.transform, "Scroll View").transform, "Root").transform, "Table", typeof(UITable));
+		GameObject tip = ZQ(youXI, "Panel_jinegshuoming_new", typeof(SetAnimation), typeof(BoxCollider));
+		Transform tipAll = ZQ(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
+		foreach (string side in new[] { "left", "right" })
+		{
+			Transform t = ZQ(tipAll, "jineng_tip" + side + "_Use").transform;
+			foreach (string n in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) ZQ(t, n + side, typeof(UILabel));
+			ZQ(t, "jinengtubiao_" + side, typeof(UISprite));
+		}
+		GameObject open = ZQ(youXI, "Panel_Kaiqijinengchao_new", typeof(SetAnimation));
+		Transform kq = ZQ(open.transform, "kaiqijinengchao", typeof(Kaiqijinengchao)).transform;
+		ZQ(kq, "kaiqijinengchao_Label", typeof(UILabel));
+		GameObject kqYes = ZQ(kq, "queding", typeof(BoxCollider), typeof(Button_Zhangqin));
+		GameObject kqNo = ZQ(kq, "quxiao", typeof(BoxCollider));
+		GameObject post = ZQ(youXI, "Panel_fabuxuanshang_new", typeof(SetAnimation));
+		Transform fabu = ZQ(post.transform, "fabu").transform;
+		ZQ(ZQ(fabu, "xuanShangJinE_Input", typeof(UIInput), typeof(BoxCollider)).transform, "xuanShangJinE", typeof(UILabel));
+		ZQ(fabu, "xuanShang", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject revoke = ZQ(youXI, "Panel_Chexiaoxuanmshang", typeof(SetAnimation));
+		GameObject revokeYes = ZQ(ZQ(revoke.transform, "chexiaoxuanshang").transform, "cheXiaoqueding", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject bounties = ZQ(youXI, "Panel_xuanshangfabu_new", typeof(SetAnimation));
+		Xuanshangfabu rows = ZQ(bounties.transform, "xuanshangfabu", typeof(Xuanshangfabu), typeof(UIScrollBar)).GetComponent<Xuanshangfabu>();
+		rows.obj = (GameObject)Resources.Load("UI_prefab1/ZhanQian/Task");
+		rows.GetComponent<UIScrollBar>().value = 0f;
+		ZQ(ZQ(ZQ(rows.transform, "xuanshangfabu_Scroll View_Use").transform, "Scroll View", typeof(UIPanel), typeof(UIScrollView)).transform, "Grid", typeof(UIGrid));
+		GameObject rowsBack = ZQ(rows.transform, "fanhui", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject detail = ZQ(youXI, "Panel_xuanshangxiangqing_new", typeof(SetAnimation), typeof(Task));
+		Transform xq = ZQ(detail.transform, "xuanshangxiangqing", typeof(xuanshangxiangqing)).transform;
+		Transform info = ZQ(xq, "Info").transform;
+		foreach (string n in new[] { "faburen", "mubiaoguanka", "guankawanfa", "xuanshangjine", "fabushijian", "youxiaoshijian " }) ZQ(info, n, typeof(UILabel));
+		ZQ(info, "xuanshangleixing", typeof(UISprite));
+		ZQ(xq, "queding", typeof(BoxCollider), typeof(LingQuXuanShang));
+		foreach (GameObject g in new[] { skills, tip, open, post, revoke, bounties, detail }) g.SetActive(false);
+
+		// The screen's buttons; what a button does beyond its scripts is wired here, as the scene does.
+		Transform fabuButtons = ZQ(zq, "fabuxuanshang_button_Use").transform;
+		GameObject postButton = ZQ(fabuButtons, "fabuxuanshang", typeof(BoxCollider));
+		GameObject revokeButton = ZQ(fabuButtons, "cexiaoxuanshang", typeof(BoxCollider));
+		revokeButton.SetActive(false);
+		GameObject listButton = ZQ(zq, "lingqurenwu", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject start = ZQ(zq, "kaishiyouxi", typeof(BoxCollider), typeof(SetGameXuanShangType), typeof(LoadScene));
+		GameObject shop = ZQ(zq, "shangcheng_button", typeof(BoxCollider), typeof(LoadScene));
+		shop.GetComponent<LoadScene>().shangchengState = 1;
+		UIEventListener.Get(start).onClick = go => go.GetComponent<LoadScene>().LoadYouxi();
+		UIEventListener.Get(shop).onClick = go => go.GetComponent<LoadScene>().LoadShangcheng();
+		UIEventListener.Get(postButton).onClick = go => post.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(revokeButton).onClick = go => revoke.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(listButton).onClick = go => bounties.GetComponent<SetAnimation>().SetTrue();
+		UIEventListener.Get(tip).onClick = go => tip.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(kqYes).onClick = UIEventListener.Get(kqNo).onClick = go => open.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(revokeYes).onClick = go => revoke.GetComponent<SetAnimation>().Setfalse();
+		UIEventListener.Get(rowsBack).onClick = go => bounties.GetComponent<SetAnimation>().Setfalse();
+	}
+
+	/// <summary>An object of the pre-battle screen under its parent, with its components.</summary>
+	static GameObject ZQ(Transform parent, string name, params System.Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		g.transform.parent = parent;
+		return g;
 	}
 
 	/// <summary>The shop: under "Main" (the dialogs' parent here) the wallet labels, the item and diamond
@@ -199,16 +376,94 @@ public static class Scenes
 		return g;
 	}
 
-	/// <summary>The profile with the strongholds.</summary>
+	/// <summary>An object under parent (at the top when parent is null), with its components.</summary>
+	static GameObject Obj(Transform parent, string name, params System.Type[] components)
+	{
+		GameObject g = new GameObject(name, components);
+		if (parent != null) g.transform.parent = parent;
+		return g;
+	}
+
+	/// <summary>A pop-up panel that SetAnimation opens and closes; hidden until opened.</summary>
+	static GameObject Panel(Transform parent, string name, params System.Type[] components)
+	{
+		GameObject g = Obj(parent, name, components);
+		g.AddComponent<SetAnimation>();
+		g.SetActive(false);
+		return g;
+	}
+
+	/// <summary>The profile with the skills and strongholds, and the stronghold rewards panel.</summary>
 	static void RenWuXInXi()
 	{
 		Camera();
+		Transform root = Obj(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
+		Transform head = Obj(root, "Touxiang_Use", typeof(UISprite)).transform;
+		Obj(head, "mingzi", typeof(UILabel));
+		Obj(head, "touXiang", typeof(UISprite));
+		Obj(head, "mingziBanckGround");
+		Obj(head, "TouXIang_NoName").SetActive(false);
+		Obj(Obj(root, "0jinbidi_lable_Use").transform, "jinbi", typeof(UILabel));
+		Obj(Obj(root, "zhuanshi_lable_Use").transform, "zhuanshi", typeof(UILabel));
+		Obj(root, "yuka", typeof(UISprite), typeof(BoxCollider)).transform.localPosition = new Vector3(0, -3000, 0);
+		Obj(Obj(Obj(Obj(root, "jineng_ScrollView _use").transform, "Scroll View").transform, "root").transform, "Table", typeof(UITable));
+		Transform points = Obj(root, "zhanlingjudian").transform;
+		points.localPosition = new Vector3(0, -1000, 0);
+		Obj(Obj(points, "Scroll View").transform, "Grid", typeof(UIGrid));
+
+		GameObject point = Panel(root, "Panel_judianjiangli_new");
+		Transform pointInfo = Obj(point.transform, "judianjiangli").transform;
+		Obj(pointInfo, "judianjiangli_huode", typeof(UILabel));
+		Obj(pointInfo, "judianjiangli_shijian", typeof(UILabel));
+
+		GameObject tip = Panel(root, "Panel_jinegshuoming_new", typeof(SkillTip));
+		Transform tips = Obj(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
+		foreach (string side in new[] { "left", "right" })
+		{
+			Transform t = Obj(tips, "jineng_tip" + side + "_Use").transform;
+			foreach (string label in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) Obj(t, label + side, typeof(UILabel));
+			Obj(t, "jinengtubiao_" + side, typeof(UISprite));
+			if (side == "left") tip.GetComponent<SkillTip>().objleft = t.gameObject; else tip.GetComponent<SkillTip>().objright = t.gameObject;
+		}
+
+		GameObject rewards = Panel(root, "Panel_jianglixiangqing_new");
+		Transform list = Obj(rewards.transform, "jianglixiangqing").transform;
+		list.gameObject.AddComponent<jianglixiangqing>().obj = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/jianglixiangqing");
+		Obj(list, "kelingqujiangli_sprite", typeof(UISprite));
+		Obj(list, "kelingqujiangli_lable", typeof(UILabel));
+		Obj(Obj(Obj(list, "zhanling_Scroll view_Use").transform, "Scroll View").transform, "Grid", typeof(UIGrid));
+		Obj(list, "yilingqu", typeof(BoxCollider), typeof(Onclick));
+		GameObject open = Obj(Obj(root, "lingquxiangqing_Button").transform, "Background", typeof(BoxCollider));
+		open.transform.localPosition = new Vector3(0, -4000, 0);
+		UIEventListener.Get(open).onClick = go => rewards.GetComponent<SetAnimation>().SetTrue();
+
+		RenWuXinXi screen = root.gameObject.AddComponent<RenWuXinXi>();
+		screen.obj_zhanlingjudian = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/zhanlingjudian");
+		screen.obj_jineng = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/jineng");
+		GameObject back = Obj(root, "fanhui", typeof(BoxCollider), typeof(LoadScene));
+		back.transform.localPosition = new Vector3(0, -5000, 0);
+		UIEventListener.Get(back).onClick = go => back.GetComponent<LoadScene>().LoadZhujiemian();
+		TouXiangPicker();
 	}
 
-	/// <summary>The help pages.</summary>
+	/// <summary>The help pages: three pages of the carousel on BangZhu/Center and the page dots.</summary>
 	static void BangZhu()
 	{
 		Camera();
+		Transform center = Obj(Obj(null, "BangZhu").transform, "Center", typeof(UICenterOnChild), typeof(MyScroll), typeof(BoxCollider)).transform;
+		center.GetComponent<BoxCollider>().size = new Vector3(3000, 2000, 1);
+		int[] pages = { 7, 1, 2 };
+		for (int i = 0; i < pages.Length; i++)
+		{
+			GameObject page = Obj(center, pages[i].ToString(), typeof(UITexture), typeof(TextureMove), typeof(global::BangZhu));
+			page.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("UI_prefab1/TEXTURE/" + pages[i]);
+			page.GetComponent<UITexture>().width = 700;
+			page.GetComponent<UITexture>().height = 1244;
+			page.transform.localPosition = new Vector3(1000 * (i - 1), 0, 0);
+		}
+		Transform round = Obj(null, "Round").transform;
+		for (int i = 1; i <= 7; i++) Obj(round, i.ToString()).transform.localPosition = new Vector3(30 * i, -600, 0);
+		Obj(round, "Check");
 	}
 
 	/// <summary>The result screen.</summary>
