@@ -765,6 +765,7 @@ public class GetDataInterface : MonoBehaviour {
 			}
 			
 			ReceiveIndex =  -1;
+			RMoneyOrZuanShi();
 			break;
 		case 28:
 			ReceiveIndex = -1;

@@ -82,12 +82,12 @@ public partial class GameServer
 			p.gold += b.je;
 			return new JsonResponse_revocateReward { gb = p.gold };
 		});
-		// A negative page asks for the player's own bounty; page 0 or more for that page of the level's bounties.
+		// A negative page asks for the player's own bounty (with none, the server's bounty); page 0 or more for that page of the level's bounties.
 		Handle(JsonRequestType.JsonRequest_rewardInformation, (p, r) =>
 		{
 			Need(p);
 			int page = (int)r["ys"], level = (int)r["gkh"];
-			if (page < 0) return new JsonResponse_rewardInformation { xs = bounties.FindAll(b => b.xsbh == p.posted).ToArray() };
+			if (page < 0) { rewardInformation[] own = bounties.FindAll(b => b.xsbh == p.posted).ToArray(); return new JsonResponse_rewardInformation { xs = own.Length > 0 ? own : ServerTask(p) }; }
 			List<rewardInformation> onLevel = bounties.FindAll(b => b.gkh == level);
 			int from = (Math.Max(page, 1) - 1) * BountyPage;
 			return new JsonResponse_rewardInformation { xs = onLevel.GetRange(Math.Min(from, onLevel.Count), Math.Max(0, Math.Min(BountyPage, onLevel.Count - from))).ToArray() };

@@ -161,7 +161,7 @@ public partial class GameServer : IDisposable
 			for (int i = 0; i < slots.Length; i++) slots[i] = new skillSlot { bh = i + 1, zt = i < 2 ? 1 : 0, jg = 100 * (i + 1), hblx = 32 };
 			return new JsonResponse_readyBattle { jnc = slots, trys = p.trys };
 		});
-		Handle(JsonRequestType.JsonRequest_rewardInformation, (p, r) => new JsonResponse_rewardInformation { xs = (int)r["ys"] == -2 && p != null ? ServerTask(p) : new rewardInformation[0] });
+		Handle(JsonRequestType.JsonRequest_rewardInformation, (p, r) => new JsonResponse_rewardInformation { xs = new rewardInformation[0] });
 		Handle(JsonRequestType.JsonRequest_getStrongholdInformations, (p, r) => new JsonResponse_getStrongholdInformations { zzs = 0, jd = new strongholdInformation[0] });
 		Handle(JsonRequestType.JsonRequest_Test15, (p, r) => new JsonResponse_Test15 { fid = 1 });
 		Handle(JsonRequestType.JsonRequest_Test6, (p, r) => new JsonResponse_Test6 { winner = new JuDianXinXi[0] });

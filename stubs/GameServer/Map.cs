@@ -1,6 +1,5 @@
-// The server stand-in's level map: the bosses held on map levels (Test6, set28) and unlocking a
-// 66-level chapter with stars or with 100 diamonds (Test5, set27).
-using System;
+// The server stand-in's level map: the bosses held on map levels (Test6, set28), unlocking a 66-level
+// chapter with stars or with 100 diamonds (Test5, set27) and the server's bounty that marks the current level.
 using System.Collections.Generic;
 
 /// <summary>A boss on a map level: the player holding it, the score to beat and the reward for beating it.</summary>
@@ -26,13 +25,12 @@ public partial class GameServer
 		return stars;
 	}
 
-	/// <summary>The server's own bounty (page -2 of the bounty list): the player's current level, the first open one without stars.</summary>
+	/// <summary>The server's own bounty (type 1, no id of a posted one) on the player's current level, the first open one without stars.</summary>
 	static rewardInformation[] ServerTask(Player p)
 	{
 		int level = p.map.IndexOf('2') + 1;
 		if (level == 0) return new rewardInformation[0];
-		long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
-		return new[] { new rewardInformation { xsbh = level, lx = 1, fbr = "系统", je = 100, gkh = level, fbs = now.ToString(), yxsj = (now + 86400000L).ToString() } };
+		return new[] { new rewardInformation { xsbh = 0, lx = 1, fbr = "服务器", je = 100, gkh = level, fbs = Now().ToString(), yxsj = BountyTime.ToString() } };
 	}
 
 	partial void RegisterMap()

@@ -123,7 +123,7 @@ public class MapTests : IDisposable
 		Engine.Click(dialog.transform.Find("di1/jiesuo").gameObject);
 		Assert.True(Engine.RunUntil(() => User.userMapData[132] == 2, 200));
 		Assert.Equal(50, p.diamond);
-		Assert.Equal(50, User.diamond);
+		Assert.Equal("50", GameObject.Find("zhuanshiNumber").GetComponent<UILabel>().text);
 		Assert.Equal('2', p.map[132]);
 		Engine.RunFrames(60);
 		Assert.True(cloud.localPosition.x > 500);
