@@ -155,7 +155,6 @@ public static class Scenes
 		GameObject map = new GameObject("RankMap", typeof(InItRankButton));
 		map.transform.parent = adjust.parent;
 		new GameObject("RankMapButton").transform.parent = map.transform;
-		if (adjust.FindChild("huoDong") == null) MapChild(adjust, "huoDong").SetActive(false);
 		Transform menu = adjust.FindChild("ZhuJieMian") ?? MapChild(adjust, "ZhuJieMian").transform;
 		GameObject boss = MapChild(menu, "Panel_Boss_new", typeof(SetAnimation));
 		Transform info = MapChild(boss.transform, "boss", typeof(guankajiangli)).transform;
