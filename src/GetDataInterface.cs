@@ -765,6 +765,7 @@ public class GetDataInterface : MonoBehaviour {
 			}
 			
 			ReceiveIndex =  -1;
+			RMoneyOrZuanShi();
 			break;
 		case 28:
 			ReceiveIndex = -1;
@@ -1331,8 +1332,8 @@ public class GetDataInterface : MonoBehaviour {
 	}
 	public void ReceiveData_Test5(JsonResponse_Test5 j5)
 	{
-		User.userMapData[PlayManagement.gameRank]=2;
-
+		User.money = j5.gold;
+		User.diamond = j5.diam;
 		ZhuJieMian.openNextRank = PlayManagement.gameRank+1;
 		ReceiveIndex = 27;
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_Test5);
