@@ -68,6 +68,10 @@ public class LevelEndTests : IDisposable
 		// The hammer, then a tap: the two-layer ice of the cell (5,5) goes with the tile.
 		Engine.Click(GameObject.Find("JiNengChao/JN1"));
 		Assert.NotNull(GameObject.Find("kuang55").transform.FindChild("7"));
+		// The pick's (empty) report is answered before the tap, as at a player's pace: the answer
+		// clears the tally of items used, the hammer's too if it came after the tap.
+		Assert.True(Reply(() => GetDataInterface.isfa == 2, 300));
+		Reply(() => false, 5);
 		Tap(5, 5);
 		Engine.RunFrames(100);
 		Assert.Equal("2", Text("JiNengChao/JN1/Label"));
