@@ -204,7 +204,10 @@ public class LevelEndTests : IDisposable
 		Assert.Null(GameObject.Find("ChaoZhuoTS(Clone)"));
 		Assert.False(YouXIJieSuan.IsSouPin2);
 
-		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		// The back key opens the pause panel too.
+		Input.PressKey(KeyCode.Escape);
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("Panel_ZhanTingJieMian"));
 		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
 	}
