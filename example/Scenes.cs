@@ -437,10 +437,23 @@ public static class Scenes
 		Obj(round, "Check");
 	}
 
-	/// <summary>The result screen.</summary>
+	/// <summary>The result screen: the summary of a level with its buttons.</summary>
 	static void JieSuanJiemian()
 	{
 		Camera();
+		JieSuanPanel(GameObject.Find("GameAdjust").transform);
+	}
+
+	/// <summary>The summary of a level (JieSuan): score, bounty poster, reward, stars and level digits,
+	/// with its "queding" and "quxiao" buttons.</summary>
+	static void JieSuanPanel(Transform parent)
+	{
+		GameObject jieusuan = MenuNode(parent, "jieusuan", typeof(JieSuan));
+		foreach (string l in new[] { "jieusuan_defen", "jieusuan_faburen", "jieusuan_xuanshangjiangli_lable" }) MenuNode(jieusuan.transform, l, typeof(UILabel));
+		MenuNode(jieusuan.transform, "jiesuan_xuanshangjiangli_Sprite", typeof(UISprite));
+		for (int i = 1; i <= 3; i++) MenuNode(jieusuan.transform, "xingxingbeijing/xing" + i, typeof(UISprite)).SetActive(false);
+		foreach (string d in new[] { "b", "s", "g" }) MenuNode(jieusuan.transform, "guankashu/" + d, typeof(UISprite));
+		foreach (string b in new[] { "queding", "quxiao" }) MenuNode(jieusuan.transform, b, typeof(BoxCollider), typeof(Button_Jiesuan));
 	}
 
 	/// <summary>The game scene's skill bar, help and pause panels, money labels, tutorial layer and the
@@ -513,13 +526,12 @@ public static class Scenes
 		fail.SetActive(false);
 
 		GameObject summary = panel(jieSu, "Panel_Jiesuan_New");
-		Transform jieusuan = obj(summary.transform, "jieusuan", new System.Type[0]).transform;
-		foreach (string b in new[] { "queding", "quxiao" }) obj(jieusuan, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		JieSuanPanel(summary.transform);
 		summary.SetActive(false);
 
 		GameObject postPanel = panel(jieSu, "Panel_fabuxuanshang_new");
 		Transform postForm = obj(postPanel.transform, "fabuxuanshang", new System.Type[0]).transform;
-		obj(postForm, "xuanShangJinE", new[] { typeof(UILabel) });
+		obj(obj(postForm, "xuanShangJinE_Input", new[] { typeof(UIInput), typeof(BoxCollider) }).transform, "xuanShangJinE", new[] { typeof(UILabel) });
 		foreach (string b in new[] { "fabu", "fanhui" }) obj(postForm, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
 		postPanel.SetActive(false);
 	}

@@ -48,6 +48,8 @@ public class Button_Jiesuan : MonoBehaviour {
 		{
 			GameObject.Find("JIESU").transform.FindChild("Panel_Shengli_New").gameObject.SetActive(false);
 			GameObject.Find("JIESU").transform.FindChild("Panel_Jiesuan_New").gameObject.SetActive(true);
+			Transform sl = gameObject.transform.parent;
+			GameObject.Find("JIESU/Panel_Jiesuan_New/jieusuan").GetComponent<JieSuan>().Changejiesuan(sl.FindChild("shengli_defen").GetComponent<UILabel>().text, sl.FindChild("fbrXM").GetComponent<UILabel>().text, sl.FindChild("shengli_jiangli").GetComponent<UILabel>().text, sl.FindChild("jinbi").GetComponent<UISprite>().spriteName, PlayManagement.WinOrLose.ToString(), PlayManagement.gameRank.ToString());
 		}
 		//胜利面板上的分享按钮
 		if(gameObject.transform.parent.name=="shengli"&&gameObject.name=="fenxiang")
@@ -89,7 +91,7 @@ public class Button_Jiesuan : MonoBehaviour {
 		}
 		if(gameObject.transform.parent.name=="jieusuan"&&gameObject.name=="queding")
 		{
-			string imageName1=GameObject.Find("Panel_Shengli_New/shenglijinbi").GetComponent<UISprite>().spriteName;
+			string imageName1=GameObject.Find("jiesuan_xuanshangjiangli_Sprite").GetComponent<UISprite>().spriteName;
 			if(imageName1=="ji32")
 			{
 				PlaySoundEffect.PlaySoundAction(18, false, 1);

@@ -30,9 +30,6 @@ public class JieSuan : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Rewrites the panel every frame with fixed text; int.Parse of "asdasd" throws
-        // FormatException, so this stops each Update there.
-        Changejiesuan("sdsd", "sdsd", "sdasd", "dsadas", "asdasd", "asdasd");
     }
 	/// <summary>
     /// 设置结算界面显示的内容

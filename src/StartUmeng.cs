@@ -13,10 +13,10 @@ public class StartUmeng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// No share SDK call is wired yet, so this only logs the request.
+	/// Opens UMeng's share sheet for the kind.
 	/// </summary>
 	public void FenXiang(int kind)
 	{
-		Debug.Log("StartUmeng.FenXiang " + kind);
+		UMeng.Social.Share(kind);
 	}
 }

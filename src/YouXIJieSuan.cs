@@ -588,7 +588,11 @@ public class YouXIJieSuan : MonoBehaviour
 			ca = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
 		}
 		// A score of -1 reports the loss to the server.
-		ca.Gift (User.id, PlayManagement.gameRank, -1, 2);
+		if (PlayManagement.isXuanShang) {
+			ca.TaskGift (User.id, PlayManagement.xuanshangId, -1, 2);
+		} else {
+			ca.Gift (User.id, PlayManagement.gameRank, -1, 2);
+		}
 		if (RankData.fenShuOrShouJi == 1) {
             //游戏结束界面显示分数
 			if (GameEndBool) {

@@ -12,7 +12,12 @@ public partial class GameServer
 	partial void RegisterPlay()
 	{
 		Handle(JsonRequestType.JsonRequest_successInformation, (p, r) => new JsonResponse_successInformation { jl = Settle(Need(p), r, (int)r["gkbh"]) });
-		Handle(JsonRequestType.JsonRequest_rewardSettlement, (p, r) => new JsonResponse_rewardSettlement { jl = Settle(Need(p), r, 0) });
+		// A bounty's result, won or lost, settles the bounty the player took.
+		Handle(JsonRequestType.JsonRequest_rewardSettlement, (p, r) =>
+		{
+			if (Need(p).accepted == (int)r["xsbh"]) p.accepted = 0;
+			return new JsonResponse_rewardSettlement { jl = Settle(p, r, 0) };
+		});
 	}
 
 	/// <summary>Takes the items used ("gl") from the player's stock; a score of -1 (a loss or an item

@@ -1,6 +1,6 @@
 // Stand-in for the phone SDKs: CmBillingAndroid (China Mobile game billing: nothing is ever paid unless
 // the host sets a result), BaiDuStat (Baidu analytics: events are logged and kept) and the UMeng namespace
-// (UMeng analytics: events are logged).
+// (UMeng analytics and sharing: shares are logged and kept).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -48,5 +48,14 @@ namespace UMeng
 	/// <summary>UMeng game analytics: the game only names the namespace.</summary>
 	public static class GA
 	{
+	}
+
+	/// <summary>UMeng sharing: the share sheet of a kind (1 the game, 2 an invitation); a share is
+	/// written to the log and kept in order.</summary>
+	public static class Social
+	{
+		/// <summary>Host's part: the kinds shared so far.</summary>
+		public static readonly List<int> shares = new List<int>();
+		public static void Share(int kind) { Debug.Log("[umeng] share " + kind); shares.Add(kind); }
 	}
 }

@@ -21,9 +21,10 @@ public class LevelEndTests : IDisposable
 		server.players[player.id] = player;
 		PlayerPrefs.SetInt("User.id", player.id);
 		PlayerPrefs.SetString("User.password", player.key);
+		UMeng.Social.shares.Clear();
 	}
 
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
+	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); }
 
 	/// <summary>Logs in through the start, then opens the level with the given items in the skill slots.</summary>
 	void Play(int rank, params int[] slots)
@@ -130,8 +131,17 @@ public class LevelEndTests : IDisposable
 		Assert.Equal(PlayManagement.gameScore.ToString(), Text("shengli_defen"));
 		Assert.Equal("ji32", GameObject.Find("Panel_Shengli_New/shengli/jinbi").GetComponent<UISprite>().spriteName);
 		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("shengli_jiangli"));
+		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/fenxiang"));
+		Assert.Equal(1, Assert.Single(UMeng.Social.shares));
 
-		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/queding"));
+		// "Next" shows the level's summary, whose "OK" goes back to the map.
+		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/xiayiguan"));
+		Assert.Equal(PlayManagement.gameScore.ToString(), Text("jieusuan/jieusuan_defen"));
+		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("jieusuan/jieusuan_xuanshangjiangli_lable"));
+		Assert.Equal("ji32", GameObject.Find("jieusuan/jiesuan_xuanshangjiangli_Sprite").GetComponent<UISprite>().spriteName);
+		Assert.NotNull(GameObject.Find("jieusuan/xingxingbeijing/xing3"));
+		Assert.Equal("2", GameObject.Find("jieusuan/guankashu/g").GetComponent<UISprite>().spriteName);
+		Engine.Click(GameObject.Find("jieusuan/queding"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
 	}
 
@@ -177,6 +187,30 @@ public class LevelEndTests : IDisposable
 		Assert.Equal(2, goal.childCount);
 		Assert.True(Reply(() => player.items[4] == 2, 300));
 		Assert.Equal('1', player.map[1]);
+
+		// Posting a bounty on the level from the fail panel: its button turns into "cancel".
+		Engine.Click(GameObject.Find("fabuxuanshang_button_Use/fabuxuanshang"));
+		GameObject.Find("xuanShangJinE_Input").GetComponent<UIInput>().value = "150";
+		Engine.Click(GameObject.Find("Panel_fabuxuanshang_new/fabuxuanshang/fabu"));
+		Assert.True(Reply(() => GameObject.Find("fabuxuanshang_button_Use/cexiaoxuanshang") != null, 300));
+		Assert.Equal(2, Assert.Single(server.bounties).gkh);
+		Assert.Equal(850, player.gold);
+		Engine.Click(GameObject.Find("shibai/tuichu"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+	}
+
+	[Fact]
+	public void ALostBountyLevelSettlesTheBounty()
+	{
+		player.accepted = 7;
+		PlayManagement.setXuanshangType(true);
+		PlayManagement.xuanshangId = 7;
+		Play(2, 4);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("GouMaiYinDao(Clone)") != null, 1000));
+		Engine.Click(GameObject.Find("GouMaiYinDao(Clone)/XXX"));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("JIESU/Panel_ShiBai_New") != null, 300));
+		Assert.True(Reply(() => player.accepted == 0, 300));
 	}
 
 	[Fact]
