@@ -498,6 +498,10 @@ public static class Scenes
 		obj(obj(root, "zhuanshi_lable_Use", new System.Type[0]).transform, "zhuanshi", new[] { typeof(UILabel) });
 		obj(root, "SpriteLou", new[] { typeof(UISprite) });
 		obj(root, "Top1JiaoXue", new System.Type[0]);
+		// A tutorial hint's mask covers the board in front of its tiles and behind the tiles a step lifts;
+		// the UI camera's near plane is in front of both.
+		for (int i = 1; i <= 3; i++) ((GameObject)Resources.Load("JiaoXue/Prefabs/JX1_" + i)).GetComponent<BoxCollider>().size = new Vector3(4000, 4000, 1000);
+		UnityEngine.Camera.main.nearClipPlane = -2000f;
 		obj(root, "JiaoXue", new[] { typeof(JiaoXue) });
 		obj(root, "StartUmeng", new[] { typeof(StartUmeng) });
 

@@ -10,6 +10,8 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 1f;
+		/// <summary>The near clip plane, relative to the camera: a ray from the screen starts on it.</summary>
+		public float nearClipPlane;
 		public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
 		float Unit { get { return orthographicSize * 2f / Screen.height; } }
 		public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -22,7 +24,7 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3((w.x - c.x) / Unit + Screen.width / 2f, (w.y - c.y) / Unit + Screen.height / 2f, w.z - c.z);
 		}
-		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), Vector3.forward); }
+		public Ray ScreenPointToRay(Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), Vector3.forward); }
 	}
 
 	public class Collider : Component

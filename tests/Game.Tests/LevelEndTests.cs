@@ -245,4 +245,30 @@ public class LevelEndTests : IDisposable
 		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
 	}
+
+	[Fact]
+	public void TutorialLevelLiftsItsTilesAndTakesOnlyThem()
+	{
+		Play(1);
+		Assert.NotNull(GameObject.Find("JX1_1(Clone)"));
+		Assert.NotNull(GameObject.Find("Top1JiaoXue/juQing"));
+		// A tap on the hint's mask goes on: the listed tiles, a group of one colour, come in front of it.
+		foreach (PlaySquare ps in new[] { Tile(1, 1), Tile(2, 1), Tile(3, 1), Tile(5, 5), Tile(6, 5) }) ps.SetType(PlaySquare.PlaySquareType.type3);
+		Tap(5, 5);
+		Engine.RunFrames(60);
+		Assert.NotNull(GameObject.Find("JX1_2(Clone)"));
+		Assert.Equal(-1000f, Tile(2, 1).transform.localPosition.z);
+		// The other tiles are behind the mask: their group does not clear.
+		Tap(5, 5);
+		Engine.RunFrames(60);
+		Assert.Equal(0, PlayManagement.gameScore);
+		// The listed group clears; a tap on the last hint ends the tutorial.
+		Tap(2, 1);
+		Engine.RunFrames(60);
+		Assert.True(PlayManagement.gameScore > 0);
+		Assert.NotNull(GameObject.Find("JX1_3(Clone)"));
+		Tap(5, 5);
+		Assert.Equal(-1, RankData.jiaochengIndex);
+		Assert.Null(GameObject.Find("JX1_3(Clone)"));
+	}
 }
