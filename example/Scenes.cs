@@ -45,6 +45,7 @@ public static class Scenes
 		RankMap();
 		HuoDong();
 		SoundSetting();
+		new GameObject("JiaoXue").AddComponent<JiaoXue>();
 	}
 
 	/// <summary>The sound on/off toggle in the menu's buttons; its "guanbi" child shows sound off.</summary>

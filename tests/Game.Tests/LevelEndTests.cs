@@ -22,6 +22,7 @@ public class LevelEndTests : IDisposable
 		PlayerPrefs.SetInt("User.id", player.id);
 		PlayerPrefs.SetString("User.password", player.key);
 		UMeng.Social.shares.Clear();
+		User.helpMapID = 0;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); }
@@ -270,5 +271,22 @@ public class LevelEndTests : IDisposable
 		Tap(5, 5);
 		Assert.Equal(-1, RankData.jiaochengIndex);
 		Assert.Null(GameObject.Find("JX1_3(Clone)"));
+	}
+
+	[Fact]
+	public void MenuHintShowsOnceAndGoesOnATap()
+	{
+		Engine.paced = true;
+		Engine.LoadNow("load");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		Engine.paced = false;
+		Engine.RunFrames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("userJiaoXueStep"));
+		Engine.Click(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
+		Engine.LoadNow("UI_ZhuJieMian");
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
 	}
 }
