@@ -32,7 +32,7 @@ namespace UnityEngine
 			foreach (GameObject g in scene.ToArray()) Kill(g);
 			scene.Clear(); timers.Clear(); routines.Clear(); doomed.Clear(); builders.Clear();
 			pendingLevel = null; pendingOp = null; guiClicks.Clear();
-			Time.Reset(); Input.Reset();
+			Time.Reset(); Input.Reset(); Random.Reset();
 			Application.loadedLevelName = ""; Application.loadedLevel = 0;
 		}
 

@@ -164,6 +164,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(1);
+		/// <summary>A new launch draws the same numbers again.</summary>
+		internal static void Reset() { rng = new System.Random(1); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}

@@ -25,7 +25,7 @@ public class LevelEndTests : IDisposable
 		User.helpMapID = 0;
 	}
 
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); }
+	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); User.helpMapID = 0; GetDataInterface.savaData.Clear(); }
 
 	/// <summary>Logs in through the start, then opens the level with the given items in the skill slots.</summary>
 	void Play(int rank, params int[] slots)
