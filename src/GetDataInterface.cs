@@ -1164,7 +1164,7 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_releaseReward);
 		User.helpMapID = jc.xsbh;
-		savaData.Add("User.helpMapID",User.helpMapID);
+		savaData["User.helpMapID"] = User.helpMapID;
 		ReceiveIndex = 15;
 	}
 	public void ReceiveData_revocateReward(JsonResponse_revocateReward jc)

@@ -23,6 +23,7 @@ public class LevelEndTests : IDisposable
 		PlayerPrefs.SetString("User.password", player.key);
 		UMeng.Social.shares.Clear();
 		User.helpMapID = 0;
+		JiNengCao.dic = null;
 	}
 
 	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); User.helpMapID = 0; GetDataInterface.savaData.Clear(); }
