@@ -45,6 +45,7 @@ public static class Scenes
 		RankMap();
 		HuoDong();
 		SoundSetting();
+		new GameObject("JiaoXue").AddComponent<JiaoXue>();
 	}
 
 	/// <summary>The sound on/off toggle in the menu's buttons; its "guanbi" child shows sound off.</summary>
@@ -607,10 +608,23 @@ public static class Scenes
 		Obj(round, "Check");
 	}
 
-	/// <summary>The result screen.</summary>
+	/// <summary>The result screen: the summary of a level with its buttons.</summary>
 	static void JieSuanJiemian()
 	{
 		Camera();
+		JieSuanPanel(GameObject.Find("GameAdjust").transform);
+	}
+
+	/// <summary>The summary of a level (JieSuan): score, bounty poster, reward, stars and level digits,
+	/// with its "queding" and "quxiao" buttons.</summary>
+	static void JieSuanPanel(Transform parent)
+	{
+		GameObject jieusuan = MenuNode(parent, "jieusuan", typeof(JieSuan));
+		foreach (string l in new[] { "jieusuan_defen", "jieusuan_faburen", "jieusuan_xuanshangjiangli_lable" }) MenuNode(jieusuan.transform, l, typeof(UILabel));
+		MenuNode(jieusuan.transform, "jiesuan_xuanshangjiangli_Sprite", typeof(UISprite));
+		for (int i = 1; i <= 3; i++) MenuNode(jieusuan.transform, "xingxingbeijing/xing" + i, typeof(UISprite)).SetActive(false);
+		foreach (string d in new[] { "b", "s", "g" }) MenuNode(jieusuan.transform, "guankashu/" + d, typeof(UISprite));
+		foreach (string b in new[] { "queding", "quxiao" }) MenuNode(jieusuan.transform, b, typeof(BoxCollider), typeof(Button_Jiesuan));
 	}
 
 	/// <summary>The game scene's skill bar, help and pause panels, money labels, tutorial layer and the
@@ -655,6 +669,10 @@ public static class Scenes
 		obj(obj(root, "zhuanshi_lable_Use", new System.Type[0]).transform, "zhuanshi", new[] { typeof(UILabel) });
 		obj(root, "SpriteLou", new[] { typeof(UISprite) });
 		obj(root, "Top1JiaoXue", new System.Type[0]);
+		// A tutorial hint's mask covers the board in front of its tiles and behind the tiles a step lifts;
+		// the UI camera's near plane is in front of both.
+		for (int i = 1; i <= 3; i++) ((GameObject)Resources.Load("JiaoXue/Prefabs/JX1_" + i)).GetComponent<BoxCollider>().size = new Vector3(4000, 4000, 1000);
+		UnityEngine.Camera.main.nearClipPlane = -2000f;
 		obj(root, "JiaoXue", new[] { typeof(JiaoXue) });
 		obj(root, "StartUmeng", new[] { typeof(StartUmeng) });
 
@@ -683,13 +701,12 @@ public static class Scenes
 		fail.SetActive(false);
 
 		GameObject summary = panel(jieSu, "Panel_Jiesuan_New");
-		Transform jieusuan = obj(summary.transform, "jieusuan", new System.Type[0]).transform;
-		foreach (string b in new[] { "queding", "quxiao" }) obj(jieusuan, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
+		JieSuanPanel(summary.transform);
 		summary.SetActive(false);
 
 		GameObject postPanel = panel(jieSu, "Panel_fabuxuanshang_new");
 		Transform postForm = obj(postPanel.transform, "fabuxuanshang", new System.Type[0]).transform;
-		obj(postForm, "xuanShangJinE", new[] { typeof(UILabel) });
+		obj(obj(postForm, "xuanShangJinE_Input", new[] { typeof(UIInput), typeof(BoxCollider) }).transform, "xuanShangJinE", new[] { typeof(UILabel) });
 		foreach (string b in new[] { "fabu", "fanhui" }) obj(postForm, b, new[] { typeof(BoxCollider), typeof(Button_Jiesuan) });
 		postPanel.SetActive(false);
 	}

@@ -22,9 +22,12 @@ public class LevelEndTests : IDisposable
 		server.players[player.id] = player;
 		PlayerPrefs.SetInt("User.id", player.id);
 		PlayerPrefs.SetString("User.password", player.key);
+		UMeng.Social.shared.Clear();
+		User.helpMapID = 0;
+		JiNengCao.dic = null;
 	}
 
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
+	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); User.helpMapID = 0; GetDataInterface.savaData.Clear(); }
 
 	/// <summary>Logs in through the start, then opens the level with the given items in the skill slots.</summary>
 	void Play(int rank, params int[] slots)
@@ -69,6 +72,10 @@ public class LevelEndTests : IDisposable
 		// The hammer, then a tap: the two-layer ice of the cell (5,5) goes with the tile.
 		Engine.Click(GameObject.Find("JiNengChao/JN1"));
 		Assert.NotNull(GameObject.Find("kuang55").transform.FindChild("7"));
+		// The pick's (empty) report is answered before the tap, as at a player's pace: the answer
+		// clears the tally of items used, the hammer's too if it came after the tap.
+		Assert.True(Reply(() => GetDataInterface.isfa == 2, 300));
+		Reply(() => false, 5);
 		Tap(5, 5);
 		Engine.RunFrames(100);
 		Assert.Equal("2", Text("JiNengChao/JN1/Label"));
@@ -127,8 +134,17 @@ public class LevelEndTests : IDisposable
 		Assert.Equal(PlayManagement.gameScore.ToString(), Text("shengli_defen"));
 		Assert.Equal("ji32", GameObject.Find("Panel_Shengli_New/shengli/jinbi").GetComponent<UISprite>().spriteName);
 		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("shengli_jiangli"));
+		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/fenxiang"));
+		Assert.Equal("分享游戏", Assert.Single(UMeng.Social.shared));
 
-		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/queding"));
+		// "Next" shows the level's summary, whose "OK" goes back to the map.
+		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/xiayiguan"));
+		Assert.Equal(PlayManagement.gameScore.ToString(), Text("jieusuan/jieusuan_defen"));
+		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("jieusuan/jieusuan_xuanshangjiangli_lable"));
+		Assert.Equal("ji32", GameObject.Find("jieusuan/jiesuan_xuanshangjiangli_Sprite").GetComponent<UISprite>().spriteName);
+		Assert.NotNull(GameObject.Find("jieusuan/xingxingbeijing/xing3"));
+		Assert.Equal("2", GameObject.Find("jieusuan/guankashu/g").GetComponent<UISprite>().spriteName);
+		Engine.Click(GameObject.Find("jieusuan/queding"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
 	}
 
@@ -174,6 +190,30 @@ public class LevelEndTests : IDisposable
 		Assert.Equal(2, goal.childCount);
 		Assert.True(Reply(() => player.items[4] == 2, 300));
 		Assert.Equal('1', player.map[1]);
+
+		// Posting a bounty on the level from the fail panel: its button turns into "cancel".
+		Engine.Click(GameObject.Find("fabuxuanshang_button_Use/fabuxuanshang"));
+		GameObject.Find("xuanShangJinE_Input").GetComponent<UIInput>().value = "150";
+		Engine.Click(GameObject.Find("Panel_fabuxuanshang_new/fabuxuanshang/fabu"));
+		Assert.True(Reply(() => GameObject.Find("fabuxuanshang_button_Use/cexiaoxuanshang") != null, 300));
+		Assert.Equal(2, Assert.Single(server.bounties).gkh);
+		Assert.Equal(850, player.gold);
+		Engine.Click(GameObject.Find("shibai/tuichu"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+	}
+
+	[Fact]
+	public void ALostBountyLevelSettlesTheBounty()
+	{
+		player.accepted = 7;
+		PlayManagement.setXuanshangType(true);
+		PlayManagement.xuanshangId = 7;
+		Play(2, 4);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("GouMaiYinDao(Clone)") != null, 1000));
+		Engine.Click(GameObject.Find("GouMaiYinDao(Clone)/XXX"));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("JIESU/Panel_ShiBai_New") != null, 300));
+		Assert.True(Reply(() => player.accepted == 0, 300));
 	}
 
 	[Fact]
@@ -201,8 +241,54 @@ public class LevelEndTests : IDisposable
 		Assert.Null(GameObject.Find("ChaoZhuoTS(Clone)"));
 		Assert.False(YouXIJieSuan.IsSouPin2);
 
-		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		// The back key opens the pause panel too.
+		Input.PressKey(KeyCode.Escape);
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("Panel_ZhanTingJieMian"));
 		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+	}
+
+	[Fact]
+	public void TutorialLevelLiftsItsTilesAndTakesOnlyThem()
+	{
+		Play(6);
+		Assert.NotNull(GameObject.Find("JX1_1(Clone)"));
+		Assert.NotNull(GameObject.Find("Top1JiaoXue/juQing"));
+		// A tap on the hint's mask goes on: the listed tiles, a group of one colour, come in front of it.
+		foreach (PlaySquare ps in new[] { Tile(1, 1), Tile(2, 1), Tile(3, 1), Tile(5, 5), Tile(6, 5) }) ps.SetType(PlaySquare.PlaySquareType.type3);
+		Tap(5, 5);
+		Engine.RunFrames(60);
+		Assert.NotNull(GameObject.Find("JX1_2(Clone)"));
+		Assert.Equal(-1000f, Tile(2, 1).transform.localPosition.z);
+		// The other tiles are behind the mask: their group does not clear.
+		Tap(5, 5);
+		Engine.RunFrames(60);
+		Assert.Equal(0, PlayManagement.gameScore);
+		// The listed group clears; a tap on the last hint ends the tutorial.
+		Tap(2, 1);
+		Engine.RunFrames(60);
+		Assert.True(PlayManagement.gameScore > 0);
+		Assert.NotNull(GameObject.Find("JX1_3(Clone)"));
+		Tap(5, 5);
+		Assert.Equal(-1, RankData.jiaochengIndex);
+		Assert.Null(GameObject.Find("JX1_3(Clone)"));
+	}
+
+	[Fact]
+	public void MenuHintShowsOnceAndGoesOnATap()
+	{
+		Engine.paced = true;
+		Engine.LoadNow("load");
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		Engine.paced = false;
+		Engine.RunFrames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("userJiaoXueStep"));
+		Engine.Click(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
+		Engine.LoadNow("UI_ZhuJieMian");
+		Engine.RunFrames(2);
+		Assert.Null(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
 	}
 }
