@@ -156,30 +156,22 @@ public static class Scenes
 		GameObject map = new GameObject("RankMap", typeof(InItRankButton));
 		map.transform.parent = adjust.parent;
 		new GameObject("RankMapButton").transform.parent = map.transform;
-		Transform menu = adjust.FindChild("ZhuJieMian") ?? MapChild(adjust, "ZhuJieMian").transform;
-		GameObject boss = MapChild(menu, "Panel_Boss_new", typeof(SetAnimation));
-		Transform info = MapChild(boss.transform, "boss", typeof(guankajiangli)).transform;
-		foreach (string l in new[] { "xingming", "guanka", "jiangli" }) MapChild(info, l, typeof(UILabel));
+		Transform menu = adjust.FindChild("ZhuJieMian") ?? Obj(adjust, "ZhuJieMian").transform;
+		GameObject boss = Obj(menu, "Panel_Boss_new", typeof(SetAnimation));
+		Transform info = Obj(boss.transform, "boss", typeof(guankajiangli)).transform;
+		foreach (string l in new[] { "xingming", "guanka", "jiangli" }) Obj(info, l, typeof(UILabel));
 		boss.SetActive(false);
-		GameObject story = MapChild(adjust, "JuQIng", typeof(JuQing1));
+		GameObject story = Obj(adjust, "JuQIng", typeof(JuQing1));
 		JuQing1 juQing = story.GetComponent<JuQing1>();
-		Transform panel = MapChild(story.transform, "Panel_Juqing_new", typeof(BoxCollider)).transform;
+		Transform panel = Obj(story.transform, "Panel_Juqing_new", typeof(BoxCollider)).transform;
 		UIEventListener.Get(panel.gameObject).onClick = g => juQing.ShowTalk();
-		UIEventListener.Get(MapChild(panel, "TiaoGuo", typeof(BoxCollider))).onClick = g => juQing.TiaoGuo();
-		UIEventListener.Get(MapChild(panel, "guanbi", typeof(BoxCollider))).onClick = g => juQing.ExitTalk();
-		Transform animations = MapChild(MapChild(panel, "Juqing").transform, "Animations").transform;
-		MapChild(animations, "man1");
-		MapChild(animations, "man2");
-		MapChild(animations, "Talk", typeof(UILabel), typeof(TypewriterEffect));
+		UIEventListener.Get(Obj(panel, "TiaoGuo", typeof(BoxCollider))).onClick = g => juQing.TiaoGuo();
+		UIEventListener.Get(Obj(panel, "guanbi", typeof(BoxCollider))).onClick = g => juQing.ExitTalk();
+		Transform animations = Obj(Obj(panel, "Juqing").transform, "Animations").transform;
+		Obj(animations, "man1");
+		Obj(animations, "man2");
+		Obj(animations, "Talk", typeof(UILabel), typeof(TypewriterEffect));
 		story.SetActive(false);
-	}
-
-	/// <summary>A new object under parent with the given components.</summary>
-	static GameObject MapChild(Transform parent, string name, params System.Type[] types)
-	{
-		GameObject g = new GameObject(name, types);
-		g.transform.parent = parent;
-		return g;
 	}
 
 	/// <summary>The events panel (GameAdjust/huoDong) and its tabs, the login and monthly-card rewards.</summary>
@@ -187,109 +179,109 @@ public static class Scenes
 	{
 		Transform adjust = GameObject.Find("GameAdjust").transform;
 		// The menu's own objects that these scripts also reach: made here only when Menu() has not made them.
-		Transform main = HdPath(adjust, "ZhuJieMian/Panel_Zhuejiemian_Use");
+		Transform main = MenuNode(adjust, "ZhuJieMian/Panel_Zhuejiemian_Use").transform;
 		foreach (string s in new[] { "Touxiang_Use", "jinbidi_lable_Use", "zhuanshi_lable_Use", "caidan_button_use" })
-			if (HdPath(main, s).GetComponent<BoxCollider>() == null) main.FindChild(s).gameObject.AddComponent<BoxCollider>();
-		if (HdPath(main, "Touxiang_Use/Sprite").GetComponent<UISprite>() == null) main.FindChild("Touxiang_Use/Sprite").gameObject.AddComponent<UISprite>();
-		HdPath(main, "Touxiang_Use/touxiang"); HdPath(main, "jinbidi_lable_Use/jinbi"); HdPath(main, "zhuanshi_lable_Use/zhuanshi");
+			if (MenuNode(main, s).transform.GetComponent<BoxCollider>() == null) main.FindChild(s).gameObject.AddComponent<BoxCollider>();
+		if (MenuNode(main, "Touxiang_Use/Sprite").transform.GetComponent<UISprite>() == null) main.FindChild("Touxiang_Use/Sprite").gameObject.AddComponent<UISprite>();
+		MenuNode(main, "Touxiang_Use/touxiang"); MenuNode(main, "jinbidi_lable_Use/jinbi"); MenuNode(main, "zhuanshi_lable_Use/zhuanshi");
 		foreach (string s in new[] { "jinbidi_lable_Use/jinbiNumber", "zhuanshi_lable_Use/zhuanshiNumber" })
-			if (GameObject.Find(s.Substring(s.IndexOf('/') + 1)) == null) HdPath(main, s).gameObject.AddComponent<UILabel>();
-		HdPath(main, "caidan_button_use/c5/denglu"); HdPath(main, "caidan_button_use/c5/zhuxiao"); HdPath(adjust, "DengLu/Panel_MingZi_New/QueDing");
+			if (GameObject.Find(s.Substring(s.IndexOf('/') + 1)) == null) MenuNode(main, s).transform.gameObject.AddComponent<UILabel>();
+		MenuNode(main, "caidan_button_use/c5/denglu"); MenuNode(main, "caidan_button_use/c5/zhuxiao"); MenuNode(adjust, "DengLu/Panel_MingZi_New/QueDing");
 		if (Object.FindObjectOfType(typeof(ButtonEvent_All)) == null) main.parent.gameObject.AddComponent<ButtonEvent_All>();
 		if (Object.FindObjectOfType(typeof(MaterialDebug)) == null) main.parent.gameObject.AddComponent<MaterialDebug>();
 		if (Object.FindObjectOfType(typeof(StartUmeng)) == null) new GameObject("StartUmeng", typeof(StartUmeng));
-		HdObj(main, "huodong", typeof(BoxCollider), typeof(HuoDong_Button));
+		Obj(main, "huodong", typeof(BoxCollider), typeof(HuoDong_Button));
 
 		// The monthly card's daily reward panel, opened by MaterialDebug when today's reward is due.
-		GameObject card = HdObj(main.parent, "Panel_Yuekajiangli_new", typeof(SetAnimation));
-		Yuekajiangli yk = HdObj(card.transform, "yuekajiangli", typeof(Yuekajiangli)).GetComponent<Yuekajiangli>();
-		yk.lable1 = HdObj(yk.transform, "yueka", typeof(UILabel)).GetComponent<UILabel>();
-		yk.lable2 = HdObj(yk.transform, "jinri", typeof(UILabel)).GetComponent<UILabel>();
-		HdObj(yk.transform, "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
+		GameObject card = Obj(main.parent, "Panel_Yuekajiangli_new", typeof(SetAnimation));
+		Yuekajiangli yk = Obj(card.transform, "yuekajiangli", typeof(Yuekajiangli)).GetComponent<Yuekajiangli>();
+		yk.lable1 = Obj(yk.transform, "yueka", typeof(UILabel)).GetComponent<UILabel>();
+		yk.lable2 = Obj(yk.transform, "jinri", typeof(UILabel)).GetComponent<UILabel>();
+		Obj(yk.transform, "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
 		card.SetActive(false);
 
-		GameObject huoDong = HdObj(adjust, "huoDong");
-		HdObj(huoDong.transform, "TuiChuHuoDong", typeof(BoxCollider), typeof(HuoDong_Button));
-		HdObj(huoDong.transform, "gengduoyouxi", typeof(BoxCollider), typeof(HuoDong_Button));
-		Transform bar = HdObj(huoDong.transform, "button", typeof(ButtonAll), typeof(huoDongOnClick)).transform;
+		GameObject huoDong = Obj(adjust, "huoDong");
+		Obj(huoDong.transform, "TuiChuHuoDong", typeof(BoxCollider), typeof(HuoDong_Button));
+		Obj(huoDong.transform, "gengduoyouxi", typeof(BoxCollider), typeof(HuoDong_Button));
+		Transform bar = Obj(huoDong.transform, "button", typeof(ButtonAll), typeof(huoDongOnClick)).transform;
 		string[] pages = { "FenXiang", "dazhuanpan", "HuoYueDu", "DengLuJiangLi", "QianDao", "CDKey", "ZhaoHuan" };
 		System.Type[] mains = { typeof(HD_FenXiang_Main), typeof(HD_DaZhuanPan_Main), typeof(HD_HuoYueDu_Main), typeof(Denglujiangli), typeof(HD_QianDao_Main), typeof(HD_CDKey_Main), typeof(HD_HaoYouHaoZhao_Main) };
 		Transform[] page = new Transform[7];
 		for (int i = 0; i < 7; i++)
 		{
-			GameObject tab = HdObj(bar, "Button" + (i + 1), typeof(BoxCollider), typeof(ButtonMove));
+			GameObject tab = Obj(bar, "Button" + (i + 1), typeof(BoxCollider), typeof(ButtonMove));
 			tab.transform.localPosition = new Vector3(0, 450 - 150 * i, 0);
-			HdObj(HdObj(tab.transform, "Background").transform, "xiala", typeof(UISprite)).GetComponent<UISprite>().spriteName = "caidan";
-			page[i] = HdObj(HdObj(tab.transform, "leirong", typeof(UIPanel)).transform, pages[i], mains[i]).transform;
+			Obj(Obj(tab.transform, "Background").transform, "xiala", typeof(UISprite)).GetComponent<UISprite>().spriteName = "caidan";
+			page[i] = Obj(Obj(tab.transform, "leirong", typeof(UIPanel)).transform, pages[i], mains[i]).transform;
 		}
 
 		// 1 share
-		HdObj(HdObj(page[0], "jinbi").transform, "Label", typeof(UILabel));
-		HdObj(HdObj(page[0], "zuanshi").transform, "Label", typeof(UILabel));
-		HdObj(page[0], "FenXiang", typeof(BoxCollider), typeof(HD_FenXiang_Button));
-		Transform claim = HdObj(page[0], "LingQuJiangLi", typeof(BoxCollider), typeof(HD_FenXiang_Button)).transform;
-		HdObj(claim, "di", typeof(UISprite)); HdObj(claim, "mb", typeof(UISprite)); HdObj(claim, "wz", typeof(UILabel));
+		Obj(Obj(page[0], "jinbi").transform, "Label", typeof(UILabel));
+		Obj(Obj(page[0], "zuanshi").transform, "Label", typeof(UILabel));
+		Obj(page[0], "FenXiang", typeof(BoxCollider), typeof(HD_FenXiang_Button));
+		Transform claim = Obj(page[0], "LingQuJiangLi", typeof(BoxCollider), typeof(HD_FenXiang_Button)).transform;
+		Obj(claim, "di", typeof(UISprite)); Obj(claim, "mb", typeof(UISprite)); Obj(claim, "wz", typeof(UILabel));
 
 		// 2 prize wheel
-		HdObj(page[1], "zhuanPan", typeof(ZhuanPan));
-		HdObj(HdObj(page[1], "ZhuanPanKaiShi", typeof(BoxCollider)).transform, "Label", typeof(UILabel));
-		HdObj(page[1], "zpshuoming", typeof(UILabel));
+		Obj(page[1], "zhuanPan", typeof(ZhuanPan));
+		Obj(Obj(page[1], "ZhuanPanKaiShi", typeof(BoxCollider)).transform, "Label", typeof(UILabel));
+		Obj(page[1], "zpshuoming", typeof(UILabel));
 
 		// 3 activity points: the total, five chests and the task list
-		HdObj(page[2], "HuoYueDu", typeof(UILabel));
-		Transform chests = HdObj(page[2], "baoxiang").transform;
+		Obj(page[2], "HuoYueDu", typeof(UILabel));
+		Transform chests = Obj(page[2], "baoxiang").transform;
 		for (int i = 0; i < 5; i++)
 		{
-			Transform bx = HdObj(chests, "bx" + i, typeof(HD_HuoYueDu_BaoXiang)).transform;
-			HdObj(bx, "BaoXiang", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button)).GetComponent<UISprite>().spriteName = "baoxianghui" + (i + 1);
-			HdObj(bx, "HuoYueDu", typeof(UILabel));
-			HdObj(bx, "Button", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button));
+			Transform bx = Obj(chests, "bx" + i, typeof(HD_HuoYueDu_BaoXiang)).transform;
+			Obj(bx, "BaoXiang", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button)).GetComponent<UISprite>().spriteName = "baoxianghui" + (i + 1);
+			Obj(bx, "HuoYueDu", typeof(UILabel));
+			Obj(bx, "Button", typeof(UISprite), typeof(BoxCollider), typeof(HD_HuoYueDu_Button));
 		}
-		HdObj(HdPath(page[2], "HuoYueNeiRong/LieBiao/Scroll View").gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(UIGrid));
+		Obj(MenuNode(page[2], "HuoYueNeiRong/LieBiao/Scroll View").transform.gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(UIGrid));
 
 		// 4 seven-day login reward
-		Transform days = HdObj(page[3], "Jiangli_ALl_Use").transform;
+		Transform days = Obj(page[3], "Jiangli_ALl_Use").transform;
 		for (int i = 1; i <= 7; i++)
 		{
-			Transform day = HdObj(days, i + "_day_Use", typeof(UISprite)).transform;
-			HdObj(day, "Sprite1", typeof(UISprite));
-			HdObj(day, "Sprite2", typeof(UISprite)).SetActive(false);
-			HdObj(day, "tx3.3");
+			Transform day = Obj(days, i + "_day_Use", typeof(UISprite)).transform;
+			Obj(day, "Sprite1", typeof(UISprite));
+			Obj(day, "Sprite2", typeof(UISprite)).SetActive(false);
+			Obj(day, "tx3.3");
 		}
-		HdObj(page[3], "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
+		Obj(page[3], "Lingqu_Button_Use", typeof(UISprite), typeof(BoxCollider));
 
 		// 5 thirty-day sign-in: coin cells, chest cells on days 5, 10, 20 and 28
-		Transform table = HdObj(page[4], "Table").transform;
+		Transform table = Obj(page[4], "Table").transform;
 		for (int i = 1, chest = 1; i <= 30; i++)
 		{
 			bool isChest = i == 5 || i == 10 || i == 20 || i == 28;
-			GameObject cell = HdObj(table, i.ToString(), typeof(UISprite));
+			GameObject cell = Obj(table, i.ToString(), typeof(UISprite));
 			cell.GetComponent<UISprite>().spriteName = isChest ? "baoxiang" + chest++ : "jinbi11";
 			if (isChest) { cell.AddComponent<BoxCollider>(); cell.AddComponent<HD_QianDao_Button>(); }
 		}
-		HdObj(table, "jieZhiShiJian", typeof(UILabel));
-		HdObj(page[4], "tianshu", typeof(UILabel));
-		Transform sign = HdObj(page[4], "qiandao", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform;
-		HdObj(sign, "di", typeof(UISprite)); HdObj(sign, "mengban", typeof(UISprite)); HdObj(sign, "Label", typeof(UILabel));
-		HdObj(HdObj(page[4], "buqian", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform, "bj", typeof(UISprite));
+		Obj(table, "jieZhiShiJian", typeof(UILabel));
+		Obj(page[4], "tianshu", typeof(UILabel));
+		Transform sign = Obj(page[4], "qiandao", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform;
+		Obj(sign, "di", typeof(UISprite)); Obj(sign, "mengban", typeof(UISprite)); Obj(sign, "Label", typeof(UILabel));
+		Obj(Obj(page[4], "buqian", typeof(BoxCollider), typeof(HD_QianDao_Button)).transform, "bj", typeof(UISprite));
 
 		// 6 gift code
-		HdObj(HdObj(page[5], "Input", typeof(UIInput)).transform, "Label", typeof(UILabel));
+		Obj(Obj(page[5], "Input", typeof(UIInput)).transform, "Label", typeof(UILabel));
 		page[5].FindChild("Input").GetComponent<UIInput>().label = page[5].FindChild("Input/Label").GetComponent<UILabel>();
-		HdObj(page[5], "LingQu", typeof(BoxCollider), typeof(HD_CDKey_Button));
+		Obj(page[5], "LingQu", typeof(BoxCollider), typeof(HD_CDKey_Button));
 
 		// 7 summon friends
-		HdObj(page[6], "UserId", typeof(UILabel));
-		HdObj(HdPath(page[6], "LieBiao/Scroll View").gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(HD_HaoYouHaoZhao_Grid));
-		foreach (string b in new[] { "HaoYouYingZhao", "HaoZhaoHaoYou", "GuiZhe" }) HdObj(page[6], b, typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
-		HdObj(page[6].FindChild("HaoYouYingZhao"), "Sprite", typeof(UISprite));
-		GameObject answer = HdObj(page[6], "ShuRuID");
-		HdObj(HdObj(answer.transform, "input", typeof(UIInput)).transform, "Label", typeof(UILabel));
-		HdObj(answer.transform, "tijiao", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
-		HdObj(answer.transform, "fanhui", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		Obj(page[6], "UserId", typeof(UILabel));
+		Obj(MenuNode(page[6], "LieBiao/Scroll View").transform.gameObject.AddComponent<UIScrollView>().transform, "Grid", typeof(HD_HaoYouHaoZhao_Grid));
+		foreach (string b in new[] { "HaoYouYingZhao", "HaoZhaoHaoYou", "GuiZhe" }) Obj(page[6], b, typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		Obj(page[6].FindChild("HaoYouYingZhao"), "Sprite", typeof(UISprite));
+		GameObject answer = Obj(page[6], "ShuRuID");
+		Obj(Obj(answer.transform, "input", typeof(UIInput)).transform, "Label", typeof(UILabel));
+		Obj(answer.transform, "tijiao", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		Obj(answer.transform, "fanhui", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
 		answer.SetActive(false);
-		GameObject rules = HdObj(page[6], "HuoDongGuiZhePanel");
-		HdObj(rules.transform, "QueDing", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
+		GameObject rules = Obj(page[6], "HuoDongGuiZhePanel");
+		Obj(rules.transform, "QueDing", typeof(BoxCollider), typeof(HD_HaoYouHaoZhao_Button));
 		rules.SetActive(false);
 		huoDong.SetActive(false);
 	}
@@ -298,34 +290,15 @@ public static class Scenes
 	static void YueKaTanChuang()
 	{
 		Transform adjust = GameObject.Find("GameAdjust").transform;
-		GameObject pop = HdObj(adjust, "yuekatanchuang", typeof(SetAnimation), typeof(global::YueKaTanChuang));
-		HdObj(pop.transform, "yuekatanchuang_yueka", typeof(UILabel));
-		HdObj(pop.transform, "yuekatanchuang_jinri", typeof(UILabel));
-		Transform take = HdObj(pop.transform, "yuekashifoulingqu").transform;
-		HdObj(take, "Linwgqu_Button_Use", typeof(BoxCollider), typeof(YueKaLingQu));
-		HdObj(take, "yilingqu_Button_Use");
-		GameObject yuka = GameObject.Find("yuka") ?? HdObj(adjust, "yuka", typeof(UISprite), typeof(BoxCollider));
+		GameObject pop = Obj(adjust, "yuekatanchuang", typeof(SetAnimation), typeof(global::YueKaTanChuang));
+		Obj(pop.transform, "yuekatanchuang_yueka", typeof(UILabel));
+		Obj(pop.transform, "yuekatanchuang_jinri", typeof(UILabel));
+		Transform take = Obj(pop.transform, "yuekashifoulingqu").transform;
+		Obj(take, "Linwgqu_Button_Use", typeof(BoxCollider), typeof(YueKaLingQu));
+		Obj(take, "yilingqu_Button_Use");
+		GameObject yuka = GameObject.Find("yuka") ?? Obj(adjust, "yuka", typeof(UISprite), typeof(BoxCollider));
 		UIEventListener.Get(yuka).onClick = go => pop.GetComponent<SetAnimation>().SetTrue();
 		pop.SetActive(false);
-	}
-
-	/// <summary>A new object under parent, with its components.</summary>
-	static GameObject HdObj(Transform parent, string name, params System.Type[] components)
-	{
-		GameObject g = new GameObject(name, components);
-		g.transform.parent = parent;
-		return g;
-	}
-
-	/// <summary>The object at path under root, making each part that is not there yet.</summary>
-	static Transform HdPath(Transform root, string path)
-	{
-		foreach (string part in path.Split('/'))
-		{
-			Transform t = root.FindChild(part);
-			root = t != null ? t : HdObj(root, part).transform;
-		}
-		return root;
 	}
 
 	/// <summary>The board of PlayManagement.gameRank with its skill bar and end panels.</summary>
@@ -342,114 +315,106 @@ public static class Scenes
 		GameObject ui = GameObject.Find("UI Root");
 		ui.transform.localScale = Vector3.one * (2f / Screen.height);
 		GameObject ga = GameObject.Find("GameAdjust");
-		GameChild(ga, "map");
-		GameChild(ga, "square");
-		GameChild(ga, "gameScore", typeof(UILabel));
-		GameObject buShu = GameChild(ga, "BuShu");
-		GameChild(buShu, "bushu", typeof(UILabel));
-		GameChild(buShu, "number", typeof(UILabel));
-		GameObject muBiao = GameChild(ga, "MuBiao");
-		GameChild(muBiao, "ban");
-		GameChild(muBiao, "MuBiaoNeiRong");
-		GameObject score = GameChild(GameChild(ga, "UI"), "Score");
-		GameChild(score, "ScoreBar", typeof(UIProgressBar));
-		GameChild(score, "TargetBar");
-		for (int i = 1; i <= 3; i++) { GameChild(score, "xx" + i, typeof(UISprite)); GameChild(score, "xingxing" + i); }
+		Obj(ga.transform, "map");
+		Obj(ga.transform, "square");
+		Obj(ga.transform, "gameScore", typeof(UILabel));
+		GameObject buShu = Obj(ga.transform, "BuShu");
+		Obj(buShu.transform, "bushu", typeof(UILabel));
+		Obj(buShu.transform, "number", typeof(UILabel));
+		GameObject muBiao = Obj(ga.transform, "MuBiao");
+		Obj(muBiao.transform, "ban");
+		Obj(muBiao.transform, "MuBiaoNeiRong");
+		GameObject score = Obj(Obj(ga.transform, "UI").transform, "Score");
+		Obj(score.transform, "ScoreBar", typeof(UIProgressBar));
+		Obj(score.transform, "TargetBar");
+		for (int i = 1; i <= 3; i++) { Obj(score.transform, "xx" + i, typeof(UISprite)); Obj(score.transform, "xingxing" + i); }
 		score.AddComponent<YouXi>();
-		GameChild(ga, "zidanFaShe");
-		GameChild(ga, "CaiNiaoJNOBJ");
-		GameChild(ga, "shuaXin");
-		GameChild(ga, "SpriteLou", typeof(UISprite));
-		GameObject anim = GameChild(ga, "Animation", typeof(SpineChange));
-		GameChild(anim, "Man1");
-		GameChild(anim, "Man2");
+		Obj(ga.transform, "zidanFaShe");
+		Obj(ga.transform, "CaiNiaoJNOBJ");
+		Obj(ga.transform, "shuaXin");
+		Obj(ga.transform, "SpriteLou", typeof(UISprite));
+		GameObject anim = Obj(ga.transform, "Animation", typeof(SpineChange));
+		Obj(anim.transform, "Man1");
+		Obj(anim.transform, "Man2");
 		anim.AddComponent<SetAnimator>();
-		GameObject bar = GameChild(ga, "JiNengChao");
-		for (int i = 1; i <= 5; i++) { GameObject jn = GameChild(bar, "JN" + i, typeof(BoxCollider)); GameChild(jn, "Sprite", typeof(UISprite)); GameChild(jn, "Label", typeof(UILabel)); }
-		GameObject jieSu = GameChild(ga, "JIESU");
-		GameObject fabu = GameChild(GameChild(GameChild(jieSu, "Panel_ShiBai_New"), "shibai"), "fabuxuanshang_button_Use");
-		GameChild(fabu, "fabuxuanshang");
-		GameChild(fabu, "cexiaoxuanshang");
+		GameObject bar = Obj(ga.transform, "JiNengChao");
+		for (int i = 1; i <= 5; i++) { GameObject jn = Obj(bar.transform, "JN" + i, typeof(BoxCollider)); Obj(jn.transform, "Sprite", typeof(UISprite)); Obj(jn.transform, "Label", typeof(UILabel)); }
+		GameObject jieSu = Obj(ga.transform, "JIESU");
+		GameObject fabu = Obj(Obj(Obj(jieSu.transform, "Panel_ShiBai_New").transform, "shibai").transform, "fabuxuanshang_button_Use");
+		Obj(fabu.transform, "fabuxuanshang");
+		Obj(fabu.transform, "cexiaoxuanshang");
 		jieSu.AddComponent<YouXIJieSuan>();
 		jieSu.SetActive(false);
 		GameHud(ga);
 		ca.AddComponent<PlayManagement>();
 	}
 
-	/// <summary>An object of the game scene under its parent, with the given components.</summary>
-	static GameObject GameChild(GameObject parent, string name, params System.Type[] components)
-	{
-		GameObject g = new GameObject(name, components);
-		g.transform.parent = parent.transform;
-		return g;
-	}
-
 	/// <summary>The pre-battle screen: goals, skill slots, bounties.</summary>
 	static void ZhanqianZhunbei()
 	{
 		Camera();
-		Transform youXI = ZQ(GameObject.Find("GameAdjust").transform, "YouXI").transform;
-		Transform zq = ZQ(ZQ(youXI, "Panel_Zhanqianzhunbei").transform, "zhanqianzhunbei", typeof(XieDaiJiNeng), typeof(SetServerTask)).transform;
-		Transform biaoti = ZQ(zq, "biaoti", typeof(UIGrid)).transform;
-		foreach (string n in new[] { "b", "s", "g" }) ZQ(biaoti, n, typeof(UISprite));
-		Transform muBiao = ZQ(zq, "RenWuMuBiao", typeof(ZhanQIanMuBiao)).transform;
-		ZQ(muBiao, "fenshu", typeof(UILabel));
-		ZQ(muBiao, "shouji", typeof(UIGrid));
-		ZQ(muBiao, "target_wenzi", typeof(UILabel));
-		Transform slots = ZQ(zq, "xiedaijineng").transform;
+		Transform youXI = Obj(GameObject.Find("GameAdjust").transform, "YouXI").transform;
+		Transform zq = Obj(Obj(youXI, "Panel_Zhanqianzhunbei").transform, "zhanqianzhunbei", typeof(XieDaiJiNeng), typeof(SetServerTask)).transform;
+		Transform biaoti = Obj(zq, "biaoti", typeof(UIGrid)).transform;
+		foreach (string n in new[] { "b", "s", "g" }) Obj(biaoti, n, typeof(UISprite));
+		Transform muBiao = Obj(zq, "RenWuMuBiao", typeof(ZhanQIanMuBiao)).transform;
+		Obj(muBiao, "fenshu", typeof(UILabel));
+		Obj(muBiao, "shouji", typeof(UIGrid));
+		Obj(muBiao, "target_wenzi", typeof(UILabel));
+		Transform slots = Obj(zq, "xiedaijineng").transform;
 		for (int i = 1; i <= 5; i++)
 		{
-			Transform slot = ZQ(slots, "jinengchao_" + i, typeof(UISprite), typeof(BoxCollider), typeof(Button_Zhangqin)).transform;
-			foreach (string n in new[] { "suo", "Sprite", "tx7.2" }) ZQ(slot, n, typeof(UISprite)).SetActive(false);
-			ZQ(slot, "Label", typeof(UILabel)).SetActive(false);
+			Transform slot = Obj(slots, "jinengchao_" + i, typeof(UISprite), typeof(BoxCollider), typeof(Button_Zhangqin)).transform;
+			foreach (string n in new[] { "suo", "Sprite", "tx7.2" }) Obj(slot, n, typeof(UISprite)).SetActive(false);
+			Obj(slot, "Label", typeof(UILabel)).SetActive(false);
 		}
 
 		// Pop-ups, closed until their buttons open them.
-		GameObject skills = ZQ(youXI, "Panel_Genghuanjineng_Use", typeof(SetAnimation));
-		GenghuanJineng list = ZQ(skills.transform, "jineng_ScrollView _use", typeof(GenghuanJineng)).GetComponent<GenghuanJineng>();
+		GameObject skills = Obj(youXI, "Panel_Genghuanjineng_Use", typeof(SetAnimation));
+		GenghuanJineng list = Obj(skills.transform, "jineng_ScrollView _use", typeof(GenghuanJineng)).GetComponent<GenghuanJineng>();
 		list.obj_jineng = (GameObject)Resources.Load("UI_prefab1/ZhanQian/jineng");
-		ZQ(ZQ(ZQ(list.transform, "Scroll View").transform, "Root").transform, "Table", typeof(UITable));
-		GameObject tip = ZQ(youXI, "Panel_jinegshuoming_new", typeof(SetAnimation), typeof(BoxCollider));
-		Transform tipAll = ZQ(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
+		Obj(Obj(Obj(list.transform, "Scroll View").transform, "Root").transform, "Table", typeof(UITable));
+		GameObject tip = Obj(youXI, "Panel_jinegshuoming_new", typeof(SetAnimation), typeof(BoxCollider));
+		Transform tipAll = Obj(tip.transform, "jineng_TIpAll_Use", typeof(JiNengShuoMing)).transform;
 		foreach (string side in new[] { "left", "right" })
 		{
-			Transform t = ZQ(tipAll, "jineng_tip" + side + "_Use").transform;
-			foreach (string n in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) ZQ(t, n + side, typeof(UILabel));
-			ZQ(t, "jinengtubiao_" + side, typeof(UISprite));
+			Transform t = Obj(tipAll, "jineng_tip" + side + "_Use").transform;
+			foreach (string n in new[] { "jinengmingcheng_", "shifouhuode_", "jinengshuoming_", "huodetiaojian_" }) Obj(t, n + side, typeof(UILabel));
+			Obj(t, "jinengtubiao_" + side, typeof(UISprite));
 		}
-		GameObject open = ZQ(youXI, "Panel_Kaiqijinengchao_new", typeof(SetAnimation));
-		Transform kq = ZQ(open.transform, "kaiqijinengchao", typeof(Kaiqijinengchao)).transform;
-		ZQ(kq, "kaiqijinengchao_Label", typeof(UILabel));
-		GameObject kqYes = ZQ(kq, "queding", typeof(BoxCollider), typeof(Button_Zhangqin));
-		GameObject kqNo = ZQ(kq, "quxiao", typeof(BoxCollider));
-		GameObject post = ZQ(youXI, "Panel_fabuxuanshang_new", typeof(SetAnimation));
-		Transform fabu = ZQ(post.transform, "fabu").transform;
-		ZQ(ZQ(fabu, "xuanShangJinE_Input", typeof(UIInput), typeof(BoxCollider)).transform, "xuanShangJinE", typeof(UILabel));
-		ZQ(fabu, "xuanShang", typeof(BoxCollider), typeof(ZQZBButton));
-		GameObject revoke = ZQ(youXI, "Panel_Chexiaoxuanmshang", typeof(SetAnimation));
-		GameObject revokeYes = ZQ(ZQ(revoke.transform, "chexiaoxuanshang").transform, "cheXiaoqueding", typeof(BoxCollider), typeof(ZQZBButton));
-		GameObject bounties = ZQ(youXI, "Panel_xuanshangfabu_new", typeof(SetAnimation));
-		Xuanshangfabu rows = ZQ(bounties.transform, "xuanshangfabu", typeof(Xuanshangfabu), typeof(UIScrollBar)).GetComponent<Xuanshangfabu>();
+		GameObject open = Obj(youXI, "Panel_Kaiqijinengchao_new", typeof(SetAnimation));
+		Transform kq = Obj(open.transform, "kaiqijinengchao", typeof(Kaiqijinengchao)).transform;
+		Obj(kq, "kaiqijinengchao_Label", typeof(UILabel));
+		GameObject kqYes = Obj(kq, "queding", typeof(BoxCollider), typeof(Button_Zhangqin));
+		GameObject kqNo = Obj(kq, "quxiao", typeof(BoxCollider));
+		GameObject post = Obj(youXI, "Panel_fabuxuanshang_new", typeof(SetAnimation));
+		Transform fabu = Obj(post.transform, "fabu").transform;
+		Obj(Obj(fabu, "xuanShangJinE_Input", typeof(UIInput), typeof(BoxCollider)).transform, "xuanShangJinE", typeof(UILabel));
+		Obj(fabu, "xuanShang", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject revoke = Obj(youXI, "Panel_Chexiaoxuanmshang", typeof(SetAnimation));
+		GameObject revokeYes = Obj(Obj(revoke.transform, "chexiaoxuanshang").transform, "cheXiaoqueding", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject bounties = Obj(youXI, "Panel_xuanshangfabu_new", typeof(SetAnimation));
+		Xuanshangfabu rows = Obj(bounties.transform, "xuanshangfabu", typeof(Xuanshangfabu), typeof(UIScrollBar)).GetComponent<Xuanshangfabu>();
 		rows.obj = (GameObject)Resources.Load("UI_prefab1/ZhanQian/Task");
 		rows.GetComponent<UIScrollBar>().value = 0f;
-		ZQ(ZQ(ZQ(rows.transform, "xuanshangfabu_Scroll View_Use").transform, "Scroll View", typeof(UIPanel), typeof(UIScrollView)).transform, "Grid", typeof(UIGrid));
-		GameObject rowsBack = ZQ(rows.transform, "fanhui", typeof(BoxCollider), typeof(ZQZBButton));
-		GameObject detail = ZQ(youXI, "Panel_xuanshangxiangqing_new", typeof(SetAnimation), typeof(Task));
-		Transform xq = ZQ(detail.transform, "xuanshangxiangqing", typeof(xuanshangxiangqing)).transform;
-		Transform info = ZQ(xq, "Info").transform;
-		foreach (string n in new[] { "faburen", "mubiaoguanka", "guankawanfa", "xuanshangjine", "fabushijian", "youxiaoshijian " }) ZQ(info, n, typeof(UILabel));
-		ZQ(info, "xuanshangleixing", typeof(UISprite));
-		ZQ(xq, "queding", typeof(BoxCollider), typeof(LingQuXuanShang));
+		Obj(Obj(Obj(rows.transform, "xuanshangfabu_Scroll View_Use").transform, "Scroll View", typeof(UIPanel), typeof(UIScrollView)).transform, "Grid", typeof(UIGrid));
+		GameObject rowsBack = Obj(rows.transform, "fanhui", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject detail = Obj(youXI, "Panel_xuanshangxiangqing_new", typeof(SetAnimation), typeof(Task));
+		Transform xq = Obj(detail.transform, "xuanshangxiangqing", typeof(xuanshangxiangqing)).transform;
+		Transform info = Obj(xq, "Info").transform;
+		foreach (string n in new[] { "faburen", "mubiaoguanka", "guankawanfa", "xuanshangjine", "fabushijian", "youxiaoshijian " }) Obj(info, n, typeof(UILabel));
+		Obj(info, "xuanshangleixing", typeof(UISprite));
+		Obj(xq, "queding", typeof(BoxCollider), typeof(LingQuXuanShang));
 		foreach (GameObject g in new[] { skills, tip, open, post, revoke, bounties, detail }) g.SetActive(false);
 
 		// The screen's buttons; what a button does beyond its scripts is wired here, as the scene does.
-		Transform fabuButtons = ZQ(zq, "fabuxuanshang_button_Use").transform;
-		GameObject postButton = ZQ(fabuButtons, "fabuxuanshang", typeof(BoxCollider));
-		GameObject revokeButton = ZQ(fabuButtons, "cexiaoxuanshang", typeof(BoxCollider));
+		Transform fabuButtons = Obj(zq, "fabuxuanshang_button_Use").transform;
+		GameObject postButton = Obj(fabuButtons, "fabuxuanshang", typeof(BoxCollider));
+		GameObject revokeButton = Obj(fabuButtons, "cexiaoxuanshang", typeof(BoxCollider));
 		revokeButton.SetActive(false);
-		GameObject listButton = ZQ(zq, "lingqurenwu", typeof(BoxCollider), typeof(ZQZBButton));
-		GameObject start = ZQ(zq, "kaishiyouxi", typeof(BoxCollider), typeof(SetGameXuanShangType), typeof(LoadScene));
-		GameObject shop = ZQ(zq, "shangcheng_button", typeof(BoxCollider), typeof(LoadScene));
+		GameObject listButton = Obj(zq, "lingqurenwu", typeof(BoxCollider), typeof(ZQZBButton));
+		GameObject start = Obj(zq, "kaishiyouxi", typeof(BoxCollider), typeof(SetGameXuanShangType), typeof(LoadScene));
+		GameObject shop = Obj(zq, "shangcheng_button", typeof(BoxCollider), typeof(LoadScene));
 		shop.GetComponent<LoadScene>().shangchengState = 1;
 		UIEventListener.Get(start).onClick = go => go.GetComponent<LoadScene>().LoadYouxi();
 		UIEventListener.Get(shop).onClick = go => go.GetComponent<LoadScene>().LoadShangcheng();
@@ -462,14 +427,6 @@ public static class Scenes
 		UIEventListener.Get(rowsBack).onClick = go => bounties.GetComponent<SetAnimation>().Setfalse();
 	}
 
-	/// <summary>An object of the pre-battle screen under its parent, with its components.</summary>
-	static GameObject ZQ(Transform parent, string name, params System.Type[] components)
-	{
-		GameObject g = new GameObject(name, components);
-		g.transform.parent = parent;
-		return g;
-	}
-
 	/// <summary>The shop: under "Main" (the dialogs' parent here) the wallet labels, the item and diamond
 	/// tabs with the item rows' table and the carrier billing buttons, the item detail pop-up, the
 	/// purchase loading panel and the back button; "AppStore" receives the billing results.</summary>
@@ -477,44 +434,36 @@ public static class Scenes
 	{
 		Camera().transform.position = new Vector3(0f, 0f, -10f);
 		new GameObject("AppStore").AddComponent<AppStore>();
-		GameObject main = ShopChild(GameObject.Find("UI Root"), "Main");
-		GameObject shangcheng = ShopChild(main, "Shangcheng");
-		ShopChild(shangcheng, "Panel");
-		ShopChild(shangcheng, "money", typeof(UILabel));
-		ShopChild(shangcheng, "zuanshi", typeof(UILabel));
-		GameObject tip = ShopChild(shangcheng, "Panel_Jinengshuoming_new", typeof(SetAnimation));
-		UIEventListener.Get(ShopChild(tip, "jiaceng", typeof(BoxCollider))).onClick = go => tip.GetComponent<SetAnimation>().Setfalse();
-		GameObject shuoming = ShopChild(tip, "jinengshuoming", typeof(SCjinengshuoming));
-		ShopChild(shuoming, "jinengtubiao", typeof(UISprite));
-		foreach (string label in new[] { "mingcheng", "shuliang", "jinengxinxi" }) ShopChild(shuoming, label, typeof(UILabel));
+		GameObject main = Obj(GameObject.Find("UI Root").transform, "Main");
+		GameObject shangcheng = Obj(main.transform, "Shangcheng");
+		Obj(shangcheng.transform, "Panel");
+		Obj(shangcheng.transform, "money", typeof(UILabel));
+		Obj(shangcheng.transform, "zuanshi", typeof(UILabel));
+		GameObject tip = Obj(shangcheng.transform, "Panel_Jinengshuoming_new", typeof(SetAnimation));
+		UIEventListener.Get(Obj(tip.transform, "jiaceng", typeof(BoxCollider))).onClick = go => tip.GetComponent<SetAnimation>().Setfalse();
+		GameObject shuoming = Obj(tip.transform, "jinengshuoming", typeof(SCjinengshuoming));
+		Obj(shuoming.transform, "jinengtubiao", typeof(UISprite));
+		foreach (string label in new[] { "mingcheng", "shuliang", "jinengxinxi" }) Obj(shuoming.transform, label, typeof(UILabel));
 		tip.SetActive(false);
 
-		GameObject shangdian = ShopChild(shangcheng, "shangdian");
+		GameObject shangdian = Obj(shangcheng.transform, "shangdian");
 		ShangDian shop = shangdian.AddComponent<ShangDian>();
 		// The item row prefab, its icon and buy button side by side in front of the row.
 		shop.daoju_new = (GameObject)Resources.Load("UI_prefab1/ShangCheng/daoju_new");
 		shop.daoju_new.transform.FindChild("jineng").localPosition = new Vector3(-500f, 0f, -1f);
 		shop.daoju_new.transform.FindChild("goumai").localPosition = new Vector3(500f, 0f, -1f);
-		UIEventListener.Get(ShopChild(shangdian, "daoju_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseDaoju();
-		UIEventListener.Get(ShopChild(shangdian, "zuanshi_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseZhanshi();
-		ShopChild(ShopChild(ShopChild(ShopChild(shangdian, "daoju_ScrollView_Use"), "Scroll View"), "root"), "Table", typeof(UITable)).GetComponent<UITable>().columns = 1;
-		GameObject grid = ShopChild(ShopChild(ShopChild(shangdian, "zhuanshi_ScrollView_Use"), "Scroll View"), "Grid", typeof(UIGrid));
+		UIEventListener.Get(Obj(shangdian.transform, "daoju_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseDaoju();
+		UIEventListener.Get(Obj(shangdian.transform, "zuanshi_new", typeof(UISprite), typeof(BoxCollider))).onClick = go => shop.UseZhanshi();
+		Obj(Obj(Obj(Obj(shangdian.transform, "daoju_ScrollView_Use").transform, "Scroll View").transform, "root").transform, "Table", typeof(UITable)).GetComponent<UITable>().columns = 1;
+		GameObject grid = Obj(Obj(Obj(shangdian.transform, "zhuanshi_ScrollView_Use").transform, "Scroll View").transform, "Grid", typeof(UIGrid));
 		string[] sms = { "SMS_yueKa", "SMS_1", "SMS_6", "SMS_18", "SMS_30", "SMS_128" };
-		for (int i = 0; i < sms.Length; i++) ShopChild(ShopChild(grid, "0" + i, typeof(BoxCollider)), sms[i], typeof(UISprite), typeof(BoxCollider), typeof(GouMai));
-		GameObject jinbi = ShopChild(shangdian, "jinbi_ScrollView_Use");
-		ShopChild(ShopChild(jinbi, "Scroll View"), "Grid", typeof(UIGrid));
+		for (int i = 0; i < sms.Length; i++) Obj(Obj(grid.transform, "0" + i, typeof(BoxCollider)).transform, sms[i], typeof(UISprite), typeof(BoxCollider), typeof(GouMai));
+		GameObject jinbi = Obj(shangdian.transform, "jinbi_ScrollView_Use");
+		Obj(Obj(jinbi.transform, "Scroll View").transform, "Grid", typeof(UIGrid));
 		jinbi.SetActive(false);
 
-		LoadScene back = ShopChild(main, "fanhui", typeof(BoxCollider)).AddComponent<LoadScene>();
+		LoadScene back = Obj(main.transform, "fanhui", typeof(BoxCollider)).AddComponent<LoadScene>();
 		UIEventListener.Get(back.gameObject).onClick = go => back.LoadlastScenesName();
-	}
-
-	/// <summary>A new object under the parent, with these components.</summary>
-	static GameObject ShopChild(GameObject parent, string name, params System.Type[] components)
-	{
-		GameObject g = new GameObject(name, components);
-		g.transform.parent = parent.transform;
-		return g;
 	}
 
 	/// <summary>An object under parent (at the top when parent is null), with its components.</summary>
