@@ -3,23 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class ActivityTests : IDisposable
+public class ActivityTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
-	public ActivityTests()
-	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
-		Load.isLoad = true;
-	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
-
 	/// <summary>Runs the start to the main menu, after the server's record of the player was changed by setUp.</summary>
 	Player Start(Action<Player> setUp = null)
 	{

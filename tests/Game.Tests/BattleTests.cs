@@ -3,22 +3,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class BattleTests : IDisposable
+public class BattleTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
-	public BattleTests()
-	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
-		Load.isLoad = true;
-	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); JiNengCao.dic = null; }
+	public override void Dispose() { base.Dispose(); PlayManagement.setXuanshangType(false); JiNengCao.dic = null; }
 
 	/// <summary>Starts the game as a player of the server with this map, then opens the level as the map's button does.</summary>
 	Player Start(string map, int level)

@@ -3,20 +3,12 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class LevelEndTests : IDisposable
+public class LevelEndTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
 	readonly Player player;
 
 	public LevelEndTests()
 	{
-		Engine.Reset();
-		Load.isLoad = true;
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Load.isLoad = true;
 		player = new Player { id = 20001, key = "k20001", map = "2" + new string('1', GameServer.Levels - 1) };
 		for (int i = 1; i <= GameServer.ItemKinds; i++) player.items[i] = 3;
 		server.players[player.id] = player;
@@ -27,7 +19,7 @@ public class LevelEndTests : IDisposable
 		JiNengCao.dic = null;
 	}
 
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); PlayManagement.setXuanshangType(false); User.helpMapID = 0; GetDataInterface.savaData.Clear(); }
+	public override void Dispose() { base.Dispose(); PlayManagement.setXuanshangType(false); User.helpMapID = 0; GetDataInterface.savaData.Clear(); }
 
 	/// <summary>Logs in through the start, then opens the level with the given items in the skill slots.</summary>
 	void Play(int rank, params int[] slots)

@@ -3,25 +3,14 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class MapTests : IDisposable
+public class MapTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
 	public MapTests()
 	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
 		InItRankButton.isDing = false;
-		Load.isLoad = true;
 		ZhuJieMian.openNextRank = -1;
 		ZhuJieMian.openRank = new[] { -1, -1 };
 	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
 
 	/// <summary>A player with this map string goes through the start to the main menu.</summary>
 	Player Enter(string map)

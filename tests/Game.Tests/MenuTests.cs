@@ -5,25 +5,13 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class MenuTests : IDisposable
+public class MenuTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
 	public MenuTests()
 	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
 		MingZi.requestName2 = false;
 		YongHuDengLu.shoudong = false;
-		Load.isLoad = true;
-		while (GetDataInterface.ReceiveIndex != -1) GetDataInterface.ReceiveIndex = -1;
 	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
 
 	/// <summary>Runs the start (the opening video already seen) to the menu and lets its first replies in.</summary>
 	Player Start()

@@ -3,23 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class ProfileTests : IDisposable
+public class ProfileTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
-	public ProfileTests()
-	{
-		Engine.Reset();
-		Load.isLoad = true;
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
-	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
-
 	/// <summary>Runs the start to the main menu, the new player holding three strongholds.</summary>
 	Player Start()
 	{

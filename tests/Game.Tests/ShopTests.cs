@@ -4,23 +4,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class ShopTests : IDisposable
+public class ShopTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
 	public ShopTests()
 	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
 		BaiDuStat.events.Clear();
-		Load.isLoad = true;
 	}
 
-	public void Dispose() { CmBillingAndroid.result = "2"; Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
+	public override void Dispose() { base.Dispose(); CmBillingAndroid.result = "2"; }
 
 	/// <summary>The start, then the shop on the tab LoadScene.LoadShangcheng stored; the player's server record.</summary>
 	Player OpenShop(int tab)

@@ -3,22 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class StartTests : IDisposable
+public class StartTests : ServerTest
 {
-	readonly GameServer server = new GameServer(0);
-
-	public StartTests()
-	{
-		Engine.Reset();
-		PlayerPrefs.path = Path.GetTempFileName();
-		PlayerPrefs.DeleteAll();
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-		Scenes.Register();
-		Engine.paced = true;
-	}
-
-	public void Dispose() { Engine.paced = false; Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
-
 	[Fact]
 	public void FirstRunCreatesPlayerAndSecondRunLogsInAsIt()
 	{
