@@ -22,7 +22,6 @@ public class HD_HaoYouHaoZhao_Friend : MonoBehaviour {
 
 	GameObject head;
 
-	public HD_HaoYouHaoZhao_Friend(){}
 	public HD_HaoYouHaoZhao_Friend(string fdId,string fdHead,string fdName,int[] jlId, int[] bxState, int fl){
 		this.fdId = fdId;
 		this.fdHead = fdHead;

@@ -13,7 +13,6 @@ public class HD_HuoYueDu_BaoXiang : MonoBehaviour {
 	public string bxHYD;
 	public string bxState;
 	public string bxJlId;
-	public HD_HuoYueDu_BaoXiang(){}
 	public HD_HuoYueDu_BaoXiang(int baoXiangid,string bxHYD,string bxState,string bxJlId){
 		this.baoXiangid = baoXiangid;
 		this.bxHYD = bxHYD;

@@ -15,7 +15,6 @@ public class HD_HuoYueDu_NeiRong : MonoBehaviour {
 	UILabel mbLabel;
 	UILabel hydLabel;
 	UILabel jdLabel;
-	public HD_HuoYueDu_NeiRong(){}
 	public HD_HuoYueDu_NeiRong(string nrId,string nrMb,string nrHyd,string nrJd_Current,string nrjd_Max){
 		this.nrId = nrId;
 		this.nrMb = nrMb;
