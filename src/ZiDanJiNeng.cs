@@ -23,7 +23,7 @@ public class ZiDanJiNeng : MonoBehaviour
 		}
 		if (suDu == 0)
 		{
-			suDu = Vector3.Distance(transform.position, muBiao.transform.position) / 0.3f + 0.01f;
+			suDu = Vector3.Distance(transform.position, muBiao.transform.position) / 0.3f;
 		}
 		transform.position = Vector3.MoveTowards(transform.position, muBiao.transform.position, suDu * Time.deltaTime);
 		if (transform.position == muBiao.transform.position)

@@ -8,8 +8,7 @@ public class ActivityTests : ServerTest
 	/// <summary>Runs the start to the main menu, after the server's record of the player was changed by setUp.</summary>
 	Player Start(Action<Player> setUp = null)
 	{
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Player p = server.players[User.id];
 		if (setUp != null) { setUp(p); Engine.LoadNow("load"); Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000)); }
 		Engine.RunFrames(2);
@@ -291,8 +290,7 @@ public class ActivityTests : ServerTest
 		Assert.Equal(29, p.cardDays);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
 
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.RunFrames(2);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
 		Assert.Equal(0, User.isTakeRewardMU);
@@ -304,8 +302,7 @@ public class ActivityTests : ServerTest
 		Engine.RunFrames(2);
 		Assert.Equal("月卡剩余29天", Text("yuekatanchuang_yueka"));
 		Assert.NotNull(Find("yilingqu_Button_Use"));
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.LoadNow("UI_RenWuXInXi");
 		Engine.RunFrames(2);
 		Engine.Click(Find("yuka"));

@@ -10,14 +10,9 @@ public class BattleTests : ServerTest
 	/// <summary>Starts the game as a player of the server with this map, then opens the level as the map's button does.</summary>
 	Player Start(string map, int level)
 	{
-		Player p = new Player { id = 30001, key = "k", nickname = "甲", map = map.PadRight(GameServer.Levels, '1') };
-		for (int i = 1; i <= GameServer.ItemKinds; i++) p.items[i] = 3;
-		server.players[p.id] = p;
-		PlayerPrefs.SetInt("User.id", p.id);
-		PlayerPrefs.SetString("User.password", p.key);
+		Player p = SignedIn(new Player { id = 30001, key = "k", nickname = "甲", map = map.PadRight(GameServer.Levels, '1') });
 		PlayerPrefs.SetInt("kaiChang", 1);
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Open(level);
 		return p;
 	}

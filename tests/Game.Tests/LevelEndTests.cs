@@ -9,11 +9,7 @@ public class LevelEndTests : ServerTest
 
 	public LevelEndTests()
 	{
-		player = new Player { id = 20001, key = "k20001", map = "2" + new string('1', GameServer.Levels - 1) };
-		for (int i = 1; i <= GameServer.ItemKinds; i++) player.items[i] = 3;
-		server.players[player.id] = player;
-		PlayerPrefs.SetInt("User.id", player.id);
-		PlayerPrefs.SetString("User.password", player.key);
+		player = SignedIn(new Player { id = 20001, key = "k20001", map = "2" + new string('1', GameServer.Levels - 1) });
 		UMeng.Social.shared.Clear();
 		User.helpMapID = 0;
 		JiNengCao.dic = null;
@@ -25,8 +21,7 @@ public class LevelEndTests : ServerTest
 	void Play(int rank, params int[] slots)
 	{
 		Engine.paced = true;
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.paced = false;
 		User.propsGrooves.Clear();
 		for (int i = 0; i < slots.Length; i++) User.propsGrooves.Add(new PropsGroove(i + 1, 1, 0, 1f, 32) { daoJuIndex = slots[i] });
@@ -271,8 +266,7 @@ public class LevelEndTests : ServerTest
 	public void MenuHintShowsOnceAndGoesOnATap()
 	{
 		Engine.paced = true;
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.paced = false;
 		Engine.RunFrames(2);
 		Assert.Equal(1, PlayerPrefs.GetInt("userJiaoXueStep"));

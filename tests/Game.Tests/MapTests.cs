@@ -15,14 +15,9 @@ public class MapTests : ServerTest
 	/// <summary>A player with this map string goes through the start to the main menu.</summary>
 	Player Enter(string map)
 	{
-		Player p = new Player { id = 30001, key = "k", map = map + new string('1', GameServer.Levels - map.Length), diamond = 150 };
-		for (int i = 1; i <= GameServer.ItemKinds; i++) p.items[i] = 3;
-		server.players[p.id] = p;
-		PlayerPrefs.SetInt("User.id", p.id);
-		PlayerPrefs.SetString("User.password", p.key);
+		Player p = SignedIn(new Player { id = 30001, key = "k", map = map + new string('1', GameServer.Levels - map.Length), diamond = 150 });
 		PlayerPrefs.SetInt("kaiChang", 1);
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.RunFrames(10);
 		return p;
 	}

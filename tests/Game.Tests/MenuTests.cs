@@ -17,8 +17,7 @@ public class MenuTests : ServerTest
 	Player Start()
 	{
 		PlayerPrefs.SetInt("kaiChang", 1);
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.RunFrames(20);
 		return server.players[User.id];
 	}
@@ -59,8 +58,7 @@ public class MenuTests : ServerTest
 	{
 		Player p = Start();
 		p.nickname = "小明"; p.portrait = 3; p.monthly = 1; p.gold = 2500; p.diamond = 40;
-		Engine.LoadNow("load");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 3000));
+		ToMenu();
 		Engine.RunFrames(20);
 		Assert.Equal("小明", Text("mingzi"));
 		Assert.Equal("2500", Text("jinbiNumber"));
