@@ -113,16 +113,17 @@ public static class Scenes
 		Transform root = MenuNode(GameObject.Find("GameAdjust").transform, "RenWuXinXI").transform;
 		GameObject button = MenuNode(root, "Panel_Renwuxinxi_new/Renwuxinxi/Touxiang_Use/genghuantouxiang_Button", typeof(BoxCollider), typeof(ChangeHead));
 		MenuNode(button.transform, "Sprite", typeof(UISprite));
+		button.transform.localPosition = new Vector3(-300, 500, 0);
 		GameObject panel = MenuPanel(root, "Panel_genghuantouxiang_new", "genghuantouxiang");
 		panel.AddComponent<SetV>();
 		for (int i = 0; i < 6; i++)
 		{
 			GameObject cell = MenuNode(panel.transform, "genghuantouxiang/Table/" + i + "/Sprite", typeof(UISprite), typeof(BoxCollider));
-			cell.transform.parent.localPosition = new Vector3(150 * i, 0, 0);
+			MenuNode(cell.transform, "Sprite", typeof(UISprite)).GetComponent<UISprite>().spriteName = i.ToString();
+			cell.transform.parent.localPosition = new Vector3(120 * i, -150, 0);
 			cell.GetComponent<BoxCollider>().size = new Vector3(100, 100, 1);
 			cell.GetComponent<UISprite>().spriteName = i.ToString();
 			cell.layer = 9;
-			MenuNode(cell.transform, "Sprite", typeof(UISprite)).GetComponent<UISprite>().spriteName = i.ToString();
 		}
 	}
 
@@ -496,10 +497,13 @@ public static class Scenes
 		Obj(Obj(root, "0jinbidi_lable_Use").transform, "jinbi", typeof(UILabel));
 		Obj(Obj(root, "zhuanshi_lable_Use").transform, "zhuanshi", typeof(UILabel));
 		Obj(root, "yuka", typeof(UISprite), typeof(BoxCollider)).transform.localPosition = new Vector3(0, -3000, 0);
-		Obj(Obj(Obj(Obj(root, "jineng_ScrollView _use").transform, "Scroll View").transform, "root").transform, "Table", typeof(UITable));
+		// The skills in rows of four below the portrait picker's row, the strongholds in a row at the bottom.
+		GameObject skills = Obj(root, "jineng_ScrollView _use");
+		Obj(Obj(Obj(skills.transform, "Scroll View").transform, "root").transform, "Table", typeof(UITable)).GetComponent<UITable>().columns = 4;
+		skills.transform.localPosition = new Vector3(-312, 200, 0);
 		Transform points = Obj(root, "zhanlingjudian").transform;
-		points.localPosition = new Vector3(0, -1000, 0);
 		Obj(Obj(points, "Scroll View").transform, "Grid", typeof(UIGrid));
+		points.localPosition = new Vector3(-200, -450, 0);
 
 		GameObject point = Panel(root, "Panel_judianjiangli_new");
 		Transform pointInfo = Obj(point.transform, "judianjiangli").transform;
@@ -530,11 +534,14 @@ public static class Scenes
 		RenWuXinXi screen = root.gameObject.AddComponent<RenWuXinXi>();
 		screen.obj_zhanlingjudian = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/zhanlingjudian");
 		screen.obj_jineng = (GameObject)Resources.Load("UI_prefab1/RenWuXinXi/jineng");
+		screen.obj_zhanlingjudian.GetComponent<BoxCollider>().size = screen.obj_jineng.GetComponent<BoxCollider>().size = new Vector3(100, 100, 1);
 		GameObject back = Obj(root, "fanhui", typeof(BoxCollider), typeof(LoadScene));
 		back.transform.localPosition = new Vector3(0, -5000, 0);
 		UIEventListener.Get(back).onClick = go => back.GetComponent<LoadScene>().LoadZhujiemian();
 		TouXiangPicker();
 		YueKaTanChuang();
+		// One unit a pixel, as the game scene's UI Root; scaled last, so what is built above keeps its place in pixels.
+		GameObject.Find("UI Root").transform.localScale = Vector3.one * (2f / Screen.height);
 	}
 
 	/// <summary>The help pages: three pages of the carousel on BangZhu/Center and the page dots.</summary>

@@ -125,6 +125,7 @@ public class PlayManagement : MonoBehaviour {
         CancelInvoke("FaZiDan");
         YouXIJieSuan.IsSouPin = false;
         isZhuanTing = false;
+        coutJN = 0;
         JieShuJN.Clear();
 
         // 0.5625 is the 9:16 aspect. scIndex is how far the screen differs from it, folded so it

@@ -12,8 +12,10 @@ public partial class Player
 	/// <summary>Today's counts ("share", "draw", "sign", "reward", "card", "chest1".."chest5"), for the day in countDay.</summary>
 	public Dictionary<string, int> counts = new Dictionary<string, int>();
 	public DateTime countDay, rewardDay;
-	/// <summary>Days in a row the login reward was taken; days signed in signMonth; monthly-card days left.</summary>
-	public int streak, signs, signMonth, cardDays = 30;
+	/// <summary>Days in a row the login reward was taken; days signed in signMonth.</summary>
+	public int streak, signs, signMonth;
+	/// <summary>The day the monthly card runs out: 30 days after it was bought.</summary>
+	public DateTime cardEnd = DateTime.Today.AddDays(30);
 	/// <summary>Who this player answered the summons of, the players who answered this one's, and what they owe it.</summary>
 	public int inviter, rebate;
 	public List<int> friends = new List<int>();
@@ -33,6 +35,8 @@ public partial class GameServer
 	readonly System.Random dice = new System.Random();
 
 	DateTime Today() { return DateTime.Today.AddDays(daysAhead); }
+
+	int CardDays(Player p) { return Math.Max(0, (p.cardEnd - Today()).Days); }
 
 	int Count(Player p, string key)
 	{
@@ -114,7 +118,7 @@ public partial class GameServer
 			reply.ts = a.streak + 1;
 			reply.rqd = a.rewardDay == Today() ? 0 : 1;
 			reply.yqd = a.monthly == 1 && Count(a, "card") == 0 ? 1 : 0;
-			reply.yts = a.cardDays;
+			reply.yts = CardDays(a);
 			return reply;
 		});
 		Handle(JsonRequestType.JsonRequest_Test15, (p, r) => new JsonResponse_Test15 { fid = PublicId(Need(p)) });
@@ -130,8 +134,8 @@ public partial class GameServer
 		});
 		Handle(JsonRequestType.JsonRequest_getCarUserReward, (p, r) =>
 		{
-			if (Need(p).monthly != 1 || p.cardDays <= 0 || Count(p, "card") > 0) throw new Refusal("500", "今日月卡奖励已领取");
-			Add(p, "card"); p.cardDays--;
+			if (Need(p).monthly != 1 || CardDays(p) <= 0 || Count(p, "card") > 0) throw new Refusal("500", "今日月卡奖励已领取");
+			Add(p, "card");
 			Give(p, 31, Yuekajiangli.shuliang_yueka);
 			return new JsonResponse_getCarUserReward { cg = 1, jl = new[] { new cardUserLoginReward { item = 31, number = Yuekajiangli.shuliang_yueka } } };
 		});

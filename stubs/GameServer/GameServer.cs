@@ -154,17 +154,6 @@ public partial class GameServer : IDisposable
 				jl = new normalLoginReward[0], yjl = new cardUserLoginReward[0], fwqjl = new serverTaskReward[0], djz = djz.ToArray(), lt = (int)r["lx"]
 			};
 		});
-		Handle(JsonRequestType.JsonRequest_readyBattle, (p, r) =>
-		{
-			Need(p);
-			skillSlot[] slots = new skillSlot[4];
-			for (int i = 0; i < slots.Length; i++) slots[i] = new skillSlot { bh = i + 1, zt = i < 2 ? 1 : 0, jg = 100 * (i + 1), hblx = 32 };
-			return new JsonResponse_readyBattle { jnc = slots, trys = p.trys };
-		});
-		Handle(JsonRequestType.JsonRequest_rewardInformation, (p, r) => new JsonResponse_rewardInformation { xs = new rewardInformation[0] });
-		Handle(JsonRequestType.JsonRequest_getStrongholdInformations, (p, r) => new JsonResponse_getStrongholdInformations { zzs = 0, jd = new strongholdInformation[0] });
-		Handle(JsonRequestType.JsonRequest_Test15, (p, r) => new JsonResponse_Test15 { fid = 1 });
-		Handle(JsonRequestType.JsonRequest_Test6, (p, r) => new JsonResponse_Test6 { winner = new JuDianXinXi[0] });
 		Handle(JsonRequestType.JsonRequest_Test3, (p, r) => new JsonResponse_Test3 { jl = new tips2[0] });
 		Handle(JsonRequestType.JsonRequest_stageInformations, (p, r) => new JsonResponse_stageInformations { dj = Items(Need(p)), yk = p.monthly });
 		RegisterAccount(); RegisterMap(); RegisterBattle(); RegisterPlay(); RegisterShop(); RegisterActivities(); RegisterProfile();

@@ -46,7 +46,7 @@ public partial class GameServer
 			Need(p);
 			Match m = Regex.Match((string)r["productCode"], "^(zs|yk)([0-9]+)$");
 			if ((string)r["pt"] != "android" || !m.Success) throw new Refusal("135", "无法确认这笔支付");
-			if (m.Groups[1].Value == "zs") p.diamond += int.Parse(m.Groups[2].Value); else p.monthly = 1;
+			if (m.Groups[1].Value == "zs") p.diamond += int.Parse(m.Groups[2].Value); else { p.monthly = 1; p.cardEnd = Today().AddDays(30); }
 			return new JsonResponse_Test8 { id = "支付成功", jl = Items(p) };
 		});
 	}

@@ -157,6 +157,7 @@ namespace UnityEngine
 				if (!prefabs.TryGetValue(path, out p)) prefabs[path] = p = Prefab.Parse(File.ReadAllLines(file + ".prefab"));
 				return p;
 			}
+			if (File.Exists(file + ".png")) return new Texture { name = Path.GetFileName(path) };
 			return null;
 		}
 		public static Object Load(string path, Type t)

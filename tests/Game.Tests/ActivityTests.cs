@@ -287,31 +287,31 @@ public class ActivityTests : ServerTest
 		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 30, 300));
 		Engine.RunFrames(2);
 		Assert.Equal(diamond + 30, p.diamond);
-		Assert.Equal(29, p.cardDays);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
 
+		// A relaunch the same day: claimed, and the days left are those of the day, not of the claim.
 		ToMenu();
 		Engine.RunFrames(2);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
 		Assert.Equal(0, User.isTakeRewardMU);
+		Engine.LoadNow("UI_RenWuXInXi");
+		Engine.RunFrames(2);
+		Engine.Click(Find("yuka"));
+		Engine.RunFrames(2);
+		Assert.Equal("月卡剩余30天", Text("yuekatanchuang_yueka"));
+		Assert.NotNull(Find("yilingqu_Button_Use"));
 
 		server.daysAhead = 1;
+		ToMenu();
 		Engine.LoadNow("UI_RenWuXInXi");
 		Engine.RunFrames(2);
 		Engine.Click(Find("yuka"));
 		Engine.RunFrames(2);
 		Assert.Equal("月卡剩余29天", Text("yuekatanchuang_yueka"));
-		Assert.NotNull(Find("yilingqu_Button_Use"));
-		ToMenu();
-		Engine.LoadNow("UI_RenWuXInXi");
-		Engine.RunFrames(2);
-		Engine.Click(Find("yuka"));
-		Engine.RunFrames(2);
 		Engine.Click(Find("Linwgqu_Button_Use"));
 		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 60, 300));
 		Engine.RunFrames(2);
 		Assert.Equal(diamond + 60, p.diamond);
 		Assert.Null(Find("yuekatanchuang"));
-		Assert.Equal(28, p.cardDays);
 	}
 }

@@ -37,7 +37,9 @@ public class BattleTests : ServerTest
 	[Fact]
 	public void ScreenShowsTheLevelsGoalsNumberAndSlots()
 	{
-		Start("3", 2);
+		Start("32", 2);
+		UISprite marker = Find("renwu(Clone)/renwu").GetComponent<UISprite>();
+		Assert.Equal(new[] { 130, 118 }, new[] { marker.width, marker.height });
 		Assert.Equal("消除:", Text("RenWuMuBiao/target_wenzi"));
 		Transform icons = Find("RenWuMuBiao/shouji").transform;
 		Assert.Equal(2, icons.childCount);

@@ -234,6 +234,22 @@ public class LevelEndTests : ServerTest
 		Assert.NotNull(GameObject.Find("Panel_ZhanTingJieMian"));
 		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+
+		// Quitting level 1 while a group's lightning volley flies leaves the next timed level's clock running.
+		Action<int> open = rank => { PlayManagement.gameRank = rank; Engine.LoadNow("game"); Engine.RunFrames(400); };
+		open(1);
+		for (int x = 0; x < PlayManagement.line; x++) for (int y = 1; y <= 2; y++) Tile(x, y).SetType(PlaySquare.PlaySquareType.type5);
+		Tile(0, 2).SetType(PlaySquare.PlaySquareType.type1);
+		Tile(1, 2).SetType(PlaySquare.PlaySquareType.type2);
+		Tap(7, 1);
+		Assert.True(Engine.RunUntil(() => GameObject.Find("shanDianTX(Clone)") != null, 100));
+		Engine.Click(GameObject.Find("GameAdjust/UI/zhanTing"));
+		Engine.Click(GameObject.Find("ZhanTingJieMian/tuichu"));
+		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_ZhuJieMian", 300));
+		open(5);
+		int left = int.Parse(Text("BuShu/number"));
+		Engine.RunFrames(100);
+		Assert.InRange(int.Parse(Text("BuShu/number")), 1, left - 1);
 	}
 
 	[Fact]

@@ -198,20 +198,6 @@ public class MenuTests : ServerTest
 	}
 
 	[Fact]
-	public void PortraitChosenOnTheProfileIsSavedAndShown()
-	{
-		Player p = Start();
-		Click("renwuxinxi_button");
-		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "UI_RenWuXInXi", 200));
-		Engine.RunFrames(2);
-		Click("genghuantouxiang_Button");
-		Assert.NotNull(Go("Panel_genghuantouxiang_new"));
-		Input.SetMouse(Camera.main.WorldToScreenPoint(Go("Table/3/Sprite").transform.position), 0, false);
-		Assert.True(Engine.RunUntil(() => p.portrait == 3 && Go("touXiang").GetComponent<UISprite>().spriteName == "3", 200));
-		Assert.Equal(3, User.PortraitNumber);
-	}
-
-	[Fact]
 	public void UnansweredRequestOffersRetryAndSessionErrorsGoBackToTheStart()
 	{
 		Player p = Start();

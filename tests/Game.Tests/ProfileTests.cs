@@ -31,9 +31,11 @@ public class ProfileTests : ServerTest
 
 	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
+	/// <summary>A tap at the object's place on the screen, which must be inside the screen.</summary>
 	static void Tap(GameObject target)
 	{
 		Vector3 at = Camera.main.WorldToScreenPoint(target.transform.position);
+		Assert.True(at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height, target.name + " off the screen at " + at);
 		Input.SetMouse(at, 0, true);
 		Engine.Step();
 		Input.SetMouse(at, 0, false);
@@ -61,9 +63,21 @@ public class ProfileTests : ServerTest
 		Tap(grid.FindChild("02").gameObject);
 		Assert.Equal("2", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_huode"));
 		Assert.Equal("1:0", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_shijian"));
-		Tap(grid.FindChild("05").gameObject);
-		Assert.Equal("3", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_huode"));
-		Assert.Equal("4:0", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_shijian"));
+		Tap(grid.FindChild("01").gameObject);
+		Assert.Equal("1", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_huode"));
+		Assert.Equal("2:0", Text("Panel_judianjiangli_new/judianjiangli/judianjiangli_shijian"));
+	}
+
+	[Fact]
+	public void PortraitTappedInThePickerIsSavedAndShown()
+	{
+		Player p = Start();
+		OpenProfile();
+		Engine.Click(GameObject.Find("genghuantouxiang_Button"));
+		Assert.NotNull(GameObject.Find("Panel_genghuantouxiang_new"));
+		Tap(GameObject.Find("genghuantouxiang/Table/3/Sprite"));
+		Assert.True(Engine.RunUntil(() => p.portrait == 3 && GameObject.Find("touXiang").GetComponent<UISprite>().spriteName == "3", 200));
+		Assert.Equal(3, User.PortraitNumber);
 	}
 
 	[Fact]
@@ -107,24 +121,29 @@ public class HelpAndBackTests : IDisposable
 	public void Dispose() { Console.SetOut(console); Engine.Reset(); server.Dispose(); File.Delete(PlayerPrefs.path); }
 
 	[Fact]
-	public void ASwipeMovesTheHelpPagesOnePageAndTheDotFollows()
+	public void SwipesMoveTheHelpPagesAllTheWayRoundAndTheDotFollows()
 	{
 		Engine.LoadNow("UI_BangZhu");
 		Engine.Step();
 		GameObject center = GameObject.Find("BangZhu/Center");
-		Input.SetMouse(new Vector3(500, 600, 0), 0, true);
-		center.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-		Input.mousePosition = new Vector3(300, 600, 0);
-		Engine.Step();
-		center.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-		Input.SetMouse(Input.mousePosition, 0, false);
-		Assert.True(Engine.RunUntil(() => MyScroll.canMove, 200));
-		Engine.RunFrames(2);
-		Transform page = null;
-		foreach (Transform t in center.transform) if (t.localPosition == Vector3.zero) page = t;
-		Assert.Equal("2", page.GetComponent<UITexture>().mainTexture.name);
-		Assert.Equal(3, center.transform.childCount);
-		Assert.Equal(GameObject.Find("Round").transform.FindChild("2").position, GameObject.Find("Round/Check").transform.position);
+		// Seven swipes to the left go round the seven pages back to the first, one to the right goes back to the last.
+		string[] pages = { "2", "3", "4", "5", "6", "7", "1", "7" };
+		for (int i = 0; i < pages.Length; i++)
+		{
+			Input.SetMouse(new Vector3(500, 600, 0), 0, true);
+			center.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Input.mousePosition = new Vector3(i < 7 ? 300 : 700, 600, 0);
+			Engine.Step();
+			center.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			Input.SetMouse(Input.mousePosition, 0, false);
+			Assert.True(Engine.RunUntil(() => MyScroll.canMove, 200));
+			Engine.RunFrames(2);
+			Transform page = null;
+			foreach (Transform t in center.transform) if (t.localPosition == Vector3.zero) page = t;
+			Assert.Equal(pages[i], page.GetComponent<UITexture>().mainTexture.name);
+			Assert.Equal(3, center.transform.childCount);
+			Assert.Equal(GameObject.Find("Round").transform.FindChild(pages[i]).position, GameObject.Find("Round/Check").transform.position);
+		}
 	}
 
 	[Fact]
