@@ -540,7 +540,7 @@ public static class Scenes
 		UIEventListener.Get(back).onClick = go => back.GetComponent<LoadScene>().LoadZhujiemian();
 		TouXiangPicker();
 		YueKaTanChuang();
-		// One unit a pixel, as the game scene's UI Root; scaled last, so what is built above keeps its place in pixels.
+		// One unit a pixel (the game scene's scale), set last so that what is built above keeps its place in pixels.
 		GameObject.Find("UI Root").transform.localScale = Vector3.one * (2f / Screen.height);
 	}
 

@@ -276,6 +276,15 @@ public class ActivityTests : ServerTest
 		Assert.Equal(new[] { "好友号召，玩家 ID:" + GameServer.PublicId(inviter) }, UMeng.Social.shared);
 	}
 
+	/// <summary>Opens the profile and its monthly-card pop-up.</summary>
+	static void CardPopUp()
+	{
+		Engine.LoadNow("UI_RenWuXInXi");
+		Engine.RunFrames(2);
+		Engine.Click(Find("yuka"));
+		Engine.RunFrames(2);
+	}
+
 	[Fact]
 	public void MonthlyCardRewardIsTakenOnceADay()
 	{
@@ -294,19 +303,13 @@ public class ActivityTests : ServerTest
 		Engine.RunFrames(2);
 		Assert.Null(Find("Panel_Yuekajiangli_new"));
 		Assert.Equal(0, User.isTakeRewardMU);
-		Engine.LoadNow("UI_RenWuXInXi");
-		Engine.RunFrames(2);
-		Engine.Click(Find("yuka"));
-		Engine.RunFrames(2);
+		CardPopUp();
 		Assert.Equal("月卡剩余30天", Text("yuekatanchuang_yueka"));
 		Assert.NotNull(Find("yilingqu_Button_Use"));
 
 		server.daysAhead = 1;
 		ToMenu();
-		Engine.LoadNow("UI_RenWuXInXi");
-		Engine.RunFrames(2);
-		Engine.Click(Find("yuka"));
-		Engine.RunFrames(2);
+		CardPopUp();
 		Assert.Equal("月卡剩余29天", Text("yuekatanchuang_yueka"));
 		Engine.Click(Find("Linwgqu_Button_Use"));
 		Assert.True(Engine.RunUntil(() => User.diamond == diamond + 60, 300));
