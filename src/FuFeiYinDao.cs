@@ -25,8 +25,10 @@ public class FuFeiYinDao : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Self-destructs after ten seconds; if the result screen is still in recommend mode, the
-        // loss is then finalized.
-        Invoke("RemoveOBJ", 10f);
+        // loss is then finalized. Only the panel's copy times out, or each button's would end the
+        // level again.
+        if (transform.parent.GetComponent<FuFeiYinDao>() == null)
+            Invoke("RemoveOBJ", 10f);
         ResetSJ();
 	}
 
@@ -258,11 +260,13 @@ public class FuFeiYinDao : MonoBehaviour {
         if (pp.number > 0)
         {
             button.gameObject.SetActive(false);
+            shiyong.gameObject.SetActive(true);
 
         }
         else
         {
             shiyong.gameObject.SetActive(false);
+            button.gameObject.SetActive(true);
         }
 
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds one gift pack's type, count and description text, parsed from strings.
 /// </summary>
-public class Gift : MonoBehaviour
+public class Gift
 {
     /// <summary>
     /// 关于礼包的说明
@@ -21,12 +21,11 @@ public class Gift : MonoBehaviour
         this.giftNumber = int.Parse(giftNumber);
         this.shuoMing = shuoming;
     }
-    // Use this for initialization
+    // Not a component, so the engine calls neither Start nor Update.
     void Start()
     {
     }
 
-    // Update is called once per frame
     void Update()
     {
 

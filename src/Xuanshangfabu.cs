@@ -30,7 +30,7 @@ public class Xuanshangfabu : MonoBehaviour
 	void Update () 
 	{
 		// When the scroll bar nears the bottom, the next page is requested once; requestPageXS
-		// stays false until that response has been drawn.
+		// stays false until that response has been drawn, and for good once a page brings no rows.
 		if(sBar.value >= 0.99f && requestPageXS ==true)
 		{
 			requestPageNum = requestPageNum + 1;
@@ -54,7 +54,7 @@ public class Xuanshangfabu : MonoBehaviour
 				this.AddChangeXuanshang2();
 			}
 			
-			requestPageXS = true;
+			requestPageXS = User.tasks.Count > 0;
 			
 			Xuanshangfabu.ChangeXuanshang2Bool = false;
 		}

@@ -148,6 +148,9 @@ public class BattleTests : ServerTest
 		Assert.True(Engine.RunUntil(() => Find("Grid") != null && Find("Grid").transform.childCount == GameServer.BountyPage, 200));
 		Find("xuanshangfabu").GetComponent<UIScrollBar>().value = 1f;
 		Assert.True(Engine.RunUntil(() => Find("Grid").transform.childCount == 7, 200));
+		// Page 3 is empty: the bar stays at the bottom, and no page after it is asked for.
+		Engine.RunFrames(50);
+		Assert.Equal(3, Xuanshangfabu.requestPageNum);
 		Find("xuanshangfabu").GetComponent<UIScrollBar>().value = 0f;
 		Engine.Click(Find("Grid").transform.GetChild(6).gameObject);
 		Engine.RunFrames(2);

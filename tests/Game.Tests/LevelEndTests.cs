@@ -190,6 +190,20 @@ public class LevelEndTests : ServerTest
 	}
 
 	[Fact]
+	public void TheOfferLeftAloneEndsTheLevelAndReportsTheItemUsedOnce()
+	{
+		Play(2, 4);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("GouMaiYinDao(Clone)") != null, 1000));
+		Engine.Click(GameObject.Find("GouMaiYinDao(Clone)/shiYong"));
+		Engine.RunFrames(200);
+		LastMove();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("JIESU/Panel_ShiBai_New") != null, 1000));
+		Reply(() => player.items[4] < 2, 100);
+		Assert.Equal(2, player.items[4]);
+	}
+
+	[Fact]
 	public void ALostBountyLevelSettlesTheBounty()
 	{
 		player.accepted = 7;
