@@ -143,10 +143,10 @@ public class Denglujiangli : MonoBehaviour
     /// </summary>
     public void updateSceneDay(int dayCount)
     {
-        // A count of exactly 56 is left as is and reads page 7, which is rewards 49 to 55. A count
+        // A count of 56, or of any multiple of it, reads page 7, which is rewards 49 to 55. A count
         // of 0 gives -1 and a negative index.
         if (dayCount > 56)
-            dayCount = dayCount % 56;
+            dayCount = (dayCount - 1) % 56 + 1;
         --dayCount;
         // dayCount / 7 is already integer division, so FloorToInt does not change the result.
         // Negative values truncate toward zero.

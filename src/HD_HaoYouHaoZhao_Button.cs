@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class HD_HaoYouHaoZhao_Button : MonoBehaviour {
     ButtonAll ba;
     /// <summary>
-    /// Entries 0–2 belong to boxes bx1–bx3, through GetHaoZhaoJlId.
+    /// Test ids, no longer read: GetHaoZhaoJlId takes the friend row's ids.
     /// </summary>
     int[] jlId = new int[] { 21, 22, 23 }; // 测试用id号
 
@@ -104,9 +104,9 @@ public class HD_HaoYouHaoZhao_Button : MonoBehaviour {
     int GetHaoZhaoJlId()
     {
         string button_Name = this.gameObject.name;
-        // "bx2" gives "2", so index 1 and id 22; only bx1–bx3 stay in range.
+        // "bx2" gives "2", so index 1 of the row's ids.
         int BX_Num = int.Parse(button_Name.Substring(2)) - 1;
-        int jlId = this.jlId[BX_Num];
+        int jlId = transform.parent.GetComponent<HD_HaoYouHaoZhao_Friend>().jlId[BX_Num];
         return jlId;
     }
 

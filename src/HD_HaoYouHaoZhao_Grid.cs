@@ -44,6 +44,7 @@ public class HD_HaoYouHaoZhao_Grid : MonoBehaviour {
 					GameObject temp= list[i];
 					list[i] = list[j];
 					list[j] = temp;
+					num0 = num1;
 				}
 			}
 		}

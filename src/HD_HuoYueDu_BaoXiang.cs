@@ -55,11 +55,11 @@ public class HD_HuoYueDu_BaoXiang : MonoBehaviour {
 
 
 	/// <summary>
-	/// After opening, the stored state is set to "1" while the visuals show the opened state.
+	/// After opening, the stored state is set to "3", the opened state the visuals show.
 	/// </summary>
 	public void OpenBaoXiang(){
 		bxState2_3 ();
-		bxState = "1";
+		bxState = "3";
 	}
 
 	void bxState1(){

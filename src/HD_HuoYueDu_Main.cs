@@ -123,7 +123,7 @@ public class HD_HuoYueDu_Main : MonoBehaviour {
 		}
 		obj.transform.parent = transform;
 		obj.transform.localScale = Vector3.zero;
-		obj.transform.parent = obj.transform;
+		obj.transform.parent = deleteParent;
 		Destroy(obj);
 	}
 	}

@@ -80,7 +80,14 @@ public class HD_QianDao_Main : MonoBehaviour
         if (signDayCurrent>0&&signDayCurrent<=30)
         {
             GameObject trueObj = tb.FindChild(signDayCurrent.ToString()).gameObject;
-            createHead(trueObj);
+            if (head == null)
+            {
+                createHead(trueObj);
+            }
+            else
+            {
+                head.GetComponent<HD_QianDao_Head>().SetPositon(trueObj);
+            }
         }
         SetQianDaoAndBuQian(canSignDay, isSingn);
 

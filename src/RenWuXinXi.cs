@@ -282,9 +282,8 @@ public class RenWuXinXi : MonoBehaviour {
         //复制Prefab
         GameObject go = Instantiate(obj_zhanlingjudian) as GameObject;
       
-		// Pads with a zero while the counter is 9 or lower, so alphabetic sorting keeps order. The
-		// counter is never incremented in this class, so every point gets the "0" prefix.
-		if(i_zhanlingjudian <= 9)
+		// Pads map numbers 9 or lower with a zero, so alphabetic sorting keeps numeric order.
+		if(int.Parse(spritename) <= 9)
 		{
 			go.name =  "0" + spritename;
 		}
