@@ -385,11 +385,11 @@ public class InItMap : MonoBehaviour {
 	private static GameObject GetOBJ(Vector2 v, int x,int y){
 		GameObject novJN = null;
 		try{
-			// Board index = x + y * line. For example, with line 9, cell (2,3) gives 29. An
-			// out-of-range index yields null.
+			// Board index = x + y * line. For example, with line 9, cell (2,3) gives 29. A cell
+			// outside its row or the board yields null.
 			int point = (int)(v.x+x+(v.y+y)*PlayManagement.line);
 			
-			novJN = PlayManagement.squares[point];
+			novJN = v.x+x < 0 || v.x+x >= PlayManagement.line ? null : PlayManagement.squares[point];
 		}
 		catch(Exception e){
 			novJN = null;
@@ -568,8 +568,8 @@ public class InItMap : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// The hammer always destroys the top obstacle. Ice types first make a score object by way of
-	/// YouXi.CreateYS.
+	/// The hammer always destroys the top obstacle other than a portal. Ice types first make a
+	/// score object by way of YouXi.CreateYS.
 	/// </summary>
 	public static void CheckMoFaChui(GameObject obj){
 		GameObject daoJu = null;
@@ -578,7 +578,7 @@ public class InItMap : MonoBehaviour {
 			foreach(Transform o in obj.transform){
 				int a = int.Parse(o.gameObject.name);
 
-				if(a>max){
+				if(a != (int)MapDataType.chuanSongMenRu && a != (int)MapDataType.chuanSongMenChu && a>max){
 					max = a;
 				}
 			}

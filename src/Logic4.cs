@@ -707,7 +707,7 @@ public class Logic4 : PlayManagement
                                 {
                                     m++;
                                     GameObject go = PlayManagement.squares2[(PlayManagement.squares2.IndexOf(JNOBJ2)) - m];
-                                    if (JNOBJ2.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.normal)
+                                    if (go.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.normal)
                                     {
                                         JNOBJ2 = go;
                                         break;

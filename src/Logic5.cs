@@ -498,7 +498,7 @@ public class Logic5 : PlayManagement {
                     break;
                 case PlayManagement.direction.right:
 
-                    if (obj.GetComponent<PlaySquare>().xy.x == column - 1 || obj.GetComponent<PlaySquare>().isCheck[3]) {
+                    if (obj.GetComponent<PlaySquare>().xy.x == line - 1 || obj.GetComponent<PlaySquare>().isCheck[3]) {
                         break;
                     }
                     GameObject temp4 = squares[squares.IndexOf(obj) + 1];
@@ -608,9 +608,10 @@ public class Logic5 : PlayManagement {
     /// <param name="o"></param>
     /// <returns></returns>
     private bool GetOBJOK(GameObject o) {
-        // Out-of-range neighbours throw and are caught. Those neighbours, and the left side on
-        // column 0, then count as the tile itself, which reads as blocked. Returns true if any
-        // side is empty (up also counts as empty when only partly filled).
+        // Out-of-range neighbours throw and are caught. Those neighbours, the left side on column 0
+        // and the right side on the last column then count as the tile itself, which reads as
+        // blocked. Returns true if any side is empty (up also counts as empty when only partly
+        // filled).
         int index=squares.IndexOf(o);
         GameObject up, down, left, right;
         try {
@@ -645,7 +646,7 @@ public class Logic5 : PlayManagement {
             left = squares[index];
         }
         try {
-            right = squares[index + 1];
+            right = squares[o.GetComponent<PlaySquare>().xy.x == line - 1 ? index : index + 1];
             if (right.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.invalid) {
                 right = null;
             }

@@ -360,7 +360,7 @@ public class PlaySquare : MonoBehaviour
             {
                 GameObject gameObject7 = PlayManagement.squares[PlayManagement.squares.IndexOf(base.gameObject) + PlayManagement.line * 2];
                 int num = PlayManagement.squares.IndexOf(gameObject7);
-                if (PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && (float)PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != (float)PlayManagement.column - 1f)
+                if (this.xy.x > 0f && this.xy.x < (float)PlayManagement.line - 1f && PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && (float)PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != (float)PlayManagement.column - 1f)
                 {
                     PlaySquare component5 = gameObject7.GetComponent<PlaySquare>();
                     if (component5.GetST() == PlaySquare.PlaySquareST.die && PlaySquare.PlaySquareJN.maoQiu != component5.GetJN() && PlaySquare.PlaySquareJN.duSu != component5.GetJN())
@@ -1168,15 +1168,10 @@ public class PlaySquare : MonoBehaviour
                         i--;
                         num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
                     }
-                    // Reaching the last cell of the row ends the run. The score here is added once
-                    // more below, as flag4 is now set.
+                    // Reaching the last cell of the row ends the run; it is scored below, as flag4
+                    // is now set.
                     if (i == PlayManagement.line - this.xy.x - 1f)
                     {
-                        if (i >= 2)
-                        {
-                            int countScore3 = Numerical.GetCountScore(i + 1);
-                            PlayManagement.SetGameScore(countScore3 * (i + 1));
-                        }
                         flag4 = true;
                     }
                     if (i == 2)

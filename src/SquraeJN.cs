@@ -151,7 +151,7 @@ public class SquraeJN : MonoBehaviour {
 		try{
 			PlaySoundEffect.PlaySoundAction(9,false,0.66f);
 			for(int i = 0;i < 3;i++){
-				for(int x = 0;x < 3;x++){
+				for(int x = 0;x < 3 && yy < PlayManagement.column;x++){
 					// Negative x is clamped to 0, so on the left edge column 0 is visited twice.
 					// On the right edge, x+1 wraps to column 0 of the next row and is skipped.
 					int xiao2 = xiao + x < 0 ? 0 : xiao + x;
@@ -169,7 +169,7 @@ public class SquraeJN : MonoBehaviour {
 					}
 				}		
 				// The scan runs from the row above the trigger down to the row below, 3×3 in
-				// total. A row outside the board throws and stops the loop.
+				// total. A row above the board is skipped; one below it throws and stops the loop.
 				yy--;
 			}
 		}catch(System.Exception e){

@@ -151,4 +151,18 @@ public class BoardTests : IDisposable
 		Input.SetMouse(Input.mousePosition, 0, false);
 		Engine.Step();
 	}
+
+	[Fact]
+	public void RowOfThreeAtTheRowsEndScoresOnceAndSparesTheNextRowsFirstTile()
+	{
+		StartLevelTwo(400);
+		Pattern();
+		Tile(0, 7).AddJN(PlaySquare.PlaySquareJN.duSu);
+		foreach (PlaySquare p in new[] { Tile(6, 6), Tile(7, 6), Tile(8, 7) }) p.SetType(PlaySquare.PlaySquareType.type2);
+		Swipe(8, 7, 0, -1);
+		Engine.RunFrames(20);
+		Assert.Equal("45", Label("gameScore"));
+		// (0,7) follows (8,6) in the list but is no neighbour of it
+		Assert.Equal(PlaySquare.PlaySquareJN.duSu, Tile(0, 7).GetJN());
+	}
 }

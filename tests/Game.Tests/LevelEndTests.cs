@@ -293,4 +293,19 @@ public class LevelEndTests : ServerTest
 		Engine.RunFrames(2);
 		Assert.Null(GameObject.Find("jinbidi_lable_Use/jiaoxue1(Clone)"));
 	}
+
+	[Fact]
+	public void HammerOnIceOverAPortalBreaksTheIceAndKeepsThePortal()
+	{
+		Play(2, 2);
+		// the portal cell (2,1) also under two-layer ice
+		GameObject.Find("CameraE").GetComponent<InItMap>().InIt((int)InItMap.MapDataType.bing2, 2, 1);
+		Engine.RunFrames(20);
+		Engine.Click(GameObject.Find("JiNengChao/JN1"));
+		Tap(2, 1);
+		Engine.RunFrames(60);
+		Transform cell = GameObject.Find("kuang21").transform;
+		Assert.Null(cell.FindChild("7"));
+		Assert.NotNull(cell.FindChild("18"));
+	}
 }

@@ -261,4 +261,32 @@ public class ModeTests : IDisposable
 	}
 
 	static int Logic2Group() { return PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.invalid && g.GetComponent<PlaySquare>().xy.y > 0 && g.GetComponent<PlaySquare>().xy.y < PlayManagement.column - 1).Count; }
+
+	[Fact]
+	public void ModeFourTileAtTheRowsEndWithNoFreeSideCannotBePicked()
+	{
+		Open(4);
+		Board(4);
+		Engine.RunFrames(30);
+		// (0,4) follows (6,3) in the list but is no neighbour of it
+		Ps(0, 4).SetST(PlaySquare.PlaySquareST.invalid);
+		Press(At(6, 3));
+		Assert.True(Live(6, 3));
+	}
+
+	[Fact]
+	public void ModeFiveCrossingOnASpecialPutsTheBombOnAnotherTileOfTheRun()
+	{
+		Open(5);
+		for (int y = 1; y < PlayManagement.column - 1; y++)
+			for (int x = 0; x < PlayManagement.line; x++) Ps(x, y).SetType((PlaySquare.PlaySquareType)((x + 2 * y) % 5 + 1));
+		// an L whose corner carries a line special
+		int[] l = { 0, 1, 0, 2, 0, 3, 1, 1, 2, 1 };
+		for (int i = 0; i < l.Length; i += 2) Ps(l[i], l[i + 1]).SetType(PlaySquare.PlaySquareType.type6);
+		Ps(0, 1).SetJN(PlaySquare.PlaySquareJN.hengXiao);
+		PlaySquare corner = Ps(0, 1), next = Ps(0, 2);
+		Assert.True(Engine.RunUntil(() => !Live(2, 1), 300));
+		Assert.Equal(PlaySquare.PlaySquareJN.baoZha, next.GetJN());
+		Assert.NotEqual(PlaySquare.PlaySquareJN.baoZha, corner.GetJN());
+	}
 }
