@@ -177,7 +177,7 @@ public class Logic3 : PlayManagement {
 
 
 
-                if (ps == null && ps.xy.y < column - 1 && ps.xy.y != 0)//最上面一行不能点
+                if (ps != null && ps.xy.y < column - 1 && ps.xy.y != 0)//最上面一行不能点
                 {
                     if (!GameControl.isQiangZhiJiaoHuan)
                         AddQuan(currentSquare);

@@ -88,7 +88,8 @@ public class Logic4 : PlayManagement
             if (Physics.Raycast(ray, out hit))
             {
                 clickSquare = hit.collider.gameObject;
-                clickSquare.GetComponent<PlaySquare>().SetJN(PlaySquare.PlaySquareJN.baoZha);
+                if (clickSquare.GetComponent<PlaySquare>() != null)
+                    clickSquare.GetComponent<PlaySquare>().SetJN(PlaySquare.PlaySquareJN.baoZha);
             }
         }
 

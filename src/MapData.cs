@@ -93,9 +93,7 @@ public class MapData : MonoBehaviour {
 			}else{
 				if(tilewidth % 2 == 0){
 					PlayManagement.offsetx = -(tilewidth * line / 2 - (tilewidth / 2));
-					// This uses tilewidth for the half-tile vertical shift while the odd branch
-					// uses tileheight; the two agree only for square tiles.
-					PlayManagement.offsety = -(tileheight * column / 2 + tilewidth / 2)+100;
+					PlayManagement.offsety = -(tileheight * column / 2 + tileheight / 2)+100;
 				}else{
 					PlayManagement.offsetx = -(tilewidth * line / 2 - (tilewidth));
 					PlayManagement.offsety = -(tileheight * column / 2 + tileheight / 2)+100;

@@ -105,8 +105,8 @@ public class ShenZi : MonoBehaviour {
 		obj = PlayManagement.squares [count];
 		//上
 		try{
-			// Out-of-range indices become null through the caught exception. Left and right
-			// neighbours wrap to the adjacent row at the edges.
+			// Out-of-range indices become null through the caught exception, and so do left and
+			// right neighbours past the row's ends.
 			upobj = PlayManagement.squares [count + PlayManagement.line];
 		}catch (System.Exception e){
 			upobj = null;
@@ -119,13 +119,13 @@ public class ShenZi : MonoBehaviour {
 		}
 		//左
 		try{
-			lobj = PlayManagement.squares [count - 1];
+			lobj = xy.x == 0 ? null : PlayManagement.squares [count - 1];
 		}catch (System.Exception e){
 			lobj = null;
 		}
 		//右
 		try{
-			robj = PlayManagement.squares [count + 1];
+			robj = xy.x == PlayManagement.line - 1 ? null : PlayManagement.squares [count + 1];
 		}catch (System.Exception e){
 			robj = null;
 		}
