@@ -88,7 +88,8 @@ public class Logic4 : PlayManagement
             if (Physics.Raycast(ray, out hit))
             {
                 clickSquare = hit.collider.gameObject;
-                clickSquare.GetComponent<PlaySquare>().SetJN(PlaySquare.PlaySquareJN.baoZha);
+                if (clickSquare.GetComponent<PlaySquare>() != null)
+                    clickSquare.GetComponent<PlaySquare>().SetJN(PlaySquare.PlaySquareJN.baoZha);
             }
         }
 
@@ -707,7 +708,7 @@ public class Logic4 : PlayManagement
                                 {
                                     m++;
                                     GameObject go = PlayManagement.squares2[(PlayManagement.squares2.IndexOf(JNOBJ2)) - m];
-                                    if (JNOBJ2.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.normal)
+                                    if (go.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.normal)
                                     {
                                         JNOBJ2 = go;
                                         break;
