@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs in the editor as well; the static counter stops repeated runs only until the domain
-/// reloads.
+/// Runs in the editor as well, where it adds nothing: copies made there would be saved into the
+/// scene. The static counter stops repeated runs only until the domain reloads.
 /// </summary>
 [ExecuteInEditMode]
 public class DeleteScript : MonoBehaviour {
@@ -17,7 +17,7 @@ public class DeleteScript : MonoBehaviour {
     {
        
 
-        if (de == 1)
+        if (de == 1 && Application.isPlaying)
         {
             // Buttons are expected to be named "1" to "99"; when a name is missing, Find returns
             // null and the try/catch moves on.

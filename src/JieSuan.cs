@@ -57,13 +57,13 @@ public class JieSuan : MonoBehaviour {
         levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shi + "";
         levelNum.FindChild("g").GetComponent<UISprite>().spriteName = ge + "";
        
-        // Turns on stars xing1 to xing{a5}; earlier stars are never turned off again.
-        for (int i = 1; i <= int.Parse(a5); i++)
+        // Turns on stars xing1 to xing{a5} and the others of the three off.
+        for (int i = 1; i <= 3; i++)
 		{
 			//给星星添加标签
 			string name = "xing" + i;						
 			//找到星星
-			gameObject.transform.FindChild("xingxingbeijing").FindChild (name).gameObject.SetActive (true);
+			gameObject.transform.FindChild("xingxingbeijing").FindChild (name).gameObject.SetActive (i <= int.Parse(a5));
 		}	
 	}
 

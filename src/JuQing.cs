@@ -44,7 +44,7 @@ public class JuQing : MonoBehaviour {
 		string[] name2 = new string[2];
 		name2[0] = lsName2[0].ToString();
 		// name2[1] takes the first speaker who differs from the first one. With only one speaker
-		// it stays null, and the prefab path becomes "rw_".
+		// it stays null, and only man1 gets a character.
 		for(int i=0;i<lsName2.Count;i++)
 		{
 			if(lsName2[i].ToString() != name2[0])
@@ -54,7 +54,7 @@ public class JuQing : MonoBehaviour {
 			}
 		}
 
-		for(int i=0;i<Mans.Length;i++)
+		for(int i=0;i<Mans.Length&&name2[i]!=null;i++)
 		{
 			string n = "rw_"+name2[i].ToString();
 			GameObject g = Instantiate(Resources.Load("UI_prefab1/PeoPle/"+n))as GameObject;
@@ -78,7 +78,8 @@ public class JuQing : MonoBehaviour {
 		loadNum = 0;
 
 		Destroy(GameObject.Find("GameAdjust/JuQIng/Panel_Juqing_new/Juqing/Animations/man1").transform.GetChild(0).gameObject);
-		Destroy(GameObject.Find("GameAdjust/JuQIng/Panel_Juqing_new/Juqing/Animations/man2").transform.GetChild(0).gameObject);
+		Transform man2 = GameObject.Find("GameAdjust/JuQIng/Panel_Juqing_new/Juqing/Animations/man2").transform;
+		if(man2.childCount>0) Destroy(man2.GetChild(0).gameObject);
 		GameObject.Find("JuQIng").gameObject.SetActive(false);
 	}
 

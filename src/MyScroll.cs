@@ -11,8 +11,8 @@ public class MyScroll : MonoBehaviour {
 	private float xEndPosition;
 	private bool isMove;
 	/// <summary>
-	/// Shared by all instances. It is cleared when a swipe starts and set again only by TextureMove
-	/// after a page regrows, so a second swipe waits until the first finishes.
+	/// Shared by all instances. It is cleared when a swipe starts and set again by Start and by
+	/// TextureMove after a page regrows, so a second swipe waits until the first finishes.
 	/// </summary>
 	public static bool canMove = true;
 	public static int helpCenterSpriteName = 1;
@@ -23,6 +23,8 @@ public class MyScroll : MonoBehaviour {
 		// Use this for initialization
 	void Start () {
 			rootObj =GameObject.Find("BangZhu").transform.FindChild("Center");
+			// A swipe left unfinished when the screen closed must not keep the new screen's pages still.
+			canMove = true;
 
 	}
 	

@@ -33,6 +33,8 @@ public class NumParsePicture : MonoBehaviour {
 		{
 			foreach(Transform child in tf)
 			{
+				// Hidden at once, so the grid below lays out only the new digits.
+				child.gameObject.SetActive(false);
 				Object.Destroy(child.gameObject);
 			}
 		}
@@ -77,7 +79,8 @@ public class NumParsePicture : MonoBehaviour {
 			
 		}
 
-		tf.gameObject.AddComponent("UIGrid");
+		if(tf.GetComponent<UIGrid>() == null)
+			tf.gameObject.AddComponent("UIGrid");
 		tf.GetComponent<UIGrid>().cellWidth = 100;
 		tf.GetComponent<UIGrid>().pivot = UIWidget.Pivot.Center;
 		tf.GetComponent<UIGrid>().sorting = UIGrid.Sorting.Alphabetic;

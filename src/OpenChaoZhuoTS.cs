@@ -29,7 +29,9 @@ public class OpenChaoZhuoTS : MonoBehaviour {
 
 
 		if(this.gameObject.name == "Sprite"){
-			GameObject.Find("ChaoZhuoTS").GetComponent<SetAnimation>().Setfalse();
+			GameObject czts = GameObject.Find("ChaoZhuoTS");
+			if(czts == null) czts = GameObject.Find("ChaoZhuoTS(Clone)");
+			czts.GetComponent<SetAnimation>().Setfalse();
 		}
 
 		// Copies the clicked tip's atlas and name onto Panel's first child before showing Panel.

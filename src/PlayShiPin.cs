@@ -1,12 +1,15 @@
 using UnityEngine;
+using System.Collections;
 
 public class PlayShiPin : MonoBehaviour {
 
 	// Use this for initialization
-	void Start () 
+	IEnumerator Start () 
 	{
-		// The next line runs after playback returns, so the scene change waits for the movie.
+		// On a phone the movie starts when this frame ends and holds the game until it is over, so
+		// the scene changes in the next frame, after the movie.
 		Handheld.PlayFullScreenMovie ("testShiPin2.mp4", Color.black, FullScreenMovieControlMode.Hidden);
+		yield return null;
 
 		GuoDu.SetScenes("UI_ZhuJieMian");
 	}

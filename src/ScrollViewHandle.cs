@@ -7,6 +7,7 @@ public class ScrollViewHandle : MonoBehaviour {
 
     Transform m_transform;
     int Screenx;
+    Vector2 clipSize;
 
     public enum type
     {
@@ -38,12 +39,14 @@ public class ScrollViewHandle : MonoBehaviour {
             // The parent gets the inverse of the combined scale, so the product of both scales
             // stays 1.
             obj_father.localScale = new Vector3(1 / (v0.x * v1.x), 1 / (v0.y * v1.y), 1);
-            // The clip region is widened by the same factor so the visible area matches the new
-            // scale.
+            // The clip region is the scene's size widened by the same factor so the visible area
+            // matches the new scale.
+            if (clipSize == Vector2.zero)
+                clipSize = new Vector2(obj_father.FindChild("Scroll View").GetComponent<UIPanel>().width, obj_father.FindChild("Scroll View").GetComponent<UIPanel>().height);
             obj_father.FindChild("Scroll View").GetComponent<UIPanel>().baseClipRegion = new Vector4(obj_father.FindChild("Scroll View").GetComponent<UIPanel>().baseClipRegion.x,
                                                                                                      obj_father.FindChild("Scroll View").GetComponent<UIPanel>().baseClipRegion.y,
-                                                                                                     obj_father.FindChild("Scroll View").GetComponent<UIPanel>().width* (v0.x * v1.x),
-                                                                                                     obj_father.FindChild("Scroll View").GetComponent<UIPanel>().height* (v0.y * v1.y));
+                                                                                                     clipSize.x* (v0.x * v1.x),
+                                                                                                     clipSize.y* (v0.y * v1.y));
 
             m_transform.localScale = new Vector3(v0.x * v1.x, v0.y * v1.y, 1);
         }

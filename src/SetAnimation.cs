@@ -12,9 +12,8 @@ public class SetAnimation : MonoBehaviour {
 
     void Start()
     {
-        // Start sees the name without "(Clone)", while Update checks the cloned name, so the two
-        // tests can differ.
-        if (gameObject.name == "ChaoZhuoTS")
+        // The help pop-up is instantiated, so Start already sees it named "(Clone)".
+        if (gameObject.name == "ChaoZhuoTS(Clone)")
         {
             PlayManagement.isZhuanTing = true;
         }

@@ -4,9 +4,10 @@ public class SheZhi : MonoBehaviour {
 	public GameObject obj1;
 	public GameObject obj2;
 	void Start () {
-		SetSoundPic (true);
-		// Starts by showing sound on, then turns it off if the stored music preference is
-		// disabled, so the icon and User.sceneSound always match the preference.
+		// Sound goes on only when the stored music preference allows it, and off otherwise, so the
+		// icon and User.sceneSound always match the preference.
+		if (CmBillingAndroid.Instance.IsMusicEnabled())
+			SetSoundPic (true);
 		if (!CmBillingAndroid.Instance.IsMusicEnabled()) {
 			SetSoundPic(false);
 		}else {

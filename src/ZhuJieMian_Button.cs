@@ -13,8 +13,7 @@ public class ZhuJieMian_Button : MonoBehaviour {
 
 	public  void ChangeXX(int num)
 	{
-		// num above 3 throws IndexOutOfRange; stars past num are never turned off, so a smaller
-		// later call leaves earlier stars lit.
+		// Stars up to num are turned on and the others off, so a smaller later call hides them.
 		GameObject[] xingxing=new GameObject[3]; 
 		//通关界面星星
 		GameObject xinxing31 =transform.FindChild("WanCheng").FindChild("xingxing1").FindChild("xingxing1").gameObject;
@@ -23,9 +22,9 @@ public class ZhuJieMian_Button : MonoBehaviour {
 		xingxing[1]=xinxing32;
 		GameObject xinxing33 =transform.FindChild("WanCheng").FindChild("xingxing3").FindChild("xingxing3").gameObject; 
 		xingxing[2]=xinxing33;
-		for(int i=0;i<num;i++)
+		for(int i=0;i<xingxing.Length;i++)
 		{
-			xingxing[i].SetActive(true);
+			xingxing[i].SetActive(i<num);
 		}
 	}
 }

@@ -11,10 +11,12 @@ public class testcube : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
+			// The tapped point at the cube's depth, in world space.
 			m = Input.mousePosition;
+			m.z = Camera.main.WorldToScreenPoint (this.transform.position).z;
+			m = Camera.main.ScreenToWorldPoint (m);
 		}
-		// The target is in screen pixels while the move works in world position and writes local
-		// position, so the cube drifts toward m at 5 units per second.
-		this.transform.localPosition = Vector3.MoveTowards (this.transform.position, m, Time.deltaTime*5);
+		// The cube drifts toward m at 5 units per second.
+		this.transform.position = Vector3.MoveTowards (this.transform.position, m, Time.deltaTime*5);
 	}
 }

@@ -86,7 +86,7 @@ public class zhuJieMian : MonoBehaviour {
 			GameObject.Find("Touxiang_Use").GetComponent<UISprite>().enabled=true;
 		}
 		
-		GameObject gamaOB = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuce_new").gameObject;
+		Transform gamaOB = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuce_new");
 		if(gamaOB==null)
 		{
 			return;

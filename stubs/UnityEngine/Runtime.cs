@@ -20,6 +20,7 @@ namespace UnityEngine
 		public static string loadedLevelName = "";
 		public static int loadedLevel;
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		public static bool isPlaying { get { return true; } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static string dataPath { get { return Directory.GetCurrentDirectory(); } }
 		public static void LoadLevel(string name) { Engine.RequestLevel(name, null); }

@@ -126,6 +126,7 @@ public class LevelEndTests : ServerTest
 
 		// "Next" shows the level's summary, whose "OK" goes back to the map.
 		Engine.Click(GameObject.Find("Panel_Shengli_New/shengli/xiayiguan"));
+		Engine.Step();
 		Assert.Equal(PlayManagement.gameScore.ToString(), Text("jieusuan/jieusuan_defen"));
 		Assert.Equal((3 * GameServer.CoinsPerStar).ToString(), Text("jieusuan/jieusuan_xuanshangjiangli_lable"));
 		Assert.Equal("ji32", GameObject.Find("jieusuan/jiesuan_xuanshangjiangli_Sprite").GetComponent<UISprite>().spriteName);
@@ -223,6 +224,9 @@ public class LevelEndTests : ServerTest
 		Engine.RunFrames(2);
 		Assert.Equal("1", GameObject.Find("ChaoZhuoTS(Clone)/wanfa/wf2").GetComponent<UISprite>().spriteName);
 		Assert.True(YouXIJieSuan.IsSouPin2);
+		LastMove();
+		Engine.RunFrames(100);
+		Assert.Equal(1, RankData.buShu);
 		Engine.Click(GameObject.Find("ChaoZhuoTS(Clone)/jiaceng"));
 		Engine.RunFrames(2);
 		Assert.Null(GameObject.Find("ChaoZhuoTS(Clone)"));

@@ -144,6 +144,16 @@ public class HelpAndBackTests : IDisposable
 			Assert.Equal(3, center.transform.childCount);
 			Assert.Equal(GameObject.Find("Round").transform.FindChild(pages[i]).position, GameObject.Find("Round/Check").transform.position);
 		}
+		// A swipe cut short by leaving the screen: the screen opened again still swipes.
+		center.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		Input.mousePosition = new Vector3(300, 600, 0);
+		Engine.Step();
+		Engine.LoadNow("UI_BangZhu");
+		Engine.Step();
+		GameObject.Find("BangZhu/Center").SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		Input.mousePosition = new Vector3(700, 600, 0);
+		Engine.RunFrames(100);
+		Assert.Equal(Vector3.zero, GameObject.Find("BangZhu/Center/7").transform.localPosition);
 	}
 
 	[Fact]

@@ -167,4 +167,39 @@ public class ToolsTests : IDisposable
 		Assert.Same(chunk[1], GameObject.Find("obj1"));
 		Assert.Equal(chunk[1].transform.position.y - 2f, GameObject.Find("obj0").transform.position.y, 3);
 	}
+
+	[Fact]
+	public void ScoreDigitsShowOnlyTheNewScoreWhenItChangesAgain()
+	{
+		UILabel score = null;
+		Engine.Build(() => { score = new GameObject("Score", typeof(UISprite), typeof(UILabel), typeof(NumParsePicture)).GetComponent<UILabel>(); score.text = "12"; });
+		Engine.Step();
+		score.text = "345";
+		Engine.RunFrames(2);
+		Transform t = score.transform;
+		Assert.Equal(3, t.childCount);
+		for (int i = 0; i < 3; i++) Assert.Equal(new Vector3(100 * i - 100, 0, 0), t.GetChild(i).localPosition);
+	}
+
+	[Fact]
+	public void ScrollViewClipKeepsToTheScaleWhenTheScreenWidthChangesAgain()
+	{
+		UIPanel clip = null;
+		Engine.Build(() =>
+		{
+			ScrollViewHandle h = new GameObject("Handle").AddComponent<ScrollViewHandle>();
+			h.obj1 = new GameObject("obj1").transform;
+			h.obj1.localScale = new Vector3(2, 2, 1);
+			h.obj2 = new GameObject("obj2").transform;
+			h.obj_father = new GameObject("father").transform;
+			clip = new GameObject("Scroll View").AddComponent<UIPanel>();
+			clip.transform.parent = h.obj_father;
+			clip.baseClipRegion = new Vector4(0, 0, 100, 200);
+		});
+		int width = Screen.width;
+		Engine.Step();
+		Screen.width = width * 2;
+		try { Engine.Step(); } finally { Screen.width = width; }
+		Assert.Equal(new Vector4(0, 0, 200, 400), clip.baseClipRegion);
+	}
 }
