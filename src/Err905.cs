@@ -157,11 +157,6 @@ public class Err905 : MonoBehaviour
             {
                 GuoDu.SetScenes("UI_ZhanqianZhunbei");
             }
-			if(err==102)
-			{
-				GameObject.Find("CameraE").GetComponent<GetDataInterface>().set27(User.id,PlayManagement.gameRank/66,2);
-
-			}
             if(err>=109&&err<=133)
             {
                 Application.LoadLevel("Load");

@@ -235,4 +235,21 @@ public class MenuTests : ServerTest
 		Engine.Click(Dialog().transform.FindChild("Yes").gameObject);
 		Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "load", 10));
 	}
+
+	[Fact]
+	public void UnlockOfferInTheGameAsksTheServerOnce()
+	{
+		Start();
+		int asked = 0;
+		server.Handle(JsonRequestType.JsonRequest_Test5, (q, r) => { asked++; return new JsonResponse_Test5(); });
+		PlayManagement.gameRank = 1;
+		Engine.LoadNow("game");
+		Engine.RunFrames(5);
+		Go("Camera").GetComponent<GetDataInterface>().SetErr905("102", "?");
+		Engine.Step();
+		Engine.Click(Dialog().transform.FindChild("Yes").gameObject);
+		Assert.True(Engine.RunUntil(() => asked > 0, 200));
+		Engine.RunFrames(20);
+		Assert.Equal(1, asked);
+	}
 }
