@@ -36,7 +36,8 @@ public class DES : MonoBehaviour {
        }
        catch
        {
-           return encryptString;
+           // No ciphertext: the plain text is never handed back as if it were encrypted.
+           return string.Empty;
        }
    }
 

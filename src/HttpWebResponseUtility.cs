@@ -223,10 +223,12 @@ public class HttpWebResponseUtility : MonoBehaviour {
         RequestState rs = (RequestState)ar.AsyncState;
 	    HttpWebRequest request = rs.Request;
         HttpWebResponse response;
-        // A request aborted by the next one, or refused, ends here; the resend timer deals with it.
+        // A request aborted by the next one, timed out (Mono keeps Timeout on this path) or refused, ends here; the resend timer deals with it.
         try { response = (HttpWebResponse)request.EndGetResponse(ar); }
         catch (WebException) { return; }
         string encoding = "utf-8";
+        // So does a reply cut off or not in the wire format (no '?', a short or bad header): nothing may escape this thread.
+        try {
         using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
         {
             string strGet = sr.ReadToEnd();
@@ -264,6 +266,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 			
             ModifyReceiveData(body1De, int.Parse(requestHead), dataContentDe);
         }
+        } catch (Exception) { }
         response.Close();
         request.Abort();
     }
@@ -828,7 +831,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 
 		byte[] bytes = encoding.GetBytes(strPostdata);
 		request.ContentLength = (long)bytes.Length;
-		request.GetRequestStream().Write(bytes, 0, bytes.Length);
+		using (Stream rs = request.GetRequestStream()) rs.Write(bytes, 0, bytes.Length);
 		HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 		using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
 		{
