@@ -32,6 +32,7 @@ public class FTPUploadDownload : MonoBehaviour {
     # region 获取ftp上文件目录列表
     public string[] FtpGetFilePath(string userId, string pwd,string ftpPath)       
     {
+        WebResponse response = null;
         try
         {
             System.Text.StringBuilder result = new System.Text.StringBuilder();
@@ -43,7 +44,7 @@ public class FTPUploadDownload : MonoBehaviour {
             // UsePassive false selects active mode, where the server opens the data connection
             // back to the client.
             ftp.UsePassive = false;
-            WebResponse response = ftp.GetResponse();
+            response = ftp.GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream());
             string line = reader.ReadLine();
             while (line != null)
@@ -63,6 +64,7 @@ public class FTPUploadDownload : MonoBehaviour {
         }
         catch (System.Exception)
         {
+            if (response != null) response.Close();
             return null;
         }
     }
@@ -96,9 +98,10 @@ public class FTPUploadDownload : MonoBehaviour {
 
         // 打开一个文件流 (System.IO.FileStream) 去读上传的文件
         FileStream fs = fileInf.OpenRead();
+        System.IO.Stream requestStream = null;
         try
         {
-            System.IO.Stream requestStream = reqFTP.GetRequestStream();
+            requestStream = reqFTP.GetRequestStream();
             contentLen = fs.Read(buff, 0, buffLength);
             while (contentLen != 0)
             {
@@ -112,7 +115,10 @@ public class FTPUploadDownload : MonoBehaviour {
         }
         catch
         {
-
+            // A refused connection or a failed write reaches the caller, as in the other calls.
+            fs.Close();
+            if (requestStream != null) requestStream.Close();
+            throw;
         }
     }
     #endregion
@@ -136,6 +142,7 @@ public class FTPUploadDownload : MonoBehaviour {
 
             FtpWebResponse file = (FtpWebResponse)fileRequest.GetResponse();
             string Message = file.StatusDescription;
+            file.Close();
         }
         catch (System.Exception ex)
         {
@@ -163,9 +170,11 @@ public class FTPUploadDownload : MonoBehaviour {
         else if(!threadIsStop)
         {
             // threadIsStop is false after any start and is not reset when a download ends. So
-            // every call after the first aborts the previous thread, running or not, and builds a
-            // new one, since a started Thread cannot be started again.
+            // every call after the first aborts the previous thread, running or not, waits until it
+            // has let go of the file, and builds a new one, since a started Thread cannot be started
+            // again.
             threadDownload.Abort();
+            threadDownload.Join();
             threadDownload = new Thread(new ThreadStart(threadDownloadFucntion));
             threadIsStop = true;
         }
@@ -191,6 +200,8 @@ public class FTPUploadDownload : MonoBehaviour {
     /// </summary>
     public void FtpDownload(string userId, string pwd, string ftpPath, string filePath, string fileName)	
     {
+        FileStream outputStream = null;
+        FtpWebResponse response = null;
         try
         {
             //打开一个FTP连接
@@ -204,7 +215,6 @@ public class FTPUploadDownload : MonoBehaviour {
             // upload and delete calls.
             reqFTP.UsePassive = true;
             //如果本地文件已存在就从其已有长度处续传
-            FileStream outputStream;
             // filePath and fileName are joined directly, so filePath must end with a path
             // separator.
             string outPutFile = filePath  + fileName;
@@ -219,7 +229,7 @@ public class FTPUploadDownload : MonoBehaviour {
                 outputStream = new FileStream(outPutFile, FileMode.Create, FileAccess.Write);	
             }
             //获取FTP服务器的相应
-            FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+            response = (FtpWebResponse)reqFTP.GetResponse();
             //获取从ftp下来的信息流
             Stream ftpStream = response.GetResponseStream();
             //获取一下ftp上文件的大小
@@ -247,6 +257,10 @@ public class FTPUploadDownload : MonoBehaviour {
         }
         catch (System.Exception ex)
         {
+            // A refused request, a failed read or an abort lets go of the local file, so that a
+            // later resume can open it.
+            if (outputStream != null) outputStream.Close();
+            if (response != null) response.Close();
             throw ex;
         }
     }

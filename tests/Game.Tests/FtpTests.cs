@@ -72,10 +72,32 @@ public class FtpTests : IDisposable
 		Assert.Equal(data, File.ReadAllBytes(file));
 
 		File.WriteAllText(Path.Combine(local, "up.txt"), "uploaded");
+		Assert.Throws<WebException>(() => ftp.FtpUpload(User, "wrong", Path.Combine(local, "up.txt"), url));
 		ftp.FtpUpload(User, Pwd, Path.Combine(local, "up.txt"), url);
 		Assert.Equal("uploaded", File.ReadAllText(Path.Combine(served, "up.txt")));
 		Assert.Equal(new[] { "jboss.zip", "up.txt" }, Array.ConvertAll(ftp.FtpGetFilePath(User, Pwd, url), s => s.Trim()));
 		ftp.FtpDelete(User, Pwd, url, "up.txt");
 		Assert.False(File.Exists(Path.Combine(served, "up.txt")));
+	}
+
+	[Fact]
+	public void ADownloadThatFailedOrWasCutOffResumesOnTheNextPress()
+	{
+		byte[] data = new byte[1000000];
+		new System.Random(7).NextBytes(data);
+		GameObject go = new GameObject("FTP");
+		go.AddComponent<FTPUploadDownload>();
+		go.AddComponent<FtpDownloadTest>();
+		string file = Path.Combine(local, "jboss.zip");
+
+		Input.PressKey(KeyCode.F); // not on the server yet
+		Engine.RunFrames(20);
+		File.WriteAllBytes(Path.Combine(served, "jboss.zip"), data);
+		Input.PressKey(KeyCode.F);
+		Assert.True(Engine.RunUntil(() => new FileInfo(file).Length > 0, 500));
+		Input.PressKey(KeyCode.F); // mid-transfer: stops that download and resumes it
+		Assert.True(Engine.RunUntil(() => new FileInfo(file).Length >= data.Length, 500));
+		Engine.RunFrames(10);
+		Assert.Equal(data, File.ReadAllBytes(file));
 	}
 }
