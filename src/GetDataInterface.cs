@@ -1260,7 +1260,6 @@ public class GetDataInterface : MonoBehaviour {
 		if(isServerWard){
 			User.serverTask = -1;
 		}
-		User.serverTask = -1;
 		YouXIJieSuan.jiangliLX = jc.jl[0].item.ToString();
 		YouXIJieSuan.jiangliNum = jc.jl[0].number.ToString();
 
