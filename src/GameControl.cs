@@ -746,8 +746,14 @@ public class GameControl : PlayManagement
 
 
 		// Draws squares at random until it finds one in the normal state, then removes every
-		// square of that square's type.
-		while (true) {
+		// square of that square's type. A board with none (mode 4's, just cleared) has no type to
+		// remove.
+		bool isNormal=false;
+		foreach (GameObject item in squares)
+		{
+			isNormal|=item.GetComponent<PlaySquare>().GetST()==PlaySquare.PlaySquareST.normal;
+		}
+		while (isNormal) {
 
 			int r=Random.Range(0,squares.Count);
 		

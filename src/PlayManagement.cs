@@ -401,23 +401,28 @@ public class PlayManagement : MonoBehaviour {
 
     /// <summary>
     /// Each tick fires one shot at a random effective plain tile that is not a wizard and is more
-    /// than half visible. When coutJN passes 15, the volley ends, so one volley is 16 shots.
+    /// than half visible. When coutJN passes 15, the volley ends, so a volley is at most 16 shots.
     /// </summary>
     void FaZiDan() {
         if (coutJN <= 15) {
             coutJN++;
             GameObject i = null;
 
-            while (true) {
-                PlaySquare ps = squares[UnityEngine.Random.Range(0, squares.Count)].GetComponent<PlaySquare>();
+            List<GameObject> mb = new List<GameObject>();
+            foreach (GameObject g in squares) {
+                PlaySquare ps = g.GetComponent<PlaySquare>();
                 if (ps.GetST() == PlaySquare.PlaySquareST.effective &&
                     ps.GetType() != PlaySquare.PlaySquareType.moFaShi &&
                     ps.GetJN() == PlaySquare.PlaySquareJN.wu
 					&&ps.gameObject.GetComponent<UISprite>().fillAmount>0.5f) {
-                    i = ps.gameObject;
-                    break;
+                    mb.Add(g);
                 }
             }
+            // With no such tile left (the board just cleared) the shot is skipped.
+            if (mb.Count == 0) {
+                return;
+            }
+            i = mb[UnityEngine.Random.Range(0, mb.Count)];
 
             GameObject f = Instantiate(Resources.Load("Squares/shanDianTX")) as GameObject;
             f.transform.parent = GameObject.Find("zidanFaShe").transform;
@@ -2000,7 +2005,7 @@ public class PlayManagement : MonoBehaviour {
                 bb.GetJN() != PlaySquare.PlaySquareJN.duSu &&
                 bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng &&
                 bb.gameObject.GetComponent<PlaySquare>().xy.y > 0
-                && ps.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
+                && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                 dothe = true;
                 ps.fx.Add(1);
             }
@@ -2043,7 +2048,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dsz < squares.Count) {
                         PlaySquare aa = squares[dsz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective && aa.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2054,7 +2059,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dsx > 0) {
                         PlaySquare bb = squares[dsx].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2065,7 +2070,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dz / line == (int)ps.xy.y && dz > 0) {
                         PlaySquare cc = squares[dz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective && cc.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2076,7 +2081,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dy / line == (int)ps.xy.y && dy < squares.Count) {
                         PlaySquare dd = squares[dy].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective && dd.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }

@@ -151,4 +151,19 @@ public class BoardTests : IDisposable
 		Input.SetMouse(Input.mousePosition, 0, false);
 		Engine.Step();
 	}
+
+	[Fact]
+	public void PoisonAmongHalfDrawnTilesDoesNotSpreadAndPlayGoesOn()
+	{
+		StartLevelTwo(400);
+		Pattern();
+		// The poison at (5,3) among tiles that settled before they were half drawn.
+		int[] n = { 4, 3, 6, 3, 5, 2, 5, 4 };
+		for (int i = 0; i < n.Length; i += 2) Tile(n[i], n[i + 1]).GetComponent<UISprite>().fillAmount = 0.4f;
+		foreach (PlaySquare p in new[] { Tile(0, 6), Tile(1, 6), Tile(2, 7) }) p.SetType(PlaySquare.PlaySquareType.type2);
+		Swipe(2, 7, 0, -1);
+		Engine.RunFrames(100);
+		Assert.Equal("19", Label("BuShu/number"));
+		for (int i = 0; i < n.Length; i += 2) Assert.NotEqual(PlaySquare.PlaySquareJN.duSu, Tile(n[i], n[i + 1]).GetJN());
+	}
 }

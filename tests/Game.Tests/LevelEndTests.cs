@@ -101,6 +101,17 @@ public class LevelEndTests : ServerTest
 	}
 
 	[Fact]
+	public void RemovingAnElementOnAClearedBoardLetsPlayGoOn()
+	{
+		Play(4, 3);
+		// Mode 4's board once a big group has cleared it: no tile left.
+		foreach (GameObject g in PlayManagement.squares) g.GetComponent<PlaySquare>().SetST(PlaySquare.PlaySquareST.invalid);
+		Engine.Click(GameObject.Find("JiNengChao/JN1"));
+		Engine.RunFrames(5);
+		Assert.Equal("2", Text("JiNengChao/JN1/Label"));
+	}
+
+	[Fact]
 	public void WinningShowsTheVictoryPanelAndOpensTheNextLevel()
 	{
 		Play(2, 2);

@@ -261,4 +261,21 @@ public class ModeTests : IDisposable
 	}
 
 	static int Logic2Group() { return PlayManagement.squares.FindAll(g => g.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.invalid && g.GetComponent<PlaySquare>().xy.y > 0 && g.GetComponent<PlaySquare>().xy.y < PlayManagement.column - 1).Count; }
+
+	[Fact]
+	public void ChallengeVolleyOnAClearedBoardEnds()
+	{
+		Open(4);
+		// a challenge not to clear a colour for three moves, two of them made: the next move wins the volley
+		PlayManagement.renWuLeiXing = 2;
+		PlayManagement.renwuMuBiaoLeiXing = (int)PlaySquare.PlaySquareType.type5;
+		PlayManagement.renwuBuShu = 1;
+		Press(At(6, 1));
+		Drag(At(0, 1));
+		Release(At(0, 1));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("shanDianTX(Clone)") != null, 200));
+		// a big group clears the board while the volley flies: its other shots have nothing to hit
+		foreach (GameObject g in PlayManagement.squares) g.GetComponent<PlaySquare>().SetST(PlaySquare.PlaySquareST.invalid);
+		Assert.True(Engine.RunUntil(() => PlayManagement.coutJN == 0, 300));
+	}
 }
