@@ -368,6 +368,7 @@ public class JiNengCao : MonoBehaviour {
 			
 			
 			pro.number--;
+			gameC.AddLGJN();
 			
 			break;
 		case 8:

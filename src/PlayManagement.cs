@@ -367,8 +367,9 @@ public class PlayManagement : MonoBehaviour {
     }
 
     /// <summary>
-    /// Ends a challenge and starts the FaZiDan volley when the player fails. Type 1 counts as
-    /// failed when the target count was not reached. Type 3 ends quietly with no volley.
+    /// Ends a challenge and starts the FaZiDan volley, the tiles it clears being the reward, when
+    /// the player meets it: type 1 once the target count is reached, type 2 when its moves or
+    /// seconds pass. Type 3 (a type 2 broken) ends quietly with no volley.
     /// </summary>
     public void RenWuJieGuo(int rwIndex) {
         if (rwIndex == 0) {
@@ -513,6 +514,13 @@ public class PlayManagement : MonoBehaviour {
     }
 
     public void ChongXinKaiShi() {
+        // The scene stays: the old tiles and the repeating checks go before they are made again.
+        foreach (GameObject g in squares) {
+            Destroy(g);
+        }
+        CancelInvoke("CheckLianJi");
+        CancelInvoke("refreshSquare");
+        CancelInvoke("CheckWinOrLose");
         ResetData();
         InItPlay(logicIndex);
         InItGameData();

@@ -246,7 +246,8 @@ public class YouXIJieSuan : MonoBehaviour
                 {
                     if (oj.GetComponent<PlaySquare>().GetJN() != JiNeng.WUJIN)
                     {
-                        PlayManagement.squares2.Add(oj);
+                        if (!PlayManagement.squares2.Contains(oj))
+                            PlayManagement.squares2.Add(oj);
                     }
                     else
                     {
@@ -258,13 +259,14 @@ public class YouXIJieSuan : MonoBehaviour
                     //消除技能非无解的方块
                     if (PlayManagement.squares2.Count > 0)
                     {
-                        // Remove inside the index loop skips items. The Clear that follows empties
-                        // the list even when some squares were not killed.
+                        // Each square is removed as it is killed, so the index steps back to the
+                        // next one.
                         for (int i = 0; i < PlayManagement.squares2.Count; i++)
                         {
                             GameObject go = PlayManagement.squares2[i];
                             go.GetComponent<PlaySquare>().SetDie();
                             PlayManagement.squares2.Remove(go);
+                            i--;
                         }
                         PlayManagement.squares2.Clear();
                     }

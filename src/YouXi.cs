@@ -93,12 +93,11 @@ public class YouXi : MonoBehaviour
 		GameObject obj2;
 		GameObject obj3;
 		l1.text=num.ToString();
-		// Each sprite fills over its own band: x2 starts filling only once num passes fengShi1,
-		// and x3 only once num passes fengShi1 + fengShi2. Values below 0 or above 1 are left for
-		// UISprite to handle.
+		// Each sprite fills over its own band: x2 from fengShi1 to fengShi2, x3 from fengShi2 to
+		// fengShi3. Values below 0 or above 1 are left for UISprite to handle.
 		x1.fillAmount=(float)(num)/(float)(RankData.fengShi1);
-		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2);
-		x3.fillAmount=(float)(num-RankData.fengShi1-RankData.fengShi2)/(float)(RankData.fengShi3);
+		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2-RankData.fengShi1);
+		x3.fillAmount=(float)(num-RankData.fengShi2)/(float)(RankData.fengShi3-RankData.fengShi2);
 		if(a1==3)
 		{
 			obj3=CreatObj();
@@ -126,8 +125,8 @@ public class YouXi : MonoBehaviour
 	{		
 		l1.text=num.ToString();
 		x1.fillAmount=(float)(num)/(float)(RankData.fengShi1);
-		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2);
-		x3.fillAmount=(float)(num-RankData.fengShi1-RankData.fengShi2)/(float)(RankData.fengShi3);
+		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2-RankData.fengShi1);
+		x3.fillAmount=(float)(num-RankData.fengShi2)/(float)(RankData.fengShi3-RankData.fengShi2);
 		// Checked from the third star down, and each star is created only while its temp slot is
 		// still null. So one call adds at most one star, and a jump past several thresholds fills
 		// the rest on later calls.
