@@ -367,8 +367,9 @@ public class PlayManagement : MonoBehaviour {
     }
 
     /// <summary>
-    /// Ends a challenge and starts the FaZiDan volley when the player fails. Type 1 counts as
-    /// failed when the target count was not reached. Type 3 ends quietly with no volley.
+    /// Ends a challenge and starts the FaZiDan volley, the tiles it clears being the reward, when
+    /// the player meets it: type 1 once the target count is reached, type 2 when its moves or
+    /// seconds pass. Type 3 (a type 2 broken) ends quietly with no volley.
     /// </summary>
     public void RenWuJieGuo(int rwIndex) {
         if (rwIndex == 0) {
@@ -401,23 +402,28 @@ public class PlayManagement : MonoBehaviour {
 
     /// <summary>
     /// Each tick fires one shot at a random effective plain tile that is not a wizard and is more
-    /// than half visible. When coutJN passes 15, the volley ends, so one volley is 16 shots.
+    /// than half visible. When coutJN passes 15, the volley ends, so a volley is at most 16 shots.
     /// </summary>
     void FaZiDan() {
         if (coutJN <= 15) {
             coutJN++;
             GameObject i = null;
 
-            while (true) {
-                PlaySquare ps = squares[UnityEngine.Random.Range(0, squares.Count)].GetComponent<PlaySquare>();
+            List<GameObject> mb = new List<GameObject>();
+            foreach (GameObject g in squares) {
+                PlaySquare ps = g.GetComponent<PlaySquare>();
                 if (ps.GetST() == PlaySquare.PlaySquareST.effective &&
                     ps.GetType() != PlaySquare.PlaySquareType.moFaShi &&
                     ps.GetJN() == PlaySquare.PlaySquareJN.wu
 					&&ps.gameObject.GetComponent<UISprite>().fillAmount>0.5f) {
-                    i = ps.gameObject;
-                    break;
+                    mb.Add(g);
                 }
             }
+            // With no such tile left (the board just cleared) the shot is skipped.
+            if (mb.Count == 0) {
+                return;
+            }
+            i = mb[UnityEngine.Random.Range(0, mb.Count)];
 
             GameObject f = Instantiate(Resources.Load("Squares/shanDianTX")) as GameObject;
             f.transform.parent = GameObject.Find("zidanFaShe").transform;
@@ -508,6 +514,13 @@ public class PlayManagement : MonoBehaviour {
     }
 
     public void ChongXinKaiShi() {
+        // The scene stays: the old tiles and the repeating checks go before they are made again.
+        foreach (GameObject g in squares) {
+            Destroy(g);
+        }
+        CancelInvoke("CheckLianJi");
+        CancelInvoke("refreshSquare");
+        CancelInvoke("CheckWinOrLose");
         ResetData();
         InItPlay(logicIndex);
         InItGameData();
@@ -2000,7 +2013,7 @@ public class PlayManagement : MonoBehaviour {
                 bb.GetJN() != PlaySquare.PlaySquareJN.duSu &&
                 bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng &&
                 bb.gameObject.GetComponent<PlaySquare>().xy.y > 0
-                && ps.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
+                && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                 dothe = true;
                 ps.fx.Add(1);
             }
@@ -2043,7 +2056,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dsz < squares.Count) {
                         PlaySquare aa = squares[dsz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective && aa.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2054,7 +2067,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dsx > 0) {
                         PlaySquare bb = squares[dsx].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2065,7 +2078,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dz / line == (int)ps.xy.y && dz > 0) {
                         PlaySquare cc = squares[dz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective && cc.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }
@@ -2076,7 +2089,7 @@ public class PlayManagement : MonoBehaviour {
                     if (dy / line == (int)ps.xy.y && dy < squares.Count) {
                         PlaySquare dd = squares[dy].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
-                            if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective) {
+                            if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective && dd.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
                                 dirarry[j] = ggg[i];
                                 break;
                             }

@@ -289,4 +289,21 @@ public class ModeTests : IDisposable
 		Assert.Equal(PlaySquare.PlaySquareJN.baoZha, next.GetJN());
 		Assert.NotEqual(PlaySquare.PlaySquareJN.baoZha, corner.GetJN());
 	}
+
+	[Fact]
+	public void ChallengeVolleyOnAClearedBoardEnds()
+	{
+		Open(4);
+		// a challenge not to clear a colour for three moves, two of them made: the next move wins the volley
+		PlayManagement.renWuLeiXing = 2;
+		PlayManagement.renwuMuBiaoLeiXing = (int)PlaySquare.PlaySquareType.type5;
+		PlayManagement.renwuBuShu = 1;
+		Press(At(6, 1));
+		Drag(At(0, 1));
+		Release(At(0, 1));
+		Assert.True(Engine.RunUntil(() => GameObject.Find("shanDianTX(Clone)") != null, 200));
+		// a big group clears the board while the volley flies: its other shots have nothing to hit
+		foreach (GameObject g in PlayManagement.squares) g.GetComponent<PlaySquare>().SetST(PlaySquare.PlaySquareST.invalid);
+		Assert.True(Engine.RunUntil(() => PlayManagement.coutJN == 0, 300));
+	}
 }
