@@ -166,7 +166,6 @@ public class BoardTests : IDisposable
 		Assert.Equal(PlaySquare.PlaySquareJN.duSu, Tile(0, 7).GetJN());
 	}
 
-
 	[Fact]
 	public void PoisonAmongHalfDrawnTilesDoesNotSpreadAndPlayGoesOn()
 	{
