@@ -298,7 +298,7 @@ public class ModeTests : IDisposable
 		PlayManagement.renWuLeiXing = 2;
 		PlayManagement.renwuMuBiaoLeiXing = (int)PlaySquare.PlaySquareType.type5;
 		PlayManagement.renwuBuShu = 1;
-		Press(At(6, 1));
+		Press(At(6, 2));
 		Drag(At(0, 1));
 		Release(At(0, 1));
 		Assert.True(Engine.RunUntil(() => GameObject.Find("shanDianTX(Clone)") != null, 200));
