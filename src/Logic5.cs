@@ -142,22 +142,21 @@ public class Logic5 : PlayManagement {
             if (Physics.Raycast(ray, out mOut)) {  //判断是否点击到场景里的物体  
                 GameObject obj = mOut.collider.gameObject;
                 PlaySquare ps2 = obj.GetComponent<PlaySquare>();
+                // Over a button the drag ends; on release the fallback below still places the tile.
                 if (ps2 == null) {
                     isMove = false;
-                    return;
+                } else {
+                    yidongOBJ = obj;
+                    // Remembers the last empty cell passed over; the release fallback below drops into
+                    // that cell's column.
+                    if (ps2.GetST() == PlaySquare.PlaySquareST.invalid) {
+                        ddsp2 = ps2;
+                    }
+                    if (ps2.GetST() != PlaySquare.PlaySquareST.invalid && ps2.xy.y > 0 && obj.GetComponent<UISprite>().fillAmount > 0) {
+                        zhobj = obj;
+                        clickSquare.transform.position = ca.ScreenToWorldPoint(Input.mousePosition);
+                    }
                 }
-
-                yidongOBJ = obj;
-                // Remembers the last empty cell passed over; the release fallback below drops into
-                // that cell's column.
-                if (ps2.GetST() == PlaySquare.PlaySquareST.invalid) {
-                    ddsp2 = ps2;
-                }
-                if (ps2.GetST() != PlaySquare.PlaySquareST.invalid && ps2.xy.y > 0 && obj.GetComponent<UISprite>().fillAmount > 0) {
-                    zhobj = obj;
-                    clickSquare.transform.position = ca.ScreenToWorldPoint(Input.mousePosition);
-                }
-
             }
         }
 

@@ -306,4 +306,17 @@ public class ModeTests : IDisposable
 		foreach (GameObject g in PlayManagement.squares) g.GetComponent<PlaySquare>().SetST(PlaySquare.PlaySquareST.invalid);
 		Assert.True(Engine.RunUntil(() => PlayManagement.coutJN == 0, 300));
 	}
+
+	[Fact]
+	public void ModeFourTileLetGoOnAButtonGoesBack()
+	{
+		Open(4);
+		Board(3);
+		Engine.RunFrames(30);
+		// the pointer leaves the picked tile and lets go on a skill slot under the board
+		Press(At(6, 3));
+		Release(GameObject.Find("JiNengChao/JN1"));
+		Assert.True(Live(6, 3));
+		Assert.Equal(PlayManagement.squares.Count, GameObject.FindObjectsOfType(typeof(PlaySquare)).Length);
+	}
 }
