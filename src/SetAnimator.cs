@@ -15,11 +15,11 @@ public class SetAnimator : MonoBehaviour {
 		// Needs at least two entries. The one longer than four characters goes left: "3065a" goes
 		// left of "3002".
 		if(JieShuShuoMing.shiBairenWuTetrue[0].Length > 4){
-			man1 = JieShuShuoMing.shiBairenWuTetrue[0].ToString();
-			man2 = JieShuShuoMing.shiBairenWuTetrue[1].ToString();
+			man1 = JieShuShuoMing.shiBairenWuTetrue[0];
+			man2 = JieShuShuoMing.shiBairenWuTetrue[1];
 		}else{
-			man1 = JieShuShuoMing.shiBairenWuTetrue[1].ToString();
-			man2 = JieShuShuoMing.shiBairenWuTetrue[0].ToString();
+			man1 = JieShuShuoMing.shiBairenWuTetrue[1];
+			man2 = JieShuShuoMing.shiBairenWuTetrue[0];
 		}
 
 		SetPeoPle(man1,man2);
@@ -37,26 +37,26 @@ public class SetAnimator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// a1 of 1 makes this side attack and puts the other side into state 2. Any other value only
+	/// stateNum 1 makes this side attack and puts the other side into state 2. Any other value only
 	/// sets this side.
 	/// </summary>
-	public void setAction(int LeftOrRight,int a1){
-		string pplaL = "Man"+LeftOrRight.ToString();
+	public void setAction(int LeftOrRight,int stateNum){
+		string manName = "Man"+LeftOrRight.ToString();
 
-		SkeletonAnimation sa = GameObject.Find(pplaL).transform.FindChild("man").GetComponent<SkeletonAnimation>() as SkeletonAnimation;
-		if(a1 == 1){
+		SkeletonAnimation sa = GameObject.Find(manName).transform.FindChild("man").GetComponent<SkeletonAnimation>();
+		if(stateNum == 1){
 			SetState(sa,1);
 
-			string pplaLY;
+			string otherManName;
 			if(LeftOrRight == 1){
-				pplaLY = "Man2";
+				otherManName = "Man2";
 			}else{
-				pplaLY = "Man1";
+				otherManName = "Man1";
 			}
-			SkeletonAnimation sa2 = GameObject.Find(pplaLY).transform.FindChild("man").GetComponent<SkeletonAnimation>() as SkeletonAnimation;
+			SkeletonAnimation sa2 = GameObject.Find(otherManName).transform.FindChild("man").GetComponent<SkeletonAnimation>();
 			SetState(sa2,2);
 		}else{
-			SetState(sa,a1);
+			SetState(sa,stateNum);
 
 		}
 	}
@@ -101,14 +101,14 @@ public class SetAnimator : MonoBehaviour {
 		return go;
 	}
 	
-	 public void SetPeoPle(string a1,string a2){
+	 public void SetPeoPle(string man1Id,string man2Id){
 
-		GameObject Man1 = this.gameObject.GetComponent<SpineChange>().CreatePeoPle("rw_"+a1);
-		GameObject Man2 = this.gameObject.GetComponent<SpineChange>().CreatePeoPle("rw_"+a2);
+		GameObject Man1 = this.gameObject.GetComponent<SpineChange>().CreatePeoPle("rw_"+man1Id);
+		GameObject Man2 = this.gameObject.GetComponent<SpineChange>().CreatePeoPle("rw_"+man2Id);
 		Man1.layer = 8;
 		Man2.layer = 8;
-		Man1.name = "rw_"+a1;
-		Man2.name = "rw_"+a2;
+		Man1.name = "rw_"+man1Id;
+		Man2.name = "rw_"+man2Id;
 		Man1.transform.parent = GameObject.Find("Animation").transform.FindChild("Man1");
 		// setAction finds the model by the child name "man".
 		Man1.transform.name = "man";
