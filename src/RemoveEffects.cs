@@ -32,9 +32,9 @@ public class RemoveEffects : MonoBehaviour {
             isfalse = true;
             SetTransform();
         }
-        if (trs22 != null)
+        if (trails != null)
         {
-            foreach (TrailRenderer tr in trs22)
+            foreach (TrailRenderer tr in trails)
             {
                 tr.particleSystem.loop = false;
                 tr.particleSystem.startRotation = 220f;
@@ -42,7 +42,7 @@ public class RemoveEffects : MonoBehaviour {
         }
 	}
 
-    private static TrailRenderer[] trs22;
+    private static TrailRenderer[] trails;
     private  void remove()
     {
         // The object is handed to a shared recycling list rather than destroyed.
