@@ -5,19 +5,19 @@ using UnityEngine;
 /// Start are laid out.
 /// </summary>
 public class GridAndTableUpdate : MonoBehaviour {
-    int i;
+    int state;
     void Start() {
         UIGrid grid = gameObject.GetComponent<UIGrid>();
         if (grid != null)
         {
-            i = 1;
+            state = 1;
         }
         else
         {
             UITable table = gameObject.GetComponent<UITable>();
             if (table != null)
             {
-                i = 2;
+                state = 2;
             }
         }
     }
@@ -26,15 +26,15 @@ public class GridAndTableUpdate : MonoBehaviour {
     void Update() {
         // State 1 means grid, 2 means table, 3 means done; with neither component the state stays
         // 0 and nothing runs.
-        if (i == 1)
+        if (state == 1)
         {
             gameObject.GetComponent<UIGrid>().Reposition();
-            i = 3;
+            state = 3;
         }
-        if (i == 2)
+        if (state == 2)
         {
             gameObject.GetComponent<UITable>().Reposition();
-            i = 3;
+            state = 3;
         }
     }
 }
