@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Endless vertical background made of three chunks that slide in a window. The field i tracks
-/// which prefab "beijing" + n to load next.
+/// Endless vertical background made of three chunks that slide in a window. The field middleChunk
+/// holds the n of the middle chunk's prefab "beijing" + n.
 /// </summary>
 public class MainTest : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class MainTest : MonoBehaviour
     float y = 0;
     GameObject[] objs = new GameObject[3];
     int s = 1;
-    int i = 2;
+    int middleChunk = 2;
 	// Use this for initialization
 	void Start ()
 	{
@@ -37,8 +37,8 @@ public class MainTest : MonoBehaviour
     {
    
         // When the top chunk is 1.5 screen heights below the screen, it is dropped and a new chunk
-        // is added above. i goes no higher than 6, so the highest prefab loaded is "beijing7".
-        if (Camera.main.WorldToScreenPoint(objs[0].transform.position).y <-(Screen.height /2*3) && i < 6)
+        // is added above. middleChunk goes no higher than 6, so the highest prefab loaded is "beijing7".
+        if (Camera.main.WorldToScreenPoint(objs[0].transform.position).y <-(Screen.height /2*3) && middleChunk < 6)
         {
             
             Destroy(objs[0]);
@@ -46,10 +46,9 @@ public class MainTest : MonoBehaviour
             objs[0].gameObject.name = "obj0";
             objs[1] = objs[2].gameObject;
             objs[1].gameObject.name = "obj1";
-            string r = "UI_prefab1/Zhujiemian/beijing" + (i+2);
-            i++;
-            GameObject tempObj = Instantiate(Resources.Load(r)) as GameObject;
-            objs[2] = tempObj;
+            string r = "UI_prefab1/Zhujiemian/beijing" + (middleChunk+2);
+            middleChunk++;
+            objs[2] = Instantiate(Resources.Load(r)) as GameObject;
             objs[2].gameObject.name = "obj2";
             objs[2].transform.localScale = Vector3.one;
             objs[2].transform.parent = scroll.transform;
@@ -59,9 +58,9 @@ public class MainTest : MonoBehaviour
             GetDataInterface.ClearUnusedResource();
         }
 
-        // This is the reverse case, for scrolling back down. i goes no lower than 2, so the lowest
+        // This is the reverse case, for scrolling back down. middleChunk goes no lower than 2, so the lowest
         // prefab loaded is "beijing1".
-        if (Camera.main.WorldToScreenPoint(objs[2].transform.position).y >Screen.height/2*3 && i>2)
+        if (Camera.main.WorldToScreenPoint(objs[2].transform.position).y >Screen.height/2*3 && middleChunk>2)
         {
           
             Destroy(objs[2]);
@@ -69,8 +68,8 @@ public class MainTest : MonoBehaviour
             objs[2].gameObject.name = "obj2";
             objs[1] = objs[0].gameObject;
             objs[1].gameObject.name = "obj1";
-            string r1 = "UI_prefab1/Zhujiemian/beijing" + (i-2);
-            i--;
+            string r1 = "UI_prefab1/Zhujiemian/beijing" + (middleChunk-2);
+            middleChunk--;
             objs[0] = Instantiate(Resources.Load(r1)) as GameObject;
             objs[0].gameObject.name = "obj0";
             objs[0].transform.parent = scroll.transform;
