@@ -3,13 +3,13 @@ using System.Text;
 
 public class InputTest : MonoBehaviour 
 {
-    private UILabel test;
+    private UILabel label;
     int len;
 
 	// Use this for initialization
 	void Start () 
     {
-        test = gameObject.GetComponent<UILabel>();
+        label = gameObject.GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame
@@ -17,13 +17,13 @@ public class InputTest : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.A))
         {
-            if (test==null)
+            if (label==null)
             {
-                test=gameObject.GetComponent<UILabel>();
+                label=gameObject.GetComponent<UILabel>();
             }
 
             // Byte length in GB2312, where a Chinese character takes two bytes and ASCII one.
-            len = Encoding.GetEncoding("GB2312").GetBytes(test.text).Length;
+            len = Encoding.GetEncoding("GB2312").GetBytes(label.text).Length;
         }
 	}
 }
