@@ -17,13 +17,13 @@ public class HandleScrollDrawResize : MonoBehaviour {
     public bool bCanActive;
     public MoveType mt;
     public bool bCanUseMoveType;
-    UIPanel up;
+    UIPanel panel;
 
 	// Use this for initialization
 	void Start () 
     {
         bCanActive = true;
-        up = GetComponent<UIPanel>();
+        panel = GetComponent<UIPanel>();
         HandleResize();
 	}
 	
