@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class testcube : MonoBehaviour {
 
-	private Vector3 m;
+	private Vector3 target;
 
 	// Use this for initialization
 	void Start () {
@@ -12,11 +12,11 @@ public class testcube : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			// The tapped point at the cube's depth, in world space.
-			m = Input.mousePosition;
-			m.z = Camera.main.WorldToScreenPoint (this.transform.position).z;
-			m = Camera.main.ScreenToWorldPoint (m);
+			target = Input.mousePosition;
+			target.z = Camera.main.WorldToScreenPoint (this.transform.position).z;
+			target = Camera.main.ScreenToWorldPoint (target);
 		}
-		// The cube drifts toward m at 5 units per second.
-		this.transform.position = Vector3.MoveTowards (this.transform.position, m, Time.deltaTime*5);
+		// The cube drifts toward target at 5 units per second.
+		this.transform.position = Vector3.MoveTowards (this.transform.position, target, Time.deltaTime*5);
 	}
 }
