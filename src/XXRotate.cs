@@ -40,9 +40,9 @@ public class XXRotate : MonoBehaviour
             // children must exist or FindChild throws.
             gameObject.GetComponent<XXRotate>().enabled = false;
             GameObject xing = gameObject.transform.FindChild("xing").gameObject;
-            GameObject gameObj2 = gameObject.transform.FindChild("tx8.1-2").gameObject;
+            GameObject effect = gameObject.transform.FindChild("tx8.1-2").gameObject;
             xing.SetActive(true);
-            gameObj2.SetActive(true);
+            effect.SetActive(true);
         }
 
     }
