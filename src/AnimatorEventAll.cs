@@ -26,11 +26,11 @@ public class AnimatorEventAll : MonoBehaviour {
 				
 				// The name must contain '_' with at least three characters after it; the third
 				// character names the child looked up.
-				string[] a = gameObject.name.ToString().Split(new char[] {'_'});
-				string receptString = a[1];
+				string[] nameParts = gameObject.name.Split(new char[] {'_'});
+				string receptString = nameParts[1];
 				
-				Animator n = gameObject.transform.FindChild(receptString[2].ToString()).GetComponent<Animator>();
-				if(n!=null)
+				Animator childAnimator = gameObject.transform.FindChild(receptString[2].ToString()).GetComponent<Animator>();
+				if(childAnimator!=null)
 				{
 
 				}
