@@ -5,7 +5,7 @@ public class AtlasTest : MonoBehaviour {
 
     //战前
     Dictionary<string, int[]> dict;
-    int[] ss;
+    int[] holdTimes;
 
     /// <summary>
     /// Each entry gives the hold time of one frame in tenths of a second, e.g. 20 holds a frame for
@@ -21,7 +21,7 @@ public class AtlasTest : MonoBehaviour {
     int[] LX2 = { 2, 1, 2, 5, 5, 1, 1, 20 };
     int[] LX3 = { 2, 1, 5, 2, 5, 5, 2, 2, 1, 20 };
     int[] PW1 = { 2, 2, 5, 2, 20 };
-    int[] pw2 = { 2, 2, 5, 2, 5, 2, 2, 5, 2, 20 };
+    int[] PW2 = { 2, 2, 5, 2, 5, 2, 2, 5, 2, 20 };
     int[] PW3 = { 2, 2, 5, 2, 5, 2, 5, 2, 2, 20 };
     int[] WY1 = { 5, 2, 5, 1, 1, 20 };
     int[] WY2 = { 2, 2, 2, 5, 2, 2, 5, 2, 20 };
@@ -45,7 +45,7 @@ public class AtlasTest : MonoBehaviour {
         dict.Add("32", LX2);
         dict.Add("33", LX3);
         dict.Add("41", PW1);
-        dict.Add("42", pw2);
+        dict.Add("42", PW2);
         dict.Add("43", PW3);
         dict.Add("51", WY1);
         dict.Add("52", WY2);
@@ -55,24 +55,24 @@ public class AtlasTest : MonoBehaviour {
         // The key is the play mode followed by the digit in the object name, e.g. mode 2 and "wf3"
         // give "23"; a key not in dict throws.
         string key1 = RankData.wanfa.ToString();//什么玩法
-        string key2 = gameObject.name.ToString().Replace("wf", string.Empty);//1 2 3
+        string key2 = gameObject.name.Replace("wf", string.Empty);//1 2 3
         string key = key1 + key2;
-        ss = dict[key];
-        time = ss[num] / 10.0f;
+        holdTimes = dict[key];
+        time = holdTimes[num] / 10.0f;
         gameObject.GetComponent<UISprite>().spriteName = (num + 1).ToString();
     }
     void Update()
     {
         time -= Time.deltaTime;
-        // Frame num+1 is shown for ss[num]/10 seconds, then num advances.
-        if (time <= 0 && num<ss.Length)
+        // Frame num+1 is shown for holdTimes[num]/10 seconds, then num advances.
+        if (time <= 0 && num<holdTimes.Length)
         {
             gameObject.GetComponent<UISprite>().spriteName = (num + 1).ToString();
-            time = ss[num] / 10.0f * speed;
+            time = holdTimes[num] / 10.0f * speed;
             num++;
         }
         // After the last frame the loop restarts at frame 1, with a 1 second pause.
-        if(num>=ss.Length && time <= 0)
+        if(num>=holdTimes.Length && time <= 0)
         {
             time = 1;
             num = 0;
@@ -82,7 +82,7 @@ public class AtlasTest : MonoBehaviour {
     void LoadAtlas()
     {
         string key1 = RankData.wanfa.ToString();//什么玩法
-        string key2 = gameObject.name.ToString().Replace("wf", string.Empty);//1 2 3
+        string key2 = gameObject.name.Replace("wf", string.Empty);//1 2 3
         string key = key1 + key2;
 
         GameObject atlas = Instantiate(Resources.Load("UI_prefab1/UI_TS/" + key)) as GameObject;
