@@ -39,21 +39,21 @@ public class SpineChange : MonoBehaviour {
 	string Query(string man){
 		
 		for(int i = 0; i < Nan.Length;i++){
-			if(man == Nan[i].ToString()){
+			if(man == Nan[i]){
 				
 				return "Nan";
 				
 			}
 		}
 		for(int i = 0; i < Nv.Length;i++){
-			if(man == Nv[i].ToString()){
+			if(man == Nv[i]){
 				
 				return "Nv";
 				
 			}
 		}
 		for(int i = 0; i < NvX.Length;i++){
-			if(man == NvX[i].ToString()){
+			if(man == NvX[i]){
 				
 				return "NvX";
 				
