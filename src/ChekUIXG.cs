@@ -24,9 +24,9 @@ public class ChekUIXG : MonoBehaviour {
 
 
     #region  主菜单运动向量
-    Vector3 v3;
+    Vector3 zhuCaiDanPos;
 
-    Vector3 v4,v5,v6,v7 ,v8 ,v9;
+    Vector3 weiShiPos,jiJiuPos,yuLePos,yunDongPos ,daGongPos ,fuCaiDanPos;
     #endregion
 
 
@@ -55,21 +55,21 @@ public class ChekUIXG : MonoBehaviour {
         // GetComponent throw here.
         ca = GameObject.Find("MainCamera").GetComponent<Camera>();
 
-        // The v3..v9 vectors are reused every frame by Set so that Update allocates no new
+        // The *Pos vectors are reused every frame by Set so that Update allocates no new
         // Vector3; each menu group owns one of them.
-        v3= new Vector3(0,0,0);
+        zhuCaiDanPos= new Vector3(0,0,0);
 
-        v4 = new Vector3(0, 0, 0);
+        weiShiPos = new Vector3(0, 0, 0);
 
-        v5 = new Vector3(0, 0, 0);
+        jiJiuPos = new Vector3(0, 0, 0);
 
-        v6 = new Vector3(0, 0, 0);
+        yuLePos = new Vector3(0, 0, 0);
 
-        v7 = new Vector3(0, 0, 0);
+        yunDongPos = new Vector3(0, 0, 0);
 
-        v8 = new Vector3(0, 0, 0);
+        daGongPos = new Vector3(0, 0, 0);
 
-        v9 = new Vector3(0, 0, 0);
+        fuCaiDanPos = new Vector3(0, 0, 0);
 	}
 	
 	// Update is called once per frame
@@ -110,9 +110,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < zhuCaiDan.Length; i++)
             {
                 //主菜单弹出
-                v3.Set(zhuCaiDan[i].position.x, Mathf.Lerp(zhuCaiDan[i].position.y - 0.2f, 0.19f, Time.deltaTime * 15), -4f); 
+                zhuCaiDanPos.Set(zhuCaiDan[i].position.x, Mathf.Lerp(zhuCaiDan[i].position.y - 0.2f, 0.19f, Time.deltaTime * 15), -4f); 
 
-                zhuCaiDan[i].position = v3;
+                zhuCaiDan[i].position = zhuCaiDanPos;
             }
 
             // Predicts the next frame's y of the first button; once it falls below 0.7 the whole
@@ -136,9 +136,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < zhuCaiDan.Length; i++)
             {
                 //主菜单收回
-                v3.Set(zhuCaiDan[i].position.x, Mathf.Lerp(zhuCaiDan[i].position.y , 0.5f-i*0.17f, Time.deltaTime * 5), -4f);
+                zhuCaiDanPos.Set(zhuCaiDan[i].position.x, Mathf.Lerp(zhuCaiDan[i].position.y , 0.5f-i*0.17f, Time.deltaTime * 5), -4f);
                 //主菜单收回
-                zhuCaiDan[i].position = v3;
+                zhuCaiDan[i].position = zhuCaiDanPos;
             }
 
 
@@ -167,9 +167,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < daGongTransform.Length; i++)
             {
                 //大本营弹出
-                v8.Set(daGongTransform[i].position.x, Mathf.Lerp(daGongTransform[i].position.y,-0.3f, Time.deltaTime * 15), -4f); 
+                daGongPos.Set(daGongTransform[i].position.x, Mathf.Lerp(daGongTransform[i].position.y,-0.3f, Time.deltaTime * 15), -4f); 
 
-                daGongTransform[i].position = v8;
+                daGongTransform[i].position = daGongPos;
             }
 
             // Since the target -0.3 lies below the 0.2 threshold, the group is always hidden
@@ -190,10 +190,10 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < daGongTransform.Length; i++)
             {
                 //大本营收回
-                v8.Set(daGongTransform[i].position.x, Mathf.Lerp(daGongTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                daGongPos.Set(daGongTransform[i].position.x, Mathf.Lerp(daGongTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
                 //大本营收回
               
-                daGongTransform[i].position = v8;
+                daGongTransform[i].position = daGongPos;
             }
 
 
@@ -212,9 +212,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < weiShiTransform.Length; i++)
             {
                 //卫士菜单弹出
-                v4.Set(weiShiTransform[i].position.x, Mathf.Lerp(weiShiTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
+                weiShiPos.Set(weiShiTransform[i].position.x, Mathf.Lerp(weiShiTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
 
-                weiShiTransform[i].position = v4;
+                weiShiTransform[i].position = weiShiPos;
             }
 
             if (Mathf.Lerp(weiShiTransform[0].position.y, -0.3f, Time.deltaTime * 15) < 0.2f)
@@ -233,9 +233,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < weiShiTransform.Length; i++)
             {
                 //卫士菜单收回
-                v4.Set(weiShiTransform[i].position.x, Mathf.Lerp(weiShiTransform[i].position.y , 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                weiShiPos.Set(weiShiTransform[i].position.x, Mathf.Lerp(weiShiTransform[i].position.y , 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
 
-                weiShiTransform[i].position = v4;
+                weiShiTransform[i].position = weiShiPos;
             }
 
              
@@ -253,9 +253,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < jiJiuTransform.Length; i++)
             {
                 //急救菜单弹出
-                v5.Set(jiJiuTransform[i].position.x, Mathf.Lerp(jiJiuTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
+                jiJiuPos.Set(jiJiuTransform[i].position.x, Mathf.Lerp(jiJiuTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
 
-                jiJiuTransform[i].position = v5;
+                jiJiuTransform[i].position = jiJiuPos;
             }
 
             if (Mathf.Lerp(jiJiuTransform[0].position.y, -0.3f, Time.deltaTime * 15) < 0.2f)
@@ -274,9 +274,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < jiJiuTransform.Length; i++)
             {
                 //急救菜单收回
-                v5.Set(jiJiuTransform[i].position.x, Mathf.Lerp(jiJiuTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                jiJiuPos.Set(jiJiuTransform[i].position.x, Mathf.Lerp(jiJiuTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
 
-                jiJiuTransform[i].position = v5;
+                jiJiuTransform[i].position = jiJiuPos;
             }
 
 
@@ -293,9 +293,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < yuLeTransform.Length; i++)
             {
                 //娱乐菜单弹出
-                v6.Set(yuLeTransform[i].position.x, Mathf.Lerp(yuLeTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
+                yuLePos.Set(yuLeTransform[i].position.x, Mathf.Lerp(yuLeTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
 
-                yuLeTransform[i].position = v6;
+                yuLeTransform[i].position = yuLePos;
             }
 
             if (Mathf.Lerp(yuLeTransform[0].position.y, -0.3f, Time.deltaTime * 15) < 0.2f)
@@ -315,9 +315,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < yuLeTransform.Length; i++)
             {
                 //娱乐菜单收回
-                v6.Set(yuLeTransform[i].position.x, Mathf.Lerp(yuLeTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                yuLePos.Set(yuLeTransform[i].position.x, Mathf.Lerp(yuLeTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
 
-                yuLeTransform[i].position = v6;
+                yuLeTransform[i].position = yuLePos;
             }
 
 
@@ -335,9 +335,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < yunDongTransform.Length; i++)
             {
                 //运动菜单弹出
-                v7.Set(yunDongTransform[i].position.x, Mathf.Lerp(yunDongTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
+                yunDongPos.Set(yunDongTransform[i].position.x, Mathf.Lerp(yunDongTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
 
-                yunDongTransform[i].position = v7;
+                yunDongTransform[i].position = yunDongPos;
             }
 
             if (Mathf.Lerp(yunDongTransform[0].position.y, -0.3f, Time.deltaTime * 15) < 0.2f)
@@ -357,9 +357,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < yunDongTransform.Length; i++)
             {
        
-                v7.Set(yunDongTransform[i].position.x, Mathf.Lerp(yunDongTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                yunDongPos.Set(yunDongTransform[i].position.x, Mathf.Lerp(yunDongTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
 
-                yunDongTransform[i].position = v7;
+                yunDongTransform[i].position = yunDongPos;
             }
 
 
@@ -378,9 +378,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < fuCaiDanTransform.Length; i++)
             {
               
-                v9.Set(fuCaiDanTransform[i].position.x, Mathf.Lerp(fuCaiDanTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
+                fuCaiDanPos.Set(fuCaiDanTransform[i].position.x, Mathf.Lerp(fuCaiDanTransform[i].position.y, -0.3f, Time.deltaTime * 15), -4f);
 
-                fuCaiDanTransform[i].position = v9;
+                fuCaiDanTransform[i].position = fuCaiDanPos;
             }
           
             // The extra -0.1 makes this group hide about 0.1 higher than the other sub-menus.
@@ -401,9 +401,9 @@ public class ChekUIXG : MonoBehaviour {
             for (int i = 0; i < fuCaiDanTransform.Length; i++)
             {
          
-                v9.Set(fuCaiDanTransform[i].position.x, Mathf.Lerp(fuCaiDanTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
+                fuCaiDanPos.Set(fuCaiDanTransform[i].position.x, Mathf.Lerp(fuCaiDanTransform[i].position.y, 0.35f - i * 0.17f, Time.deltaTime * 5), -4f);
 
-                fuCaiDanTransform[i].position = v9;
+                fuCaiDanTransform[i].position = fuCaiDanPos;
             }
 
 
