@@ -30,12 +30,12 @@ public class GetDataInterface : MonoBehaviour {
 	public static  byte isfa = 0;
 	private JsonResponse_Login jcTwo;
 	private int txIndex;
-	int iie;
+	int strongholdDiamonds;
 	public static int jieSuanIndex = 0;
 	private string tops ;
-	long endTIme;
+	long endTime;
 
-	int[] test17 = new int[3];
+	int[] signInReply = new int[3];
 	int friend = 0;
 
 	List<haoyouzu> hy = new List<haoyouzu>();
@@ -553,9 +553,9 @@ public class GetDataInterface : MonoBehaviour {
 			if (objss == null) {
 				return;	
 			}
-			if(iie!=0)
+			if(strongholdDiamonds!=0)
 			{
-				SetErr905("500","领取奖励获得钻石："+iie);
+				SetErr905("500","领取奖励获得钻石："+strongholdDiamonds);
 			}
 			objss.transform.FindChild ("Panel_jianglixiangqing_new").FindChild ("jianglixiangqing").GetComponent<jianglixiangqing>().SetKelingqujiangli ("", AccumulationPoint.diamondWard.ToString());
 			break;
@@ -840,11 +840,11 @@ public class GetDataInterface : MonoBehaviour {
 			break;
 		case 39:
 			ReceiveIndex = -1;
-			if(test17[0] == 1)
+			if(signInReply[0] == 1)
 			{
-				test17[2]--;
+				signInReply[2]--;
 			}
-			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : (test17[0] == 7 ? 3 : 1), test17[1], test17[2], endTIme.ToString());
+			ButtonAll.me.button5.SetQinDao(signInReply[0] == 1 ? 2 : (signInReply[0] == 7 ? 3 : 1), signInReply[1], signInReply[2], endTime.ToString());
 
 			break;
 		case 40:
@@ -1059,12 +1059,12 @@ public class GetDataInterface : MonoBehaviour {
 
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_getRewardSubmittedStronghold);
 		Load.isLoad = true;
-		iie = 0;
+		strongholdDiamonds = 0;
 		for(int a=jc.jl.Length,i=0;i<a;i++)
 		{
 			if(jc.jl[i].item == 31)
 			{
-				iie +=jc.jl[i].number;
+				strongholdDiamonds +=jc.jl[i].number;
 			}
 			Gift gift = new Gift(jc.jl[i].item.ToString(),jc.jl[i].number.ToString(),"据点奖励");
 			User.gifts.Add(gift);
@@ -1457,10 +1457,10 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test17(JsonResponse_Test17 j17)
 	{
 		ReceiveIndex = 39;
-		test17[0] = j17.flag;
-		test17[1] = j17.signday;
-		test17[2] = j17.countday;
-		endTIme = j17.endtime;
+		signInReply[0] = j17.flag;
+		signInReply[1] = j17.signday;
+		signInReply[2] = j17.countday;
+		endTime = j17.endtime;
 	}
 	public void ReceiveData_Test18(JsonResponse_Test18 j18)
 	{
