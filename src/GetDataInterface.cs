@@ -193,7 +193,7 @@ public class GetDataInterface : MonoBehaviour {
 			{
 				int sendDatatype = sendDataList[0].type;
 			Debug.Log("sendDatatype   "+ sendDatatype);
-				if(sendDatatype!=18&&sendDatatype!=19){
+				if(sendDatatype!=(int)JsonRequestType.JsonRequest_successInformation&&sendDatatype!=(int)JsonRequestType.JsonRequest_rewardSettlement){
 					GetPropss(User.id);
 					return;
 				}
