@@ -1079,11 +1079,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_stageInformations);
 		Load.isLoad = true;
-		foreach(stageInformation time in dj.dj)
+		foreach(stageInformation item in dj.dj)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1320,11 +1320,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		ReceiveIndex = 26;
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_Test4);
-		foreach(stageInformation time in j4.dj)
+		foreach(stageInformation item in j4.dj)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1365,11 +1365,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test8(JsonResponse_Test8 j8)
 	{
 		AppStore.receiveServerMessage = j8.id;
-		foreach(stageInformation time in j8.jl)
+		foreach(stageInformation item in j8.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1379,11 +1379,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test9(JsonResponse_Test9 j9)
 	{
 		ReceiveIndex = 31;
-		foreach(stageInformation time in j9.jl)
+		foreach(stageInformation item in j9.jl)
 		{
-			   Props props = User.propss[time.lx.ToString()] as Props;
-			   props.type = time.lx;
-				props.number = time.sl;
+			   Props props = User.propss[item.lx.ToString()] as Props;
+			   props.type = item.lx;
+				props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1399,11 +1399,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		ReceiveIndex = 33;
 		HuoDongIndex.SetjpIndex(j11.no);
-		foreach(stageInformation time in j11.jl)
+		foreach(stageInformation item in j11.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1419,11 +1419,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test13(JsonResponse_Test13 j13)
 	{
 		ReceiveIndex = 35;
-		foreach(stageInformation time in j13.jl)
+		foreach(stageInformation item in j13.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1431,11 +1431,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test14(JsonResponse_Test14 j14)
 	{
 		ReceiveIndex = 36;
-		foreach(stageInformation time in j14.jl)
+		foreach(stageInformation item in j14.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1465,11 +1465,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test18(JsonResponse_Test18 j18)
 	{
 		ReceiveIndex = 40;
-		foreach(stageInformation time in j18.jl)
+		foreach(stageInformation item in j18.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1488,11 +1488,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test21(JsonResponse_Test21 j21)
 	{
 		ReceiveIndex = 43;
-		foreach(stageInformation time in j21.jl)
+		foreach(stageInformation item in j21.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -2170,9 +2170,9 @@ public class GetDataInterface : MonoBehaviour {
 			User.gifts.Add(new Gift(jc.jl[i].item.ToString(),jc.jl[i].number.ToString(),"恭喜签到获得"));
 		}
 		User.propss.Clear();
-		foreach(serverTaskReward time in jc.djz)
+		foreach(serverTaskReward reward in jc.djz)
 		{
-			User.propss.Add(time.item.ToString(),new Props(time.item.ToString(),time.number.ToString()));//解析道具信息，并加入字典,
+			User.propss.Add(reward.item.ToString(),new Props(reward.item.ToString(),reward.number.ToString()));//解析道具信息，并加入字典,
 		}
 		User.propss.Add("32",new Props("32", jc.jb.ToString()));
 		User.propss.Add("31",new Props("31",jc.zs.ToString()));
