@@ -38,7 +38,7 @@ public class GetDataInterface : MonoBehaviour {
 	int[] signInReply = new int[3];
 	int friend = 0;
 
-	List<haoyouzu> hy = new List<haoyouzu>();
+	List<haoyouzu> friendList = new List<haoyouzu>();
 
 	static Dictionary<string, int> cu;
 
@@ -669,18 +669,17 @@ public class GetDataInterface : MonoBehaviour {
 				
 			}
 			savaData.Add("User.helpMapID",User.helpMapID);
-			button[] objsss = FindObjectsOfType(typeof(button)) as button[];
-			foreach(button bty in objsss)
+			button[] buttons = FindObjectsOfType(typeof(button)) as button[];
+			foreach(button bty in buttons)
 			{
 				if(bty.rankIndex == User.serverTask)
 				{
 					GameObject task = GameObject.Find("renwu(Clone)");
 					if(task!=null)return;
-					UnityEngine.Object oss = (FindObjectOfType(typeof(InItRankButton)) as InItRankButton).rankBJRenwu;
-					GameObject obs = Instantiate(oss) as GameObject;
-					obs.transform.parent = bty.gameObject.transform;
-					obs.transform.localScale = Vector3.one;
-					obs.transform.localPosition = new Vector3(13f,40f,0);
+					GameObject marker = Instantiate((FindObjectOfType(typeof(InItRankButton)) as InItRankButton).rankBJRenwu) as GameObject;
+					marker.transform.parent = bty.gameObject.transform;
+					marker.transform.localScale = Vector3.one;
+					marker.transform.localPosition = new Vector3(13f,40f,0);
 				}
 				else{
 					Transform renwu = bty.transform.FindChild("renwu(Clone)");
@@ -832,10 +831,10 @@ public class GetDataInterface : MonoBehaviour {
 			RMoneyOrZuanShi();
 
 			SetErr905("500","应召成功，获得元素币*1288");
-			GameObject ppp = GameObject.Find("ShuRuID");
-			if(ppp != null)
+			GameObject shuRuID = GameObject.Find("ShuRuID");
+			if(shuRuID != null)
 			{
-				ppp.SetActive(false);
+				shuRuID.SetActive(false);
 			}
 			break;
 		case 39:
@@ -861,9 +860,9 @@ public class GetDataInterface : MonoBehaviour {
 				friend = 0;
 				ButtonAll.me.button7.SetYzButtonState(1);
 			}
-			for(int i = 0; i < hy.Count; i ++)
+			for(int i = 0; i < friendList.Count; i ++)
 			{
-				haoyouzu yy = hy[i];
+				haoyouzu yy = friendList[i];
 				HD_HaoYouHaoZhao_Friend f = new HD_HaoYouHaoZhao_Friend(yy.id.ToString(), yy.icon.ToString(), yy.nickname, haohuaJJ2,new int[]{yy.box1,yy.box2,yy.box3,0},yy.dimond); 
 				addSource.Add(f);
 			}
@@ -920,11 +919,9 @@ public class GetDataInterface : MonoBehaviour {
 				string en = de.Key.ToString();
 				string v = de.Value.ToString();
 				try{
-					int jj = int.Parse(v);
-					SetData(en,jj);
+					SetData(en,int.Parse(v));
 				}catch(Exception){	
-					string jj = v;
-					SetData(en,jj);
+					SetData(en,v);
 				}
 			}
 			savaData.Clear();
@@ -1477,7 +1474,7 @@ public class GetDataInterface : MonoBehaviour {
 	
 	public void ReceiveData_Test19(JsonResponse_Test19 j19)
 	{
-		hy = new List<haoyouzu>(j19.fd);
+		friendList = new List<haoyouzu>(j19.fd);
 		ReceiveIndex = 41;
 		friend = j19.friend;
 	}
@@ -1868,15 +1865,15 @@ public class GetDataInterface : MonoBehaviour {
 		jsonSend_successInformation.gkbh = mapNumber;
 		jsonSend_successInformation.df = score;
 		jsonSend_successInformation.dfxs = star;
-		int XX=0;
+		int index=0;
 		jsonSend_successInformation.gl =  new taskSuccessReward[User.propss2.Count];
 		IDictionaryEnumerator enumerator = User.propss2.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
 			Props prop = enumerator.Value as Props;
-			jsonSend_successInformation.gl[XX].item = prop.type;
-			jsonSend_successInformation.gl[XX].number = prop.number;
-			XX++;
+			jsonSend_successInformation.gl[index].item = prop.type;
+			jsonSend_successInformation.gl[index].number = prop.number;
+			index++;
 		}
 		if(score != -1){
 			netConnectOperation((int)JsonRequestType.JsonRequest_successInformation,jsonSend_successInformation);
@@ -1914,14 +1911,14 @@ public class GetDataInterface : MonoBehaviour {
 		jsonSend_rewardSettlement.df = score;
 		jsonSend_rewardSettlement.dfxs = star;
 		jsonSend_rewardSettlement.gl =  new taskSuccessReward[User.propss2.Count];
-		int XX=0;
+		int index=0;
 		IDictionaryEnumerator enumerator = User.propss2.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
 			Props prop = enumerator.Value as Props;
-			jsonSend_rewardSettlement.gl[XX].item = prop.type;
-			jsonSend_rewardSettlement.gl[XX].number = prop.number;
-			XX++;
+			jsonSend_rewardSettlement.gl[index].item = prop.type;
+			jsonSend_rewardSettlement.gl[index].number = prop.number;
+			index++;
 		}
 		netConnectOperation((int)JsonRequestType.JsonRequest_rewardSettlement,jsonSend_rewardSettlement);
 		
@@ -2155,11 +2152,11 @@ public class GetDataInterface : MonoBehaviour {
 		User.helpMap = jc.xsgk;					//悬赏关卡
 		User.helpMapType = int.Parse(jc.gkzt);	//是否发布悬赏任务
 		User.loginType = jc.lt;
-		int sb = jc.xs.Length;					//地图记录
+		int levelCount = jc.xs.Length;					//地图记录
 		
-		if(sb == 0){return;}
-		User.userMapData = new int[sb];
-		for(int i = 0; i < sb; i++)
+		if(levelCount == 0){return;}
+		User.userMapData = new int[levelCount];
+		for(int i = 0; i < levelCount; i++)
 		{
 			try{
 			User.userMapData[i] = int.Parse(jc.xs.Substring(i,1));
