@@ -88,8 +88,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
             string encoding = "utf-8";
             using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
             {
-                string strGet = sr.ReadToEnd();
-                string strGetData = strGet;
+                string strGetData = sr.ReadToEnd();
                 int pos = strGetData.IndexOf('?');
                 string head = strGetData.Substring(0, pos);
                 if (head.Length != 6)
@@ -231,10 +230,8 @@ public class HttpWebResponseUtility : MonoBehaviour {
         try {
         using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
         {
-            string strGet = sr.ReadToEnd();
+            string strGetData = sr.ReadToEnd();
 			
-            string receiveData = strGet;
-            string strGetData = receiveData;
             int pos = strGetData.IndexOf('?');
             string head = strGetData.Substring(0, pos);
             if (head.Length != 6)
@@ -307,8 +304,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 			string encoding = "utf-8";
 			using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
 			{
-				string strGet = sr.ReadToEnd();
-				string strGetData = strGet;
+				string strGetData = sr.ReadToEnd();
 				int pos = strGetData.IndexOf('?');
 				string head = strGetData.Substring(0, pos);
 				if (head.Length != 6)
@@ -596,8 +592,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 			string encoding = "utf-8";
 			using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
 			{
-				string strGet = sr.ReadToEnd();
-				string strGetData = strGet;
+				string strGetData = sr.ReadToEnd();
 				int pos = strGetData.IndexOf('?');
 				string head = strGetData.Substring(0, pos);
 				if (head.Length != 6)
@@ -678,8 +673,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 			string encoding = "utf-8";
 			using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)))
 			{
-				string strGet = sr.ReadToEnd();
-				string strGetData = strGet;
+				string strGetData = sr.ReadToEnd();
 				int pos = strGetData.IndexOf('?');
 				string head = strGetData.Substring(0, pos);
 				if (head.Length != 6)
@@ -830,7 +824,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 		request.ContentType = "application/x-www-form-urlencoded";
 
 		byte[] bytes = encoding.GetBytes(strPostdata);
-		request.ContentLength = (long)bytes.Length;
+		request.ContentLength = bytes.Length;
 		using (Stream rs = request.GetRequestStream()) rs.Write(bytes, 0, bytes.Length);
 		HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 		using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
