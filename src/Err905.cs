@@ -161,7 +161,7 @@ public class Err905 : MonoBehaviour
             {
                 Application.LoadLevel("Load");
             }
-            Debug.Log("HttpWebResponseUtility.jsss  : " + HttpWebResponseUtility.jsss);
+            Debug.Log("HttpWebResponseUtility.lastRequest  : " + HttpWebResponseUtility.lastRequest);
             
             if (err == 400)
             {

@@ -181,11 +181,11 @@ public class GetDataInterface : MonoBehaviour {
 			sendCount=0;
 		
 			SetErr905("400","网络异常,请检查网络");
-			HttpWebResponseUtility.jsss="null";
+			HttpWebResponseUtility.lastRequest="null";
 		}
 		else
 		{	
-			HttpWebResponseUtility.jsss="null";
+			HttpWebResponseUtility.lastRequest="null";
 			sendCount++;
 		
 			int n = sendDataList.Count;

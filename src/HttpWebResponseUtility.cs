@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 public class HttpWebResponseUtility : MonoBehaviour {
 	private static bool isClose = false;
-	public static string jsss;
+	public static string lastRequest;
 	public static string jsss2;
 	#region DES
 
@@ -166,11 +166,11 @@ public class HttpWebResponseUtility : MonoBehaviour {
 	private static string sendDataWsl = string.Empty;
 	public static void CreateGetHttpResponse(JsonRequestType jrt,string url, string strContent, int? timeout, string userAgent, Encoding requestEncoding, CookieCollection cookies)
 	{
-		if (jsss == "null")
+		if (lastRequest == "null")
 		{
 			request.Abort();
 		}
-		jsss = jrt.ToString();
+		lastRequest = jrt.ToString();
 
         if (jsonRequestType != jrt)
         {
@@ -353,7 +353,7 @@ public class HttpWebResponseUtility : MonoBehaviour {
 			GetDataInterface.err905 = responseContent;
 			return;
 		}
-		jsss = responseId.ToString();
+		lastRequest = responseId.ToString();
 		switch (responseId)
 		{
             case (int)JsonRequestType.JsonRequest_CheckUpdate:
