@@ -10,7 +10,7 @@ public class Err905 : MonoBehaviour
     public string errShuoMing;
     private bool isOne;
     private float time = 1;
-    private UIPanel ap;
+    private UIPanel panel;
 	void Start ()
 	{
       
@@ -24,7 +24,7 @@ public class Err905 : MonoBehaviour
 	       
 	        
 	    }
-		ap = gameObject.GetComponent<UIPanel>();
+		panel = gameObject.GetComponent<UIPanel>();
 		if(gameObject.name!="err905(Clone)")return;
 		if (errID != string.Empty)
 		{
@@ -127,10 +127,10 @@ public class Err905 : MonoBehaviour
 	        {
 	            time -= Time.deltaTime;
 	        }
-	        else if (ap!=null)
+	        else if (panel!=null)
 	        {
-	            ap.alpha-=0.02f;
-	            if (ap.alpha<=0)
+	            panel.alpha-=0.02f;
+	            if (panel.alpha<=0)
 	            {
 	                Destroy(gameObject);
 	                Resources.UnloadUnusedAssets();
@@ -166,7 +166,7 @@ public class Err905 : MonoBehaviour
             if (err == 400)
             {
                 GetDataInterface net = FindObjectOfType(typeof (GetDataInterface)) as GetDataInterface;
-                net.sendCount = new int();
+                net.sendCount = 0;
                 net.DelayResendAction();
             }
 			
@@ -177,10 +177,8 @@ public class Err905 : MonoBehaviour
 				{
 					try
 					{
-						GameObject o = GameObject.Find("err905(Clone)");
-						Destroy(o);
-						GameObject g = this.transform.parent.transform.gameObject;
-						Destroy(g);
+						Destroy(GameObject.Find("err905(Clone)"));
+						Destroy(transform.parent.gameObject);
 						Destroy(GameObject.Find("GouMaiYinDao(Clone)"));
                         
 					}
