@@ -6,12 +6,9 @@ public class JsonHttp : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		int aaa = 2;
-		Test<int> test = new Test<int>(aaa);
+		Test<int> test = new Test<int>(2);
 
-		string hh = "hello world";
-
-		Test<string> ttt = new Test<string>(hh);
+		Test<string> ttt = new Test<string>("hello world");
 
 		Person2 p2 = new Person2 ();
 		p2.name = "123";
@@ -49,20 +46,17 @@ public class JsonHttp : MonoBehaviour
 	/// </summary>
 	public static string ResolveJson<T> (T jsonobject)
 	{
-		string json = JsonMapper.ToJson (jsonobject);
-		return json;
+		return JsonMapper.ToJson (jsonobject);
 	}
 
 	public static string ResolveJson2 (JsonResponse_CheckUpdate p)
 	{
-		string json = JsonMapper.ToJson (p);
-		return json;
+		return JsonMapper.ToJson (p);
 	}
 
 	public static string ResolveJson(JsonRequest_CheckUpdate p)
 	{
-		string json = JsonMapper.ToJson(p);
-		return json;
+		return JsonMapper.ToJson(p);
 	}
 
 	/// <summary>
@@ -71,14 +65,12 @@ public class JsonHttp : MonoBehaviour
 	/// </summary>
 	public static T MergeJson<T> (string jsonstr)
 	{
-		T js = JsonMapper.ToObject<T> (jsonstr);
-		return js;
+		return JsonMapper.ToObject<T> (jsonstr);
 	}
 
 	public static Person2 MergeJson (string jsonstr)
 	{
-		Person2 js = JsonMapper.ToObject<Person2> (jsonstr);
-		return js;
+		return JsonMapper.ToObject<Person2> (jsonstr);
 	}
 
 	string PersonToJson ()
@@ -92,9 +84,7 @@ public class JsonHttp : MonoBehaviour
 		ps.pm [0].PM1 = "123";
 		ps.pm [0].PM2 = "456";
 
-		string pstr = JsonMapper.ToJson (ps);
-
-		return pstr;
+		return JsonMapper.ToJson (ps);
 	}
 
 	void JsonToPerson (string jsonstr)
