@@ -261,15 +261,15 @@ using System.Xml;
 	{	User.shops.Clear ();
 		foreach (XmlNode child in nodeListChild)//ITEM
 		{
-			string itemid = child.Attributes[shopName[0]].Value;
-			string orderid = child.Attributes[shopName[1]].Value;
+			string orderid = child.Attributes[shopName[0]].Value;
+			string itemNumber = child.Attributes[shopName[1]].Value;
 			string itemsid = child.Attributes[shopName[2]].Value;
 			string itemsname = child.Attributes[shopName[3]].Value;
 			string itemprice = child.Attributes[shopName[4]].Value;
 			string itemdiscount = child.Attributes[shopName[5]].Value;
 			string itemCurrency = child.Attributes[shopName[6]].Value;
 			string itemImage = child.Attributes[shopName[7]].Value;
-			Shop shop = new Shop(itemid, orderid, itemsid, itemsname,itemprice, itemdiscount ,itemCurrency,itemImage);
+			Shop shop = new Shop(orderid, itemNumber, itemsid, itemsname,itemprice, itemdiscount ,itemCurrency,itemImage);
 			
 			User.shops.Add (shop);
 		}
