@@ -67,7 +67,7 @@ using System.Xml;
 			XmlDocument  xml = new XmlDocument();
 			// Trim removes whitespace before the XML declaration, which LoadXml would otherwise
 			// reject.
-			xml.LoadXml(textAsset.text.ToString().Trim());
+			xml.LoadXml(textAsset.text.Trim());
 
 			XmlNodeList nodeList = xml.SelectNodes(sFirstLevelNode);
 			foreach (XmlNode rootNode in nodeList)
@@ -427,8 +427,7 @@ using System.Xml;
 		RankData.yuanSu = new byte[strArray.Length];
 		
 		for (int i = 0; i < strArray.Length; ++i) {
-			byte b = byte.Parse (strArray [i]);
-			RankData.yuanSu [i] = b;
+			RankData.yuanSu [i] = byte.Parse (strArray [i]);
 		}
 		
 		RankData.jiaochengIndex = int.Parse (Task.Attributes [name [20]].Value);
