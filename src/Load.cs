@@ -58,9 +58,9 @@ public class Load : MonoBehaviour {
         staticTest.staticGlobal++;
         // Truncation means each case matches only while the value falls inside that percent band.
         // Float drift can skip a band entirely.
-        int uiBar=(int)(uibar.value*100);
+        int percent=(int)(uibar.value*100);
 		if (isLoad) {
-			switch (uiBar) {
+			switch (percent) {
                 case 1:
                     {
                         isLoad = false;
