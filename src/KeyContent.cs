@@ -24,11 +24,11 @@ public class KeyContent : MonoBehaviour
 	/// </summary>
 	public byte[] GetBytes (int index)
     {
-        byte[] keyaaa = new byte[8];
+        byte[] row = new byte[8];
         for (int i = 0; i < 8;i ++ ) {
-            keyaaa[i] = keys[index, i];
+            row[i] = keys[index, i];
         }
-		return keyaaa;
+		return row;
 	}
 
 	string PrintBytes (byte[] bs)
