@@ -16,7 +16,7 @@ public class JsonStruct : MonoBehaviour
 	//反回的结果
 	static string keys = "KEY_PLACEHOLDER";
 	/// <summary>
-	/// Not read anywhere in the shown code.
+	/// Not read anywhere.
 	/// </summary>
 	static string strreceive = "12";
 }
@@ -587,7 +587,7 @@ public class JsonRequest_Test17{
 }
 public class JsonResponse_Test17{
 	/// <summary>
-	/// Per the existing note, 7 means today's sign-in was already done.
+	/// 7 means today's sign-in was already done.
 	/// </summary>
 	public int flag;//7为今天已经签到
 	public int signday;//一个月中的某天  如1
