@@ -67,7 +67,7 @@ using System.Xml;
 			XmlDocument  xml = new XmlDocument();
 			// Trim removes whitespace before the XML declaration, which LoadXml would otherwise
 			// reject.
-			xml.LoadXml(textAsset.text.ToString().Trim());
+			xml.LoadXml(textAsset.text.Trim());
 
 			XmlNodeList nodeList = xml.SelectNodes(sFirstLevelNode);
 			foreach (XmlNode rootNode in nodeList)
@@ -261,15 +261,15 @@ using System.Xml;
 	{	User.shops.Clear ();
 		foreach (XmlNode child in nodeListChild)//ITEM
 		{
-			string itemid = child.Attributes[shopName[0]].Value;
-			string orderid = child.Attributes[shopName[1]].Value;
+			string orderid = child.Attributes[shopName[0]].Value;
+			string itemNumber = child.Attributes[shopName[1]].Value;
 			string itemsid = child.Attributes[shopName[2]].Value;
 			string itemsname = child.Attributes[shopName[3]].Value;
 			string itemprice = child.Attributes[shopName[4]].Value;
 			string itemdiscount = child.Attributes[shopName[5]].Value;
 			string itemCurrency = child.Attributes[shopName[6]].Value;
 			string itemImage = child.Attributes[shopName[7]].Value;
-			Shop shop = new Shop(itemid, orderid, itemsid, itemsname,itemprice, itemdiscount ,itemCurrency,itemImage);
+			Shop shop = new Shop(orderid, itemNumber, itemsid, itemsname,itemprice, itemdiscount ,itemCurrency,itemImage);
 			
 			User.shops.Add (shop);
 		}
@@ -427,8 +427,7 @@ using System.Xml;
 		RankData.yuanSu = new byte[strArray.Length];
 		
 		for (int i = 0; i < strArray.Length; ++i) {
-			byte b = byte.Parse (strArray [i]);
-			RankData.yuanSu [i] = b;
+			RankData.yuanSu [i] = byte.Parse (strArray [i]);
 		}
 		
 		RankData.jiaochengIndex = int.Parse (Task.Attributes [name [20]].Value);

@@ -30,15 +30,15 @@ public class GetDataInterface : MonoBehaviour {
 	public static  byte isfa = 0;
 	private JsonResponse_Login jcTwo;
 	private int txIndex;
-	int iie;
+	int strongholdDiamonds;
 	public static int jieSuanIndex = 0;
 	private string tops ;
-	long endTIme;
+	long endTime;
 
-	int[] test17 = new int[3];
+	int[] signInReply = new int[3];
 	int friend = 0;
 
-	List<haoyouzu> hy = new List<haoyouzu>();
+	List<haoyouzu> friendList = new List<haoyouzu>();
 
 	static Dictionary<string, int> cu;
 
@@ -181,11 +181,11 @@ public class GetDataInterface : MonoBehaviour {
 			sendCount=0;
 		
 			SetErr905("400","网络异常,请检查网络");
-			HttpWebResponseUtility.jsss="null";
+			HttpWebResponseUtility.lastRequest="null";
 		}
 		else
 		{	
-			HttpWebResponseUtility.jsss="null";
+			HttpWebResponseUtility.lastRequest="null";
 			sendCount++;
 		
 			int n = sendDataList.Count;
@@ -193,7 +193,7 @@ public class GetDataInterface : MonoBehaviour {
 			{
 				int sendDatatype = sendDataList[0].type;
 			Debug.Log("sendDatatype   "+ sendDatatype);
-				if(sendDatatype!=18&&sendDatatype!=19){
+				if(sendDatatype!=(int)JsonRequestType.JsonRequest_successInformation&&sendDatatype!=(int)JsonRequestType.JsonRequest_rewardSettlement){
 					GetPropss(User.id);
 					return;
 				}
@@ -553,9 +553,9 @@ public class GetDataInterface : MonoBehaviour {
 			if (objss == null) {
 				return;	
 			}
-			if(iie!=0)
+			if(strongholdDiamonds!=0)
 			{
-				SetErr905("500","领取奖励获得钻石："+iie);
+				SetErr905("500","领取奖励获得钻石："+strongholdDiamonds);
 			}
 			objss.transform.FindChild ("Panel_jianglixiangqing_new").FindChild ("jianglixiangqing").GetComponent<jianglixiangqing>().SetKelingqujiangli ("", AccumulationPoint.diamondWard.ToString());
 			break;
@@ -669,18 +669,17 @@ public class GetDataInterface : MonoBehaviour {
 				
 			}
 			savaData.Add("User.helpMapID",User.helpMapID);
-			button[] objsss = FindObjectsOfType(typeof(button)) as button[];
-			foreach(button bty in objsss)
+			button[] buttons = FindObjectsOfType(typeof(button)) as button[];
+			foreach(button bty in buttons)
 			{
 				if(bty.rankIndex == User.serverTask)
 				{
 					GameObject task = GameObject.Find("renwu(Clone)");
 					if(task!=null)return;
-					UnityEngine.Object oss = (FindObjectOfType(typeof(InItRankButton)) as InItRankButton).rankBJRenwu;
-					GameObject obs = Instantiate(oss) as GameObject;
-					obs.transform.parent = bty.gameObject.transform;
-					obs.transform.localScale = Vector3.one;
-					obs.transform.localPosition = new Vector3(13f,40f,0);
+					GameObject marker = Instantiate((FindObjectOfType(typeof(InItRankButton)) as InItRankButton).rankBJRenwu) as GameObject;
+					marker.transform.parent = bty.gameObject.transform;
+					marker.transform.localScale = Vector3.one;
+					marker.transform.localPosition = new Vector3(13f,40f,0);
 				}
 				else{
 					Transform renwu = bty.transform.FindChild("renwu(Clone)");
@@ -832,19 +831,19 @@ public class GetDataInterface : MonoBehaviour {
 			RMoneyOrZuanShi();
 
 			SetErr905("500","应召成功，获得元素币*1288");
-			GameObject ppp = GameObject.Find("ShuRuID");
-			if(ppp != null)
+			GameObject shuRuID = GameObject.Find("ShuRuID");
+			if(shuRuID != null)
 			{
-				ppp.SetActive(false);
+				shuRuID.SetActive(false);
 			}
 			break;
 		case 39:
 			ReceiveIndex = -1;
-			if(test17[0] == 1)
+			if(signInReply[0] == 1)
 			{
-				test17[2]--;
+				signInReply[2]--;
 			}
-			ButtonAll.me.button5.SetQinDao(test17[0] == 1 ? 2 : (test17[0] == 7 ? 3 : 1), test17[1], test17[2], endTIme.ToString());
+			ButtonAll.me.button5.SetQinDao(signInReply[0] == 1 ? 2 : (signInReply[0] == 7 ? 3 : 1), signInReply[1], signInReply[2], endTime.ToString());
 
 			break;
 		case 40:
@@ -861,9 +860,9 @@ public class GetDataInterface : MonoBehaviour {
 				friend = 0;
 				ButtonAll.me.button7.SetYzButtonState(1);
 			}
-			for(int i = 0; i < hy.Count; i ++)
+			for(int i = 0; i < friendList.Count; i ++)
 			{
-				haoyouzu yy = hy[i];
+				haoyouzu yy = friendList[i];
 				HD_HaoYouHaoZhao_Friend f = new HD_HaoYouHaoZhao_Friend(yy.id.ToString(), yy.icon.ToString(), yy.nickname, haohuaJJ2,new int[]{yy.box1,yy.box2,yy.box3,0},yy.dimond); 
 				addSource.Add(f);
 			}
@@ -920,11 +919,9 @@ public class GetDataInterface : MonoBehaviour {
 				string en = de.Key.ToString();
 				string v = de.Value.ToString();
 				try{
-					int jj = int.Parse(v);
-					SetData(en,jj);
+					SetData(en,int.Parse(v));
 				}catch(Exception){	
-					string jj = v;
-					SetData(en,jj);
+					SetData(en,v);
 				}
 			}
 			savaData.Clear();
@@ -1059,12 +1056,12 @@ public class GetDataInterface : MonoBehaviour {
 
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_getRewardSubmittedStronghold);
 		Load.isLoad = true;
-		iie = 0;
+		strongholdDiamonds = 0;
 		for(int a=jc.jl.Length,i=0;i<a;i++)
 		{
 			if(jc.jl[i].item == 31)
 			{
-				iie +=jc.jl[i].number;
+				strongholdDiamonds +=jc.jl[i].number;
 			}
 			Gift gift = new Gift(jc.jl[i].item.ToString(),jc.jl[i].number.ToString(),"据点奖励");
 			User.gifts.Add(gift);
@@ -1079,11 +1076,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_stageInformations);
 		Load.isLoad = true;
-		foreach(stageInformation time in dj.dj)
+		foreach(stageInformation item in dj.dj)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1320,11 +1317,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		ReceiveIndex = 26;
 		DeleteSendDataFromResendList((int)JsonRequestType.JsonRequest_Test4);
-		foreach(stageInformation time in j4.dj)
+		foreach(stageInformation item in j4.dj)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1365,11 +1362,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test8(JsonResponse_Test8 j8)
 	{
 		AppStore.receiveServerMessage = j8.id;
-		foreach(stageInformation time in j8.jl)
+		foreach(stageInformation item in j8.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1379,11 +1376,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test9(JsonResponse_Test9 j9)
 	{
 		ReceiveIndex = 31;
-		foreach(stageInformation time in j9.jl)
+		foreach(stageInformation item in j9.jl)
 		{
-			   Props props = User.propss[time.lx.ToString()] as Props;
-			   props.type = time.lx;
-				props.number = time.sl;
+			   Props props = User.propss[item.lx.ToString()] as Props;
+			   props.type = item.lx;
+				props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1399,11 +1396,11 @@ public class GetDataInterface : MonoBehaviour {
 	{
 		ReceiveIndex = 33;
 		HuoDongIndex.SetjpIndex(j11.no);
-		foreach(stageInformation time in j11.jl)
+		foreach(stageInformation item in j11.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1419,11 +1416,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test13(JsonResponse_Test13 j13)
 	{
 		ReceiveIndex = 35;
-		foreach(stageInformation time in j13.jl)
+		foreach(stageInformation item in j13.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1431,11 +1428,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test14(JsonResponse_Test14 j14)
 	{
 		ReceiveIndex = 36;
-		foreach(stageInformation time in j14.jl)
+		foreach(stageInformation item in j14.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1457,19 +1454,19 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test17(JsonResponse_Test17 j17)
 	{
 		ReceiveIndex = 39;
-		test17[0] = j17.flag;
-		test17[1] = j17.signday;
-		test17[2] = j17.countday;
-		endTIme = j17.endtime;
+		signInReply[0] = j17.flag;
+		signInReply[1] = j17.signday;
+		signInReply[2] = j17.countday;
+		endTime = j17.endtime;
 	}
 	public void ReceiveData_Test18(JsonResponse_Test18 j18)
 	{
 		ReceiveIndex = 40;
-		foreach(stageInformation time in j18.jl)
+		foreach(stageInformation item in j18.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1477,7 +1474,7 @@ public class GetDataInterface : MonoBehaviour {
 	
 	public void ReceiveData_Test19(JsonResponse_Test19 j19)
 	{
-		hy = new List<haoyouzu>(j19.fd);
+		friendList = new List<haoyouzu>(j19.fd);
 		ReceiveIndex = 41;
 		friend = j19.friend;
 	}
@@ -1488,11 +1485,11 @@ public class GetDataInterface : MonoBehaviour {
 	public void ReceiveData_Test21(JsonResponse_Test21 j21)
 	{
 		ReceiveIndex = 43;
-		foreach(stageInformation time in j21.jl)
+		foreach(stageInformation item in j21.jl)
 		{
-			Props props = User.propss[time.lx.ToString()] as Props;
-			props.type = time.lx;
-			props.number = time.sl;
+			Props props = User.propss[item.lx.ToString()] as Props;
+			props.type = item.lx;
+			props.number = item.sl;
 		}
 		User.money = (User.propss["32"] as Props).number;
 		User.diamond = (User.propss["31"] as Props).number;
@@ -1868,15 +1865,15 @@ public class GetDataInterface : MonoBehaviour {
 		jsonSend_successInformation.gkbh = mapNumber;
 		jsonSend_successInformation.df = score;
 		jsonSend_successInformation.dfxs = star;
-		int XX=0;
+		int index=0;
 		jsonSend_successInformation.gl =  new taskSuccessReward[User.propss2.Count];
 		IDictionaryEnumerator enumerator = User.propss2.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
 			Props prop = enumerator.Value as Props;
-			jsonSend_successInformation.gl[XX].item = prop.type;
-			jsonSend_successInformation.gl[XX].number = prop.number;
-			XX++;
+			jsonSend_successInformation.gl[index].item = prop.type;
+			jsonSend_successInformation.gl[index].number = prop.number;
+			index++;
 		}
 		if(score != -1){
 			netConnectOperation((int)JsonRequestType.JsonRequest_successInformation,jsonSend_successInformation);
@@ -1914,14 +1911,14 @@ public class GetDataInterface : MonoBehaviour {
 		jsonSend_rewardSettlement.df = score;
 		jsonSend_rewardSettlement.dfxs = star;
 		jsonSend_rewardSettlement.gl =  new taskSuccessReward[User.propss2.Count];
-		int XX=0;
+		int index=0;
 		IDictionaryEnumerator enumerator = User.propss2.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
 			Props prop = enumerator.Value as Props;
-			jsonSend_rewardSettlement.gl[XX].item = prop.type;
-			jsonSend_rewardSettlement.gl[XX].number = prop.number;
-			XX++;
+			jsonSend_rewardSettlement.gl[index].item = prop.type;
+			jsonSend_rewardSettlement.gl[index].number = prop.number;
+			index++;
 		}
 		netConnectOperation((int)JsonRequestType.JsonRequest_rewardSettlement,jsonSend_rewardSettlement);
 		
@@ -2155,11 +2152,11 @@ public class GetDataInterface : MonoBehaviour {
 		User.helpMap = jc.xsgk;					//悬赏关卡
 		User.helpMapType = int.Parse(jc.gkzt);	//是否发布悬赏任务
 		User.loginType = jc.lt;
-		int sb = jc.xs.Length;					//地图记录
+		int levelCount = jc.xs.Length;					//地图记录
 		
-		if(sb == 0){return;}
-		User.userMapData = new int[sb];
-		for(int i = 0; i < sb; i++)
+		if(levelCount == 0){return;}
+		User.userMapData = new int[levelCount];
+		for(int i = 0; i < levelCount; i++)
 		{
 			try{
 			User.userMapData[i] = int.Parse(jc.xs.Substring(i,1));
@@ -2170,9 +2167,9 @@ public class GetDataInterface : MonoBehaviour {
 			User.gifts.Add(new Gift(jc.jl[i].item.ToString(),jc.jl[i].number.ToString(),"恭喜签到获得"));
 		}
 		User.propss.Clear();
-		foreach(serverTaskReward time in jc.djz)
+		foreach(serverTaskReward reward in jc.djz)
 		{
-			User.propss.Add(time.item.ToString(),new Props(time.item.ToString(),time.number.ToString()));//解析道具信息，并加入字典,
+			User.propss.Add(reward.item.ToString(),new Props(reward.item.ToString(),reward.number.ToString()));//解析道具信息，并加入字典,
 		}
 		User.propss.Add("32",new Props("32", jc.jb.ToString()));
 		User.propss.Add("31",new Props("31",jc.zs.ToString()));
