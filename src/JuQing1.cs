@@ -11,7 +11,7 @@ public class JuQing1 : MonoBehaviour {
 	public static Dictionary<string,GameObject> mans;
 
 	public static UILabel talk;
-	static TypewriterEffect tt;
+	static TypewriterEffect typewriter;
 
 
 	int talkNum=1;
@@ -37,14 +37,14 @@ public class JuQing1 : MonoBehaviour {
 	{
 		// The first click finishes the typewriter text if it is still running. Only the next click
 		// moves to the next line.
-		if(tt==null)
+		if(typewriter==null)
 		{
-			tt = ((Transform)((Transform)GameObject.Find("GameAdjust").transform.FindChild("JuQIng")).transform.FindChild("Panel_Juqing_new")).transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk").GetComponent<TypewriterEffect>();
+			typewriter = GameObject.Find("GameAdjust").transform.FindChild("JuQIng").transform.FindChild("Panel_Juqing_new").transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk").GetComponent<TypewriterEffect>();
 		}
 
 
 		//如果正在输出文字 点击一下 直接结束
-		if(tt.isActive)
+		if(typewriter.isActive)
 		{
 
 			talk.transform.GetComponent<TypewriterEffect>().Finish();
@@ -79,8 +79,8 @@ public class JuQing1 : MonoBehaviour {
 	//创建人物
 	public static void CreatMan()
 	{
-		talk = ((Transform)((Transform)((Transform)GameObject.Find("GameAdjust").transform.FindChild("JuQIng")).transform.FindChild("Panel_Juqing_new")).transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk")).GetComponent<UILabel>();
-		tt = ((Transform)((Transform)((Transform)GameObject.Find("GameAdjust").transform.FindChild("JuQIng")).transform.FindChild("Panel_Juqing_new")).transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk")).GetComponent<TypewriterEffect>();
+		talk = GameObject.Find("GameAdjust").transform.FindChild("JuQIng").transform.FindChild("Panel_Juqing_new").transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk").GetComponent<UILabel>();
+		typewriter = GameObject.Find("GameAdjust").transform.FindChild("JuQIng").transform.FindChild("Panel_Juqing_new").transform.FindChild("Juqing").FindChild("Animations").FindChild("Talk").GetComponent<TypewriterEffect>();
 
 		mans = new Dictionary<string,GameObject>();
 
@@ -171,7 +171,7 @@ public class JuQing1 : MonoBehaviour {
 	/** 打开剧情 **/
 	public static void OpenJuQIng()
 	{
-		((Transform)GameObject.Find("GameAdjust").transform.FindChild("JuQIng")).gameObject.SetActive(true);
+		GameObject.Find("GameAdjust").transform.FindChild("JuQIng").gameObject.SetActive(true);
 		CreatMan();
 
 		SetDuiHua(KaiShiShuoMing.renWuTetrue[0],KaiShiShuoMing.neiRong[0]);
@@ -189,7 +189,7 @@ public class JuQing1 : MonoBehaviour {
 		}
 		mans[name].SetActive(true);
 		talk.text=nr;
-		tt.ResetToBeginning();
+		typewriter.ResetToBeginning();
 
 		setTalkPanel(mans[name].transform.parent.name);
 	}
