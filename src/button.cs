@@ -175,24 +175,24 @@ public class button : MonoBehaviour {
 	{
 		// Splits the rank into digits, e.g. 123 → 1, 2, 3. Leading zero digits are destroyed: 7
 		// shows only "7", 40 shows "4" and "0".
-		int x =rankIndex/100;
-		int z = (rankIndex-x*100)/10;
-		int y = rankIndex-(x*100+z*10);
+		int bai =rankIndex/100;
+		int shi = (rankIndex-bai*100)/10;
+		int ge = rankIndex-(bai*100+shi*10);
 		Transform rankIndexText = transform.FindChild("rankIndex");
 		obj=rankIndexText.gameObject;
-		if(x==0)
+		if(bai==0)
 		{
 			Destroy(rankIndexText.FindChild("rankb").gameObject);
 		}else{
-			rankIndexText.FindChild("rankb").gameObject.GetComponent<UISprite>().spriteName=x.ToString();
+			rankIndexText.FindChild("rankb").gameObject.GetComponent<UISprite>().spriteName=bai.ToString();
 		}
-		if(z==0&&x==0)
+		if(shi==0&&bai==0)
 		{
 			Destroy(rankIndexText.FindChild("ranks").gameObject);
 		}else{
-			rankIndexText.FindChild("ranks").gameObject.GetComponent<UISprite>().spriteName=z.ToString();
+			rankIndexText.FindChild("ranks").gameObject.GetComponent<UISprite>().spriteName=shi.ToString();
 		}
-		rankIndexText.FindChild("rankg").gameObject.GetComponent<UISprite>().spriteName=y.ToString();
+		rankIndexText.FindChild("rankg").gameObject.GetComponent<UISprite>().spriteName=ge.ToString();
 		rankIndexText.GetComponent<UIGrid>().cellWidth=20;
 		rankIndexText.GetComponent<UIGrid>().Reposition();
 		
