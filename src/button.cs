@@ -227,9 +227,9 @@ public class button : MonoBehaviour {
 				break;
 		}
 	}
-	private void Setactive(int a1)
+	private void Setactive(int state)
 	{
-		if(a1==1)
+		if(state==1)
 		{
 			transform.FindChild("Background").GetComponent<UISprite>().spriteName="guanqia tubiao_hui";
 			transform.FindChild("Background").GetComponent<UISprite>().width=78;
@@ -239,7 +239,7 @@ public class button : MonoBehaviour {
 		}
 		// Looks the same as locked, but after 2 seconds SetOpenDelay restores the open sprite,
 		// sound and collider.
-		if(a1==2)
+		if(state==2)
 		{
 			transform.FindChild("Background").GetComponent<UISprite>().spriteName="guanqia tubiao_hui";
 			transform.FindChild("Background").GetComponent<UISprite>().width=78;
@@ -271,7 +271,7 @@ public class button : MonoBehaviour {
 		PlaySoundEffect.PlaySoundAction(16,false,1);
 		GetDataInterface.ClearUnusedResource();
 	}
-	private void SetXXActive(int a1)
+	private void SetXXActive(int stars)
 	{
 		Transform[] xx=new Transform[3];
 		
@@ -280,7 +280,7 @@ public class button : MonoBehaviour {
 		xx[2] = transform.FindChild("xx").FindChild("xing3");
 		// Zero stars means this is the current level. It gets the marker effect and is stored as
 		// activeLevel.
-		if(a1==0)
+		if(stars==0)
 		{
 			GameObject intan =Instantiate(Resources.Load("UI_prefab1/FX/tx5.7")) as GameObject;
 			intan.transform.parent = transform;
@@ -291,12 +291,12 @@ public class button : MonoBehaviour {
 			User.activeLevel=rankIndex;
 			return;
 		}
-		for(int i=0;i<a1;i++)
+		for(int i=0;i<stars;i++)
 		{
 			xx[i].gameObject.SetActive(true);
 		}
 		// Star slots not earned stay visible with the dark sprite.
-		for(int i=a1;i<xx.Length;i++)
+		for(int i=stars;i<xx.Length;i++)
 		{
 			xx[i].gameObject.SetActive(true);
 			xx[i].gameObject.GetComponent<UISprite>().spriteName="xing03_hei";
@@ -305,24 +305,24 @@ public class button : MonoBehaviour {
 		
 	}
 	//通过关卡
-	private void PassGK(int a1)
+	private void PassGK(int stars)
 	{
 		
 		Transform[] xx=new Transform[3];
 		xx[0] = transform.FindChild("xx").FindChild("xing1");
 		xx[1] = transform.FindChild("xx").FindChild("xing2");
 		xx[2] = transform.FindChild("xx").FindChild("xing3");
-		int a=0;
+		int shownStars=0;
 		for(int i=0;i<xx.Length;i++)
 		{
 			if(xx[i].gameObject.activeSelf)
 			{
-				a+=1;
+				shownStars+=1;
 			}
 		}
 		// Only animates when the new star count is higher than the stars already shown.
-		if(a1<=a) return;
-		for(int i=a;i<xx.Length;i++)
+		if(stars<=shownStars) return;
+		for(int i=shownStars;i<xx.Length;i++)
 		{
 			xx[i].GetComponent<UISprite>().spriteName="xing03_hei";
 			xx[i].gameObject.SetActive(true);
@@ -351,7 +351,7 @@ public class button : MonoBehaviour {
 		
 		// Only slots for newly earned stars get the bright copy, e.g. 1 shown and 3 earned turns
 		// on slots 1 and 2.
-		for(int i=a;i<a1;i++)
+		for(int i=shownStars;i<stars;i++)
 		{
 			xx[i].FindChild("newXX").gameObject.SetActive(true);
 		}
