@@ -15,7 +15,7 @@ public class button : MonoBehaviour {
 	public int arrIndex;
 	
 	public static GameObject ca;
-	private BossGK gkl;
+	private BossGK boss;
 	GameObject huoDong;
 	public button (int ping,int rankIndex,int x,int y)
 	{
@@ -45,13 +45,13 @@ public class button : MonoBehaviour {
 			yunIntan.transform.localScale = Vector3.one;
 			yunIntan.transform.FindChild("Button_suo").GetComponent<jieSuoDaGuanKa>().rankIndex=rankIndex;
 		}
-		gkl=null;
+		boss=null;
 		
 		// A boss sprite is added only when bossAll has an entry for this rank.
 		if(User.bossAll[rankIndex.ToString()]!=null)
 		{
-			gkl=User.bossAll[rankIndex.ToString()] as BossGK;
-			SetBoss(gkl);
+			boss=User.bossAll[rankIndex.ToString()] as BossGK;
+			SetBoss(boss);
 		}
 		
 	}
@@ -59,8 +59,8 @@ public class button : MonoBehaviour {
 	{
 		if(User.bossAll[rankIndex.ToString()]!=null)
 		{
-			gkl=User.bossAll[rankIndex.ToString()] as BossGK;
-			SetBoss(gkl);
+			boss=User.bossAll[rankIndex.ToString()] as BossGK;
+			SetBoss(boss);
 		}
 	}
 	void Update () {
@@ -68,19 +68,19 @@ public class button : MonoBehaviour {
 		
 	}
 	
-	GameObject obj;
+	GameObject rankIndexGrid;
 	/// <summary>
 	/// Lays out the digit grid again after DrawRankIndex. Destroy is deferred, so the Reposition
 	/// inside DrawRankIndex still sees the removed digit objects.
 	/// </summary>
 	void LateUpdate()
 	{
-		if(obj!=null)
+		if(rankIndexGrid!=null)
 		{
 			
-			obj.GetComponent<UIGrid>().cellWidth=20;
-			obj.GetComponent<UIGrid>().Reposition();
-			obj=null;
+			rankIndexGrid.GetComponent<UIGrid>().cellWidth=20;
+			rankIndexGrid.GetComponent<UIGrid>().Reposition();
+			rankIndexGrid=null;
 		}
 	}
 	
@@ -179,7 +179,7 @@ public class button : MonoBehaviour {
 		int shi = (rankIndex-bai*100)/10;
 		int ge = rankIndex-(bai*100+shi*10);
 		Transform rankIndexText = transform.FindChild("rankIndex");
-		obj=rankIndexText.gameObject;
+		rankIndexGrid=rankIndexText.gameObject;
 		if(bai==0)
 		{
 			Destroy(rankIndexText.FindChild("rankb").gameObject);
