@@ -509,28 +509,28 @@ public void AddBJ2(float y,bool chuShi){
 	
 
 
-	int ping2 = 0;
+	int band = 0;
 	if (isDown2) {
 				// While dragging, the caller's y is used; otherwise the live map position.
-				ping2 = Mathf.Abs ((int)(y / sh))+1;
+				band = Mathf.Abs ((int)(y / sh))+1;
 
 		} else {
-					ping2 = Mathf.Abs ((int)(RankMapButton.transform.localPosition.y/ sh))+1;
+					band = Mathf.Abs ((int)(RankMapButton.transform.localPosition.y/ sh))+1;
 		}
 	// Buttons refresh before the tiles, so their bands follow the same band number.
-	AddButton (ping2);
+	AddButton (band);
 	if (speed < 0) {
 		//向上加载
 	for(int i=0;i<4;i++	){
 			
-				GameObject obj = GameObject.Find ("bj"+(ping2+i));
+				GameObject obj = GameObject.Find ("bj"+(band+i));
 				if(obj==null){
 
 			// Each tile loaded ahead destroys one behind, which keeps about four bands alive;
 			// UnloadUnusedAssets then frees its texture.
-			Destroy(GameObject.Find ("bj"+(ping2-i-1)));
+			Destroy(GameObject.Find ("bj"+(band-i-1)));
 			Resources.UnloadUnusedAssets();
-			GetBJ(ping2+i);
+			GetBJ(band+i);
 				}
 			}
 	
@@ -539,26 +539,26 @@ public void AddBJ2(float y,bool chuShi){
 				
 		for(int i=0;i<4;i++	){
 				
-			GameObject obj = GameObject.Find ("bj"+(ping2-i));
+			GameObject obj = GameObject.Find ("bj"+(band-i));
 			if(obj==null){
 					
-				Destroy(GameObject.Find ("bj"+(ping2+i+1)));
+				Destroy(GameObject.Find ("bj"+(band+i+1)));
 				Resources.UnloadUnusedAssets();
-				GetBJ(ping2-i);
+				GetBJ(band-i);
 			}
 		}
 
 	
 	}
 	
-	// Startup only: makes sure bands ping2-1 to ping2+1 exist whatever the speed is.
+	// Startup only: makes sure bands band-1 to band+1 exist whatever the speed is.
 	if (chuShi) {
 		for(int i=-1;i<2;i++	){
 			
-			GameObject obj = GameObject.Find ("bj"+(ping2+i));
+			GameObject obj = GameObject.Find ("bj"+(band+i));
 			if(obj==null){
 				
-				GetBJ(ping2+i);
+				GetBJ(band+i);
 			}
 		}
 		
