@@ -425,7 +425,7 @@ public class InItRankButton : MonoBehaviour
 	float speed;
 	float shangCiY;
 	static float lastMoveY;
-	static float coutY;
+	static float frameMoveY;
 	GameObject yun;
 	float yuny;
 	public bool isMoved = true;
@@ -462,14 +462,14 @@ public class InItRankButton : MonoBehaviour
 						for (int i = 0; i < User.userMapData.Length; i++) {
 								if (User.userMapData [i] == 2) {
 										//将该地图置顶
-										float mhy=-(buScripts [i].y + 768);
-										if(mhy<-200){
+										float mapY=-(buScripts [i].y + 768);
+										if(mapY<-200){
 
-											mhy+=200;
+											mapY+=200;
 										}else{
 											
 										}
-						RankMapButton.transform.localPosition = new Vector3 (0, mhy, 0);
+						RankMapButton.transform.localPosition = new Vector3 (0, mapY, 0);
 								// The first level keeps the map at 0 rather than the computed
 								// offset.
 								if(i==0){
@@ -572,17 +572,17 @@ public void AddBJ2(float y,bool chuShi){
 		GameObject ob = GameObject.Find ("bj"+(ping));
 
 
-		GameObject ok =(GameObject)Instantiate (rankBJ);
-		pingBj pj = ok.GetComponent<pingBj> ();
+		GameObject tile =(GameObject)Instantiate (rankBJ);
+		pingBj pj = tile.GetComponent<pingBj> ();
 		pj.ping = ping;
-		ok.name="bj"+(ping);
-		ok.transform.parent = RankMapButton.transform;
-		ok.transform.localScale = Vector3.one;
+		tile.name="bj"+(ping);
+		tile.transform.parent = RankMapButton.transform;
+		tile.transform.localScale = Vector3.one;
 		// The texture path depends on the band number, so band N needs a resource named pingN.
-		ok.GetComponent<UITexture> ().mainTexture = Resources.Load ("RankMapTetrue/ping" + ping) as Texture;
+		tile.GetComponent<UITexture> ().mainTexture = Resources.Load ("RankMapTetrue/ping" + ping) as Texture;
 
 		// Band 1 sits at y=0 and band 3 at 3840.
-		ok.transform.localPosition = new Vector3 (0, (ping - 1) * sh, 0);
+		tile.transform.localPosition = new Vector3 (0, (ping - 1) * sh, 0);
 	}
 	public void MoveRankMap ()
 	{
@@ -629,7 +629,7 @@ public void AddBJ2(float y,bool chuShi){
 			
 			
 			//小于0不让加载
-			coutY = Input.mousePosition.y - lastMoveY;
+			frameMoveY = Input.mousePosition.y - lastMoveY;
 			
 			//云不动
 			try{
@@ -637,7 +637,7 @@ public void AddBJ2(float y,bool chuShi){
 					yuny=yun.transform.position.y	;
 					// When the YUN object drops below world y 1, downward drags stop and lose
 					// their speed.
-					if(yuny<1 && coutY<0){
+					if(yuny<1 && frameMoveY<0){
 						speed=0;
 						return;
 					}
@@ -657,7 +657,7 @@ public void AddBJ2(float y,bool chuShi){
 			
 			lastMoveY = Input.mousePosition.y;
 			
-			speed = coutY;
+			speed = frameMoveY;
 			
 			
 			// Caps the speed carried into inertia at 10 units per frame.
@@ -749,10 +749,10 @@ public void AddBJ2(float y,bool chuShi){
 									if (obs != null) {
 										return;
 									} else {
-										GameObject aa = (GameObject)Instantiate (rankBJRenwu);
-										aa.transform.parent = ob.transform;
-										aa.transform.localScale = Vector3.one;
-										aa.transform.localPosition = new Vector3 (13, 40, 0);
+										GameObject marker = (GameObject)Instantiate (rankBJRenwu);
+										marker.transform.parent = ob.transform;
+										marker.transform.localScale = Vector3.one;
+										marker.transform.localPosition = new Vector3 (13, 40, 0);
 									}
 								}
 						} else {
