@@ -24,7 +24,7 @@ public class jieSuoDaGuanKa : MonoBehaviour
 		if(gameObject.name == "Button_suo")			// 解锁点击
 		{
 			rank=rankIndex;
-			int currentWenhao=0;
+			int stars=0;
 			// Counts stars only over the run of cleared levels from the start. It stops at the
 			// first level without stars.
 			for(int i=0;i<User.userMapData.Length;i++)
@@ -32,16 +32,16 @@ public class jieSuoDaGuanKa : MonoBehaviour
 				int temp=User.userMapData[i];
 				if(temp>=3)
 				{
-					currentWenhao+=temp-2;
+					stars+=temp-2;
 				}else{
 					break;
 				}
 			}
-			int a1 = (rankIndex-1)*3;
+			int allStars = (rankIndex-1)*3;
 			// Needs 85% of the stars for all earlier levels, rounded down. For rank 67: 198 → 168.
-			int a2 = (int) (a1*0.85f);
+			int starsNeeded = (int) (allStars*0.85f);
 			
-			if(currentWenhao>=a2)
+			if(stars>=starsNeeded)
 			{
 				Yun = this.gameObject.transform.parent.gameObject;
 				obj=null;
@@ -50,16 +50,16 @@ public class jieSuoDaGuanKa : MonoBehaviour
 				GameObject.Find("Camera").GetComponent<GetDataInterface>().set27(User.id,rankIndex/66+1,1);
 			}else{
 				
-				Transform Tran = GameObject.Find("GameAdjust").transform.FindChild("JieSuoChangJIng(Clone)");
-				if(Tran == null)
+				Transform dialog = GameObject.Find("GameAdjust").transform.FindChild("JieSuoChangJIng(Clone)");
+				if(dialog == null)
 				{
 					// Kept static so the diamond button, a different instance, can reach this
 					// cloud.
 					yun = this.gameObject.transform.parent.gameObject;
-					KaiQiGuanKaKuang(currentWenhao,a2);
+					KaiQiGuanKaKuang(stars,starsNeeded);
 				}else{
 					yun = this.gameObject.transform.parent.gameObject;
-					Tran.gameObject.SetActive(true);
+					dialog.gameObject.SetActive(true);
 				}
 			}
 			 		
@@ -80,7 +80,7 @@ public class jieSuoDaGuanKa : MonoBehaviour
 			Destroy(this.transform.parent.gameObject);
 		}
 	}
-	void KaiQiGuanKaKuang(int i,int o)
+	void KaiQiGuanKaKuang(int stars,int starsNeeded)
 	{
 		Object panelPrefab = Resources.Load("JIeSuoChangJing/JieSuoChangJIng");
 		GameObject paneIntan =Instantiate(panelPrefab) as GameObject;
@@ -88,6 +88,6 @@ public class jieSuoDaGuanKa : MonoBehaviour
 		paneIntan.transform.localPosition = Vector3.zero;
 		paneIntan.transform.transform.localScale = Vector3.one;
 		// Shows stars held against stars needed, e.g. "150/168".
-		paneIntan.transform.FindChild("di1").transform.FindChild("Label").GetComponent<UILabel>().text=i+"/"+o;
+		paneIntan.transform.FindChild("di1").transform.FindChild("Label").GetComponent<UILabel>().text=stars+"/"+starsNeeded;
 	}
 }
