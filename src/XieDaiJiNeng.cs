@@ -19,27 +19,26 @@ public class XieDaiJiNeng : MonoBehaviour {
 		levelNum = this.transform.FindChild ("biaoti");
 		// Splits the rank into digits, e.g. 123 gives bai 1, shi 2, ge 3; ranks of four or more
 		// digits leave the title unchanged.
-		int gameRank = int.Parse (PlayManagement.gameRank.ToString ());
+		int gameRank = PlayManagement.gameRank;
 		int bai = gameRank/100;
 		int shi = gameRank%100/10;
 		int ge = gameRank%100%10;
-		string tt=gameRank.ToString();
-		int er = tt.Length;
-		if(er==1)
+		int digitCount = gameRank.ToString().Length;
+		if(digitCount==1)
 		{
 			levelNum.FindChild("g").GetComponent<UISprite>().spriteName = ge.ToString ();
 			levelNum.FindChild("s").gameObject.SetActive(false);
 			levelNum.FindChild("b").gameObject.SetActive(false);
 			levelNum.GetComponent<UIGrid>().Reposition();
 		}
-		else if(er==2)
+		else if(digitCount==2)
 		{
 			levelNum.FindChild ("s").GetComponent<UISprite>().spriteName = shi.ToString ();
 			levelNum.FindChild("g").GetComponent<UISprite>().spriteName = ge.ToString ();
 			levelNum.FindChild("b").gameObject.SetActive(false);
 			levelNum.GetComponent<UIGrid>().Reposition();
 		}
-		else if(er ==3)
+		else if(digitCount ==3)
 		{
 			levelNum.FindChild ("b").GetComponent<UISprite> ().spriteName = bai.ToString ();
 			levelNum.FindChild ("s").GetComponent<UISprite> ().spriteName = shi.ToString ();
@@ -59,21 +58,21 @@ public class XieDaiJiNeng : MonoBehaviour {
 	/// </summary>
 	private void InItJN()
 	{
-		int tt = 0;
+		int openCount = 0;
 		foreach(PropsGroove tpg in User.propsGrooves)
 		{
 			if(tpg.isOpen == 1)
 			{
-				tt++;
+				openCount++;
 			}
 		}
-		this.SetJNCState(tt);
+		this.SetJNCState(openCount);
 	}
 	private void InItJNC()
 	{
 		for(int i=0;i< User.propsGrooves.Count;i++)
 		{
-			PropsGroove tpg = User.propsGrooves[i] as PropsGroove;
+			PropsGroove tpg = User.propsGrooves[i];
 			if(tpg.isOpen==1)
 			{
 				// Slots 1 and 2 have fixed items; slots 3 and 4 pick an item by level mode; slot 5
@@ -174,17 +173,17 @@ public class XieDaiJiNeng : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// a1 must be 1 to 5; the icon is set even when no count is found, but the count label appears
+	/// slot must be 1 to 5; the icon is set even when no count is found, but the count label appears
 	/// only for a known item.
 	/// </summary>
-	public void SetJN(int a1,string spName)
+	public void SetJN(int slot,string spName)
 	{
-		if(!(a1>=1 && a1<=5))
+		if(!(slot>=1 && slot<=5))
 		{
 			return ;
 		}
 
-		string node = "jinengchao_"+a1.ToString();
+		string node = "jinengchao_"+slot.ToString();
 
 		GameObject.Find(node).transform.FindChild("Sprite").gameObject.SetActive(true);
 		GameObject.Find(node).transform.FindChild("Sprite").gameObject.GetComponent<UISprite>().spriteName = spName;
