@@ -20,7 +20,7 @@ public class CheckWanFa : MonoBehaviour {
     /// target score or a list of collection targets.
     /// </summary>
     public static void checkRankXX(int rank) {
-        PlayManagement.logicIndex = (int)RankData.wanfa;
+        PlayManagement.logicIndex = RankData.wanfa;
         if (RankData.buShuOrShiJian == 1) {
             GameObject.Find("BuShu/bushu").GetComponent<UILabel>().text = "步数:";
             RankData.SetBuShu(0);

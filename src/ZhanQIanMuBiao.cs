@@ -75,9 +75,7 @@ public class ZhanQIanMuBiao : MonoBehaviour
             targetWZ.text = "分数:";
 
 
-            UILabel fen_ji = fenshu.GetComponent<UILabel>();
-
-            fen_ji.text =  RankData.fengShi1.ToString();
+            fenshu.GetComponent<UILabel>().text =  RankData.fengShi1.ToString();
         }
         else if (target == "2")
         {
@@ -88,7 +86,7 @@ public class ZhanQIanMuBiao : MonoBehaviour
 
             // A positive moFaShi count shows only the "mofashi" entry; otherwise every entry with
             // a count above zero gets its own icon.
-            if ( int.Parse ( RankData.moFaShi.ToString () ) > 0 )
+            if ( RankData.moFaShi > 0 )
             {
                 this.targetWZ.text = "收集:";
 
@@ -105,7 +103,7 @@ public class ZhanQIanMuBiao : MonoBehaviour
                     // empty grid.
                     if (pair.Value > 0)
                     {
-                        Setdacheng(pair.Value.ToString(), pair.Key.ToString());
+                        Setdacheng(pair.Value.ToString(), pair.Key);
                     }
                 }
 

@@ -80,7 +80,7 @@ public class ZhanQianTS : MonoBehaviour {
 			{
 				if(dt.Value>0)
 				{
-					SetDC(dt.Value.ToString(),dt.Key.ToString());
+					SetDC(dt.Value.ToString(),dt.Key);
 				}
 			}
 		}
@@ -111,8 +111,8 @@ public class ZhanQianTS : MonoBehaviour {
 		obj.transform.FindChild("Label").GetComponent<UILabel>().fontSize=30;
 		obj.transform.FindChild("Label").GetComponent<UILabel>().pivot=UIWidget.Pivot.Left;
 		obj.transform.FindChild("Label").localPosition=new Vector3(30F,-8F,0F);
-		((Transform)obj.transform).GetComponent<UISprite>().spriteName=a2;
-		((Transform)obj.transform).GetComponent<UISprite>().depth=50;
+		obj.transform.GetComponent<UISprite>().spriteName=a2;
+		obj.transform.GetComponent<UISprite>().depth=50;
 		int num=par.transform.childCount;
 		// Names are "0" plus the child count so that alphabetic grid sorting keeps the order in
 		// which icons were added. Past nine children, the string order no longer follows insertion
@@ -198,7 +198,7 @@ public class ZhanQianTS : MonoBehaviour {
 		}
 		else if(target=="2")
 		{
-			if(int.Parse(RankData.moFaShi.ToString())>0)
+			if(RankData.moFaShi>0)
 			{
 				targetWZ.text="收集:";
 			}
