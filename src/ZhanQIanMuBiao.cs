@@ -120,7 +120,7 @@ public class ZhanQIanMuBiao : MonoBehaviour
     /// <summary>
     /// 添加
     /// </summary>
-    public void Setdacheng(string a1, string a2)
+    public void Setdacheng(string count, string spriteName)
     {
         GameObject obj1 = shouji;
         // Each call creates a fresh instance and never removes earlier ones, so calling again adds
@@ -157,7 +157,7 @@ public class ZhanQIanMuBiao : MonoBehaviour
 
         obj3.transform.FindChild("Label").localPosition = new Vector3(-40, -40, 0);
 
-        obj3.transform.FindChild("Label").GetComponent<UILabel>().text = a1;
+        obj3.transform.FindChild("Label").GetComponent<UILabel>().text = count;
 
         
 
@@ -168,15 +168,13 @@ public class ZhanQIanMuBiao : MonoBehaviour
         // This position replaces the (-40, -40) set above.
         obj3.transform.FindChild("Label").transform.localPosition = new Vector3(56f, -40, 0f);
 
-        obj2.transform.GetComponent<UISprite>().spriteName = a2;
+        obj2.transform.GetComponent<UISprite>().spriteName = spriteName;
 
         obj2.transform.GetComponent<UISprite>().depth = 40;
 
-        int aa = obj1.transform.childCount;
-
         // The name gets a "0" prefix plus the child count taken after obj3 was attached, e.g.
         // "01", "02", so alphabetic grid sorting keeps the order of insertion up to nine icons.
-        obj3.name = "0" + aa.ToString( );
+        obj3.name = "0" + obj1.transform.childCount.ToString( );
         if (obj2.GetComponent<UISprite>().spriteName == "shuiJing_216")
         {
             // The "shuiJing_216" sprite is wider, 139 by 120, and its label moves right to match.

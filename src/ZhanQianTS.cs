@@ -87,7 +87,7 @@ public class ZhanQianTS : MonoBehaviour {
 	}
 
 	/** 设置达成提示 **/
-	void SetDC(string a1 , string a2)
+	void SetDC(string count , string spriteName)
 	{
 		GameObject grid=transform.FindChild("DaCheng").FindChild("Grid").gameObject;
 		GameObject par=grid.gameObject;
@@ -104,20 +104,19 @@ public class ZhanQianTS : MonoBehaviour {
 		// Starts far off-screen until the grid Reposition below places it.
 		obj.transform.localPosition=new Vector3(50000F,-50000F,0F);
 		
-		obj.transform.FindChild("Label").GetComponent<UILabel>().text=a1;
+		obj.transform.FindChild("Label").GetComponent<UILabel>().text=count;
 		obj.GetComponent<UISprite>().width=60;
 		obj.GetComponent<UISprite>().height=60;
 		obj.transform.FindChild("Label").GetComponent<UILabel>().depth=53;
 		obj.transform.FindChild("Label").GetComponent<UILabel>().fontSize=30;
 		obj.transform.FindChild("Label").GetComponent<UILabel>().pivot=UIWidget.Pivot.Left;
 		obj.transform.FindChild("Label").localPosition=new Vector3(30F,-8F,0F);
-		obj.transform.GetComponent<UISprite>().spriteName=a2;
+		obj.transform.GetComponent<UISprite>().spriteName=spriteName;
 		obj.transform.GetComponent<UISprite>().depth=50;
-		int num=par.transform.childCount;
 		// Names are "0" plus the child count so that alphabetic grid sorting keeps the order in
 		// which icons were added. Past nine children, the string order no longer follows insertion
 		// order.
-		obj.name="0"+num.ToString();
+		obj.name="0"+par.transform.childCount.ToString();
 
 
 
