@@ -24,15 +24,15 @@ public class ZQZBButton : MonoBehaviour {
 		if(this.gameObject.name == "xuanShang")
 		{
 			// Blank or non-numeric amounts parse to 0 and the post is skipped.
-			int xuanShangJinE = 0;
+			int amount = 0;
 			try{
-				xuanShangJinE = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
+				amount = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
 			}catch(System.Exception){
 			}
-			if(xuanShangJinE <= 0)
+			if(amount <= 0)
 				return;
 			GameObject.Find("Panel_fabuxuanshang_new").GetComponent<SetAnimation>().Setfalse();
-			net.releaseTask(User.id,PlayManagement.gameRank,xuanShangJinE);
+			net.releaseTask(User.id,PlayManagement.gameRank,amount);
 		}
 
 		//撤消悬赏的按钮响应
@@ -51,17 +51,17 @@ public class ZQZBButton : MonoBehaviour {
 		}
 		if(this.gameObject.name == "lingqu")
 		{
-			GameObject itask = ((Transform)this.transform.parent).gameObject.transform.parent.gameObject;
+			GameObject itask = this.transform.parent.gameObject.transform.parent.gameObject;
 		}
 		
 		if(this.gameObject.name == "Task")
 		{
 			Task task = this.gameObject.GetComponent<Task>();
-			GameObject xxq = GameObject.Find ("YouXI").transform.FindChild ("Panel_xuanshangxiangqing_new").gameObject;
-			xxq.GetComponent<SetAnimation>().SetTrue();
+			GameObject detailPanel = GameObject.Find ("YouXI").transform.FindChild ("Panel_xuanshangxiangqing_new").gameObject;
+			detailPanel.GetComponent<SetAnimation>().SetTrue();
 			// logicIndex must be 0 to 4, to fit this five-name list of game modes.
-			string[] o=new string[5]{"点爆","三消","连线","抛物","位移"};
-			xxq.transform.FindChild("xuanshangxiangqing").gameObject.GetComponent<xuanshangxiangqing>().ChangeXuanshangxiangqing(task.boosName,task.mapNumber.ToString(),o[PlayManagement.logicIndex],"1",task.money.ToString(),task.time1.ToString(),task.time2.ToString());
+			string[] wanfaNames=new string[5]{"点爆","三消","连线","抛物","位移"};
+			detailPanel.transform.FindChild("xuanshangxiangqing").gameObject.GetComponent<xuanshangxiangqing>().ChangeXuanshangxiangqing(task.boosName,task.mapNumber.ToString(),wanfaNames[PlayManagement.logicIndex],"1",task.money.ToString(),task.time1.ToString(),task.time2.ToString());
 		}
 		if(this.gameObject.name == "fanhui" && this.transform.parent.name=="xuanshangfabu")
 		{
