@@ -33,21 +33,21 @@ public class LingQuXuanShang : MonoBehaviour {
 		if(this.transform.parent.name == "xuanshangxiangqing" && this.gameObject.name == "queding")
 		{
 			// 待领取悬赏任务按钮时检查是否通过 大于user.level 是 未通过 处理io 否 通过 处理io
-			int tt=0;
+			int clearedCount=0;
 			// Counts map entries whose state is neither 1 nor 2; the level after that count is
 			// treated as the first level not yet cleared.
 			for(int i=0;i<User.userMapData.Length;i++)
 			{
 				if(User.userMapData[i]!=1 && User.userMapData[i]!=2)
-					tt++;
+					clearedCount++;
 			}
-			User.activeLevel = tt+1;
+			User.activeLevel = clearedCount+1;
 			// Accepting is refused while the bounty level is at or past that first uncleared
-			// level, e.g. tt=4 gives activeLevel 5, so levels 5 and up are blocked.
+			// level, e.g. clearedCount=4 gives activeLevel 5, so levels 5 and up are blocked.
 			if(PlayManagement.gameRank>= User.activeLevel)
 			{
-				GameObject tsd=GameObject.Find("Camera");//获取提示的脚本
-				GetDataInterface tipNet=tsd.GetComponent<GetDataInterface>();
+				GameObject cameraObj=GameObject.Find("Camera");//获取提示的脚本
+				GetDataInterface tipNet=cameraObj.GetComponent<GetDataInterface>();
 				// If the Camera has no GetDataInterface the check falls through and the task is
 				// accepted anyway.
 				if(tipNet!=null)

@@ -26,18 +26,18 @@ public class SetGameXuanShangType : MonoBehaviour {
 		{
 
 			// 待领取悬赏任务按钮时检查是否通过 大于user.level 是 未通过 处理io 否 通过 处理io
-			int tt=0;
+			int clearedCount=0;
 			// Any entry not 1 or 2 counts, so activeLevel is one past that count.
 			for(int i=0;i<User.userMapData.Length;i++)
 			{
 				if(User.userMapData[i]!=1 && User.userMapData[i]!=2)
-					tt++;
+					clearedCount++;
 			}
-			User.activeLevel = tt+1;
+			User.activeLevel = clearedCount+1;
 			if(PlayManagement.gameRank>= User.activeLevel)
 			{
-				GameObject tsd=GameObject.Find("Camera");//获取提示的脚本
-				GetDataInterface tipNet=tsd.GetComponent<GetDataInterface>();
+				GameObject cameraObj=GameObject.Find("Camera");//获取提示的脚本
+				GetDataInterface tipNet=cameraObj.GetComponent<GetDataInterface>();
 				if(tipNet!=null)
 				{
 					tipNet.SetErr905("306","通过关卡后才可领取悬赏任务");
