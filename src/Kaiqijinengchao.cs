@@ -13,21 +13,21 @@ public class Kaiqijinengchao : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// a1 is the slot number, a2 the price and a3 a currency code; only "32" and "31" are turned
+	/// slot is the slot number and currency a currency code; only "32" and "31" are turned
 	/// into names, any other code is shown as given.
 	/// </summary>
-	public void Changekaiqijinengchao(string a1,string a2,string a3)
+	public void Changekaiqijinengchao(string slot,string price,string currency)
 	{
 		kaiqijinengchao=GameObject.Find("kaiqijinengchao_Label").GetComponent<UILabel>();
-		if(a3=="32")
+		if(currency=="32")
 		{
-			a3="元素币";
+			currency="元素币";
 		}
-		if(a3=="31")
+		if(currency=="31")
 		{
-			a3="钻石";
+			currency="钻石";
 		}
-		kaiqijinengchao.text="开启第"+a1+"个技能槽需要消耗"+a2+a3+",确认开启?";
+		kaiqijinengchao.text="开启第"+slot+"个技能槽需要消耗"+price+currency+",确认开启?";
 	}
 	
 }
