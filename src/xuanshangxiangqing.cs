@@ -39,7 +39,7 @@ public class xuanshangxiangqing : MonoBehaviour {
        
 	}
     //修改该界面信息
-   public void ChangeXuanshangxiangqing(string a1,string a2,string a3,string a4,string a5,string a6,string a7)
+   public void ChangeXuanshangxiangqing(string publisher,string rank,string wanfa,string typeSprite,string amount,string postTime,string validTime)
         {
         // The path ends in "youxiaoshijian " with a trailing space; the child's name must match it
         // exactly.
@@ -50,13 +50,13 @@ public class xuanshangxiangqing : MonoBehaviour {
         this.xuanshangjine = GameObject.Find("YouXI").transform.FindChild("Panel_xuanshangxiangqing_new").FindChild("xuanshangxiangqing").transform.FindChild("Info").transform.FindChild("xuanshangjine").GetComponent<UILabel>();
         this.fabushijian = GameObject.Find("YouXI").transform.FindChild("Panel_xuanshangxiangqing_new").FindChild("xuanshangxiangqing").transform.FindChild("Info").transform.FindChild("fabushijian").GetComponent<UILabel>();
         this.youxiaoshijian = GameObject.Find("YouXI").transform.FindChild("Panel_xuanshangxiangqing_new").FindChild("xuanshangxiangqing").transform.FindChild("Info").transform.FindChild("youxiaoshijian ").GetComponent<UILabel>();
-        this.a1 = a1;
-        this.a2 = a2;
-        this.a3 = a3;
-        this.a4 = a4;
-        this.a5 = a5;
-        this.a6 = a6;
-        this.a7 = a7;
+        this.a1 = publisher;
+        this.a2 = rank;
+        this.a3 = wanfa;
+        this.a4 = typeSprite;
+        this.a5 = amount;
+        this.a6 = postTime;
+        this.a7 = validTime;
         this.faburen.text = this.a1;
         this.mubiaoguanka.text = this.a2;
         this.guankawanfa.text = this.a3;
@@ -114,11 +114,11 @@ public class xuanshangxiangqing : MonoBehaviour {
        
        // Type "1" shows the diamond sprite and "2" the gold sprite; other types keep the previous
        // sprite.
-       if (this.a4.ToString() == "1")
+       if (this.a4 == "1")
        {
            this.xuanshangleixing.spriteName = "zuanshi";
        }
-       if (this.a4.ToString() == "2")
+       if (this.a4 == "2")
        {
            this.xuanshangleixing.spriteName = "jinbi";
        }
@@ -147,9 +147,7 @@ public class xuanshangxiangqing : MonoBehaviour {
 
        time = startTime.Add(toNow);
 
-       string time1 = string.Format("{0:yyyy-MM-dd HH:mm:ss}", time);
-
-       return time1;
+       return string.Format("{0:yyyy-MM-dd HH:mm:ss}", time);
 
    }
 
@@ -165,18 +163,18 @@ public class xuanshangxiangqing : MonoBehaviour {
        float hour2 = (float)System.Math.Floor(hour);//如果不取整理那么时分秒都会包含了，因为有余数
 
        //小时的余数
-       float os = d - hour2 * 60 * 60 * 1000; //去掉小时的毫秒数，把多余的毫秒数传给分计算
+       float msAfterHours = d - hour2 * 60 * 60 * 1000; //去掉小时的毫秒数，把多余的毫秒数传给分计算
 
        //分
-       float fen = os / (60 * 1000);
+       float fen = msAfterHours / (60 * 1000);
 
        float fen2 = (float)System.Math.Floor(fen);
 
        //分的余数（秒数）
-       float oyfen = os - fen2 * 60f * 1000;
+       float msAfterMinutes = msAfterHours - fen2 * 60f * 1000;
 
        //秒
-       float miao = oyfen / (1000);
+       float miao = msAfterMinutes / (1000);
 
        string h = System.Math.Floor(hour).ToString( );
 
