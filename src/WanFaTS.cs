@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class WanFaTS : MonoBehaviour {
-	private Transform fobj;
+	private Transform popupParent;
 	public static GameObject wanfa1;
 	public static GameObject wanfa2;
 	public static GameObject wanfa3;
@@ -10,7 +10,7 @@ public class WanFaTS : MonoBehaviour {
 	void Start () {
 		SetWanFa();
 		// Popups opened from "TiShi" are parented here, at the bar's origin.
-		fobj = GameObject.Find("JiNengChao").transform;
+		popupParent = GameObject.Find("JiNengChao").transform;
 	}
 	
 	// Update is called once per frame
@@ -22,8 +22,7 @@ public class WanFaTS : MonoBehaviour {
 	/// RankData.wanfa of 1 to 5 picks "wan1" to "wan5"; other values leave the sprite unchanged.
 	/// </summary>
 	private void SetWanFa(){
-		int dd = RankData.wanfa;
-		switch(dd){
+		switch(RankData.wanfa){
 		case 1:
 			this.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName = "wan"+1;
 			break;
@@ -46,7 +45,7 @@ public class WanFaTS : MonoBehaviour {
 			// Each click makes a new popup. Unity names it "ChaoZhuoTS(Clone)", the name
 			// OpenChaoZhuoTS looks for.
 			GameObject go = Object.Instantiate(Resources.Load("UI_prefab1/ChaoZhuoTS/ChaoZhuoTS")) as GameObject;
-			go.transform.parent = fobj;
+			go.transform.parent = popupParent;
 			go.transform.localScale = Vector3.one;
 			go.transform.localPosition = Vector3.zero;
 			go.GetComponent<SetAnimation>().SetTrue();
