@@ -125,7 +125,7 @@ public class GenghuanJineng : MonoBehaviour {
         go.transform.localScale = Vector3.one;
         go.transform.localPosition = Vector3.zero;
         go.GetComponent<UISprite>().atlas = obj.GetComponent<UISprite>().atlas;
-        go.GetComponent<UISprite>().GetComponent<UISprite>().spriteName = "andi";
+        go.GetComponent<UISprite>().spriteName = "andi";
         go.GetComponent<UISprite>().depth = 14;
         go.GetComponent<UISprite>().width = obj.GetComponent<UISprite>().width;
         go.GetComponent<UISprite>().height = obj.GetComponent<UISprite>().height;

@@ -63,11 +63,11 @@ public class GenghuanJineng2 : MonoBehaviour {
 			{
 				continue;
 			}
-			string teShuJieShi=XieDaiJiNeng.jncs[i].transform.FindChild("Sprite").GetComponent<UISprite>().spriteName;//技能槽上的小图标 	ji1  ji2  ji3
+			string slotIcon=XieDaiJiNeng.jncs[i].transform.FindChild("Sprite").GetComponent<UISprite>().spriteName;//技能槽上的小图标 	ji1  ji2  ji3
 			foreach (Transform tt in jiNeng)
 			{
 				//查找名字
-				if(tt.FindChild("jineng").GetComponent<UISprite>().spriteName.ToString()==teShuJieShi)
+				if(tt.FindChild("jineng").GetComponent<UISprite>().spriteName.ToString()==slotIcon)
 				{
 					// The marker is a copy of the skill icon, restyled as a 40x40 centred overlay
 					// at (65,65) above the icon at depth 30.
