@@ -60,7 +60,7 @@ public class Button_Zhangqin : MonoBehaviour {
             {
                 GengHuanJiNeng_Button.pressTime = 0;
                 GengHuanJiNeng_Button.JNlock = false;
-                string s1 = transform.FindChild("jineng").GetComponent<UISprite>().spriteName;
+                string skillSprite = transform.FindChild("jineng").GetComponent<UISprite>().spriteName;
                 // For an unlocked slot, a skill that is already equipped in any slot only closes
                 // the panel.
                 if (!changeJineng.transform.parent.FindChild("suo").gameObject.activeSelf)//上阵
@@ -70,11 +70,10 @@ public class Button_Zhangqin : MonoBehaviour {
                     {
                         return;
                     }
-                    string s4 = transform.FindChild("jineng").GetComponent<UISprite>().spriteName.ToString();
-                    int s5 = int.Parse(s4.Replace("ji", string.Empty));
+                    int skillIndex = int.Parse(transform.FindChild("jineng").GetComponent<UISprite>().spriteName.ToString().Replace("ji", string.Empty));
                     for (int k = 0; k < User.propsGrooves.Count; k++)
                     {
-                        if (s5 == User.propsGrooves[k].daoJuIndex)
+                        if (skillIndex == User.propsGrooves[k].daoJuIndex)
                         {
                             GameObject.Find("Panel_Genghuanjineng_Use").GetComponent<SetAnimation>().Setfalse();
                             return;
@@ -82,13 +81,13 @@ public class Button_Zhangqin : MonoBehaviour {
                     }
 
                 }
-                string s2 = changeJineng.transform.parent.name.Replace("jinengchao_", string.Empty);
-                int s3 = int.Parse(s2);
+                string slotText = changeJineng.transform.parent.name.Replace("jinengchao_", string.Empty);
+                int slot = int.Parse(slotText);
                 // The chosen skill is written only if the slot's isOpen equals 1.
-                if (User.propsGrooves[s3 - 1].isOpen == 1)
+                if (User.propsGrooves[slot - 1].isOpen == 1)
                 {
-                    int index = int.Parse(s1.Replace("ji", string.Empty));
-                    User.propsGrooves[int.Parse(s2) - 1].SetDaoJu(index);
+                    int index = int.Parse(skillSprite.Replace("ji", string.Empty));
+                    User.propsGrooves[int.Parse(slotText) - 1].SetDaoJu(index);
                 }
             }
             
