@@ -23,41 +23,41 @@ public class GengHuanJiNeng_Button : MonoBehaviour {
             pressTime += Time.deltaTime;
             if(pressTime >1)
             {
-                GameObject o1 = GameObject.Find("YouXI").transform.FindChild("Panel_jinegshuoming_new").gameObject;
+                GameObject panel = GameObject.Find("YouXI").transform.FindChild("Panel_jinegshuoming_new").gameObject;
 
-                if (o1 != null)
+                if (panel != null)
                 {
-                    o1.SetActive(true);
-                    o1.transform.GetComponent<SetAnimation>().SetTrue();
-                    GameObject o2 = o1.transform.FindChild("jineng_TIpAll_Use").FindChild("jineng_tipleft_Use").gameObject;
+                    panel.SetActive(true);
+                    panel.transform.GetComponent<SetAnimation>().SetTrue();
+                    GameObject tipLeft = panel.transform.FindChild("jineng_TIpAll_Use").FindChild("jineng_tipleft_Use").gameObject;
 
-                    GameObject o3 = o1.transform.FindChild("jineng_TIpAll_Use").FindChild("jineng_tipright_Use").gameObject;
+                    GameObject tipRight = panel.transform.FindChild("jineng_TIpAll_Use").FindChild("jineng_tipright_Use").gameObject;
 
-                    GameObject o4 = o1.transform.FindChild("jineng_TIpAll_Use").gameObject;
+                    GameObject tipAll = panel.transform.FindChild("jineng_TIpAll_Use").gameObject;
                     // The pressed item's name is parsed as the skill key into User.propss.
                     int type = int.Parse(pressObj.name);
                     Props prop = User.propss[type.ToString()] as Props;
-                    o4.GetComponent<JiNengShuoMing>().InIt();
-                    o4.GetComponent<JiNengShuoMing>().Changejinenghsuoming(prop.name, "获得", prop.shuoMing, string.Empty, "ji"+prop.type);
+                    tipAll.GetComponent<JiNengShuoMing>().InIt();
+                    tipAll.GetComponent<JiNengShuoMing>().Changejinenghsuoming(prop.name, "获得", prop.shuoMing, string.Empty, "ji"+prop.type);
 
                     Camera c = GameObject.Find("Camera").GetComponent<Camera>();
                     // The tip opens on the side toward the screen center, using the left panel
                     // when the item is in the left half.
                     if (c.WorldToScreenPoint(pressObj.transform.position).x < Screen.width / 2)
                     {
-                        //o2和pressObj对齐
-                        o2.SetActive(true);
-                        o4.transform.position = pressObj.transform.position;
-                        o3.SetActive(false);
+                        //tipLeft和pressObj对齐
+                        tipLeft.SetActive(true);
+                        tipAll.transform.position = pressObj.transform.position;
+                        tipRight.SetActive(false);
 						JNlock = false;
 
                     }
                     else
                     {
-                        o3.SetActive(true);
+                        tipRight.SetActive(true);
 
-                        o4.transform.position = pressObj.transform.position;
-                        o2.SetActive(false);
+                        tipAll.transform.position = pressObj.transform.position;
+                        tipLeft.SetActive(false);
 						JNlock = false;
                     }
                 }
