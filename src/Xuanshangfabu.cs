@@ -60,7 +60,7 @@ public class Xuanshangfabu : MonoBehaviour
 		}
 	}
 	
-	public void ChangeXuanshang(string a2, string a3, string a4,bool a5)
+	public void ChangeXuanshang(string publisher, string typeSprite, string amount,bool available)
 	{
 		GameObject item66 = Instantiate(obj) as GameObject;
 		item66.transform.parent = gd.transform;
@@ -69,15 +69,15 @@ public class Xuanshangfabu : MonoBehaviour
 		item66.transform.localPosition = new Vector3(0, -50000,0);
 		gd.GetComponent<UIGrid>().sorting =UIGrid.Sorting.Vertical;
 		gd.GetComponent<UIGrid>().Reposition();
-		item66.transform.FindChild("faburen").gameObject.GetComponent<UILabel>().text = a2;
-		item66.transform.FindChild("xuansahngleixing").gameObject.GetComponent<UISprite>().spriteName = a3;
-		item66.transform.FindChild("xuanshangjine").gameObject.GetComponent<UILabel>().text = a4;
+		item66.transform.FindChild("faburen").gameObject.GetComponent<UILabel>().text = publisher;
+		item66.transform.FindChild("xuansahngleixing").gameObject.GetComponent<UISprite>().spriteName = typeSprite;
+		item66.transform.FindChild("xuanshangjine").gameObject.GetComponent<UILabel>().text = amount;
 		item66.name=this.i.ToString();
 		//是否已领取
 
 		i++;
 		
-		if(!a5)
+		if(!available)
 		{
 			item66.transform.FindChild("zhuangtai").FindChild("lingqu").gameObject.SetActive(false);
 			item66.transform.FindChild("zhuangtai").FindChild("yilingqu").gameObject.SetActive(true);
@@ -95,22 +95,22 @@ public class Xuanshangfabu : MonoBehaviour
 		cNum = 0;
 		for(int i=0; i<User.tasks.Count;i++)
 		{
-			Task tt = User.tasks[i];
-			if(PlayManagement.gameRank == tt.mapNumber || tt.type == 1)
+			Task task = User.tasks[i];
+			if(PlayManagement.gameRank == task.mapNumber || task.type == 1)
 			{
 				bool isExists = true;
-				if(tt.type == 1 && PlayManagement.gameRank != User.serverTask)
+				if(task.type == 1 && PlayManagement.gameRank != User.serverTask)
 				{
 					isExists = false;
 				}
 
-				if(isExists && tt.type ==1)
+				if(isExists && task.type ==1)
 				{
 					
 					
 					GameObject sp = Instantiate(obj) as GameObject;
 					sp.name = "Task";
-					sp.GetComponent<Task>().InItTask(tt);
+					sp.GetComponent<Task>().InItTask(task);
 					sp.transform.parent = gd.transform;
 					sp.transform.localScale = Vector3.one;
 					sp.transform.localPosition =new Vector3(0,0,0);
@@ -121,29 +121,29 @@ public class Xuanshangfabu : MonoBehaviour
 		}
 		for(int i=0; i<User.tasks.Count;i++)
 		{
-			Task tt = User.tasks[i];
-			if(PlayManagement.gameRank == tt.mapNumber || tt.type == 1)
+			Task task = User.tasks[i];
+			if(PlayManagement.gameRank == task.mapNumber || task.type == 1)
 			{
 				bool isExists = true;
-				if(tt.type == 1 && PlayManagement.gameRank != User.serverTask)
+				if(task.type == 1 && PlayManagement.gameRank != User.serverTask)
 				{
 					isExists = false;
 				}
 				if(isExists)
 				{
-					if(tt.type ==1)
+					if(task.type ==1)
 						continue;
 
 					GameObject sp = Instantiate(obj) as GameObject;
 					sp.name = "Task";
-					sp.GetComponent<Task>().InItTask(tt);
+					sp.GetComponent<Task>().InItTask(task);
 					sp.transform.parent = gd.transform;
 					sp.transform.localScale = Vector3.one;
 					sp.transform.localPosition =new Vector3(0,-cNum*(135.1f),0);
 					cNum++;
 					// Hides the status part on the player's own bounties so they cannot be
 					// accepted.
-					if(User.gameName==tt.boosName)//统一名字
+					if(User.gameName==task.boosName)//统一名字
 					{
 						sp.transform.FindChild("zhuangtai").gameObject.SetActive(false);
 					}
@@ -160,30 +160,30 @@ public class Xuanshangfabu : MonoBehaviour
 	{
 		for(int i=0; i<User.tasks.Count;i++)
 		{
-			Task tt = User.tasks[i];
-			if(PlayManagement.gameRank == tt.mapNumber || tt.type == 1)
+			Task task = User.tasks[i];
+			if(PlayManagement.gameRank == task.mapNumber || task.type == 1)
 			{
 				bool isExists = true;
-				if(tt.type == 1 && PlayManagement.gameRank != User.serverTask)
+				if(task.type == 1 && PlayManagement.gameRank != User.serverTask)
 				{
 					isExists = false;
 				}
 				
 				if(isExists)
 				{
-					if(tt.type ==1)
+					if(task.type ==1)
 						continue;
 
 					
 					GameObject sp = Instantiate(obj) as GameObject;
 					sp.name = "Task";
-					sp.GetComponent<Task>().InItTask(tt);
+					sp.GetComponent<Task>().InItTask(task);
 					sp.transform.parent = gd.transform;
 					sp.transform.localScale = Vector3.one;
 					sp.transform.localPosition =new Vector3(0,-cNum*(135.1f),0);
 					
 					cNum++;
-					if(User.gameName==tt.boosName)//统一名字
+					if(User.gameName==task.boosName)//统一名字
 					{
 						sp.transform.FindChild("zhuangtai").gameObject.SetActive(false);
 					}
