@@ -43,28 +43,23 @@ public class GenghuanJineng : MonoBehaviour {
     /// </summary>
     int GetWanFa()
     {
-        int x = 0;
         if(RankData.fenShuOrShouJi == 2 && RankData.buShuOrShiJian == 2)
         {
-            x = 1;
-            return x;
+            return 1;
         }
         if (RankData.buShuOrShiJian == 2)
         {
-            x = 2;
-            return x;
+            return 2;
         }
         if(RankData.fenShuOrShouJi == 2 && RankData.buShuOrShiJian == 1)
         {
-            x = 3;
-            return x;
+            return 3;
         }
         if (RankData.buShuOrShiJian == 1)
         {
-            x = 4;
-            return x;
+            return 4;
         }
-        return x;
+        return 0;
     }
 	void Update () {
 	
