@@ -62,25 +62,25 @@ public class Xuanshangfabu : MonoBehaviour
 	
 	public void ChangeXuanshang(string publisher, string typeSprite, string amount,bool available)
 	{
-		GameObject item66 = Instantiate(obj) as GameObject;
-		item66.transform.parent = gd.transform;
-		item66.transform.localScale = Vector3.one;
+		GameObject item = Instantiate(obj) as GameObject;
+		item.transform.parent = gd.transform;
+		item.transform.localScale = Vector3.one;
 		// Put far off-screen until the grid Reposition sets its place.
-		item66.transform.localPosition = new Vector3(0, -50000,0);
+		item.transform.localPosition = new Vector3(0, -50000,0);
 		gd.GetComponent<UIGrid>().sorting =UIGrid.Sorting.Vertical;
 		gd.GetComponent<UIGrid>().Reposition();
-		item66.transform.FindChild("faburen").gameObject.GetComponent<UILabel>().text = publisher;
-		item66.transform.FindChild("xuansahngleixing").gameObject.GetComponent<UISprite>().spriteName = typeSprite;
-		item66.transform.FindChild("xuanshangjine").gameObject.GetComponent<UILabel>().text = amount;
-		item66.name=this.i.ToString();
+		item.transform.FindChild("faburen").gameObject.GetComponent<UILabel>().text = publisher;
+		item.transform.FindChild("xuansahngleixing").gameObject.GetComponent<UISprite>().spriteName = typeSprite;
+		item.transform.FindChild("xuanshangjine").gameObject.GetComponent<UILabel>().text = amount;
+		item.name=this.i.ToString();
 		//是否已领取
 
 		i++;
 		
 		if(!available)
 		{
-			item66.transform.FindChild("zhuangtai").FindChild("lingqu").gameObject.SetActive(false);
-			item66.transform.FindChild("zhuangtai").FindChild("yilingqu").gameObject.SetActive(true);
+			item.transform.FindChild("zhuangtai").FindChild("lingqu").gameObject.SetActive(false);
+			item.transform.FindChild("zhuangtai").FindChild("yilingqu").gameObject.SetActive(true);
 		}
 		
 	}
