@@ -16,13 +16,13 @@ public class SetServerTask : MonoBehaviour {
 		// The task marker is added only when the shown level equals User.serverTask.
 		if(User.serverTask==PlayManagement.gameRank)
 		{
-			GameObject sw = Instantiate(Resources.Load("renwu")) as GameObject;
+			GameObject marker = Instantiate(Resources.Load("renwu")) as GameObject;
 			// Parented next to "lingqurenwu" so it shares that button's layout space.
-			sw.transform.parent = this.transform.FindChild("lingqurenwu").parent;
-			sw.transform.localScale = new Vector3(1f,1f,1f);
-			sw.transform.FindChild("renwu").GetComponent<UISprite>().width=130;
-			sw.transform.FindChild("renwu").GetComponent<UISprite>().height=118;
-			sw.transform.localPosition =new Vector3(165f,60f,0f);
+			marker.transform.parent = this.transform.FindChild("lingqurenwu").parent;
+			marker.transform.localScale = new Vector3(1f,1f,1f);
+			marker.transform.FindChild("renwu").GetComponent<UISprite>().width=130;
+			marker.transform.FindChild("renwu").GetComponent<UISprite>().height=118;
+			marker.transform.localPosition =new Vector3(165f,60f,0f);
 		}
 	}
 }
