@@ -1,13 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// Handles the Android back key for each scene.
 /// </summary>
 public class Back : MonoBehaviour {
 	
-	private int i;
+	private int backPresses;
 	private GetDataInterface gf;//获取后台数据借口脚本
 	/// <summary>
 	/// Static, so it survives scene loads. The shop goes back to whichever of the main or character
@@ -39,14 +38,14 @@ public class Back : MonoBehaviour {
                             OldScene = Application.loadedLevelName;
                             // On the main menu, the first back press only counts. The second opens
                             // the exit dialog and resets the count.
-                            if (i < 1)
+                            if (backPresses < 1)
                             {
-                                i++;
+                                backPresses++;
                             }
                             else
                             {
                                 CmBillingAndroid.Instance.ExitWithUI();
-                                i = 0;
+                                backPresses = 0;
                             }
                         } break;
                     case "UI_RenWuXInXi":
@@ -63,7 +62,7 @@ public class Back : MonoBehaviour {
                         } break;
                     case "game":
 						// In the game scene, back opens the pause panel.
-						GameObject.Find("GameAdjust").transform.FindChild("Panel_ZhanTingJieMian").GetComponent<SetAnimation>().SetTrue();;
+						GameObject.Find("GameAdjust").transform.FindChild("Panel_ZhanTingJieMian").GetComponent<SetAnimation>().SetTrue();
                         break;
                     case "UI_BangZhu":
 						GuoDu.SetScenes("UI_ZhuJieMian");
