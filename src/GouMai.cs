@@ -14,7 +14,7 @@ public class GouMai : MonoBehaviour {
 	void Start () {
 		appStore = GameObject.Find("AppStore").GetComponent<AppStore>(); 
 		net = GameObject.Find("Camera").GetComponent<GetDataInterface>();
-		bc = transform.parent.gameObject.GetComponent<BoxCollider>() as BoxCollider;
+		bc = transform.parent.gameObject.GetComponent<BoxCollider>();
 		// For monthly users the monthly-card button is greyed and loses its collider. Otherwise it
 		// is restored.
 		if(User.isMonthlyUser==1)

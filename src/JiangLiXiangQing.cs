@@ -12,10 +12,10 @@ public class JiangLiXiangQing : MonoBehaviour {
 	
 		// Use this for initialization
 	void Start () {
-			jinengmingcheng = GameObject.Find("jinengmingcheng").GetComponent<UILabel>() as UILabel;
-			shifouhuode = GameObject.Find("shifouhuode").GetComponent<UILabel>() as UILabel;
-			jinengshuoming = GameObject.Find("jinengshuoming").GetComponent<UILabel>() as UILabel;
-			jinengtubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
+			jinengmingcheng = GameObject.Find("jinengmingcheng").GetComponent<UILabel>();
+			shifouhuode = GameObject.Find("shifouhuode").GetComponent<UILabel>();
+			jinengshuoming = GameObject.Find("jinengshuoming").GetComponent<UILabel>();
+			jinengtubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
 	}
 	
 	// Update is called once per frame

@@ -5,10 +5,10 @@ public class SCjinengshuoming : MonoBehaviour {
 	private UILabel m_jinbi;private UILabel m_zhekoujia;private UILabel m_jinengxinxi;
 
 	void Start () {
-		m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
-		m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>() as UILabel;
-		m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>() as UILabel;
-		m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>() as UILabel;
+		m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
+		m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>();
+		m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>();
+		m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame
@@ -26,10 +26,10 @@ public class SCjinengshuoming : MonoBehaviour {
 			m_tubiao.spriteName = spriteName;
 		}catch(System.Exception)
 		{
-			m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
-			m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>() as UILabel;
-			m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>() as UILabel;
-			m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>() as UILabel;		
+			m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
+			m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>();
+			m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>();
+			m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>();		
 		}
 		m_tubiao.spriteName = spriteName;
 		m_mingcheng.text = a1;

@@ -55,7 +55,7 @@ public class ShangDian : MonoBehaviour {
 		
 		GameObject.Find("money").GetComponent<UILabel>().text = User.money.ToString();
 		GameObject.Find("zuanshi").GetComponent<UILabel>().text = User.diamond.ToString();   
-		jinbi = GameObject.Find("money").GetComponent<UILabel>() as UILabel; 
+		jinbi = GameObject.Find("money").GetComponent<UILabel>(); 
 		
 		lastNum = jinbi.text;
 		
