@@ -78,25 +78,25 @@ public class JiNengShuoMing : MonoBehaviour {
 	/// <summary>
 	/// Both sides get the same text. A side whose labels were not found is skipped by its catch.
 	/// </summary>
-	public void Changejinenghsuoming (string a1,string a2, string a3, string a4, string a5) {
+	public void Changejinenghsuoming (string skillName,string obtained, string description, string condition, string icon) {
 
         try
         {
-            jinengmingcheng_left.text = a1;
-            shifouhuode_left.text = a2;
-            jinengshuoming_left.text = a3;
-            huodetiaojian_left.text = a4;
-            jinengtubiao_left.spriteName = a5;
+            jinengmingcheng_left.text = skillName;
+            shifouhuode_left.text = obtained;
+            jinengshuoming_left.text = description;
+            huodetiaojian_left.text = condition;
+            jinengtubiao_left.spriteName = icon;
         }
         catch { }
 
         try
         {
-            jinengmingcheng_right.text = a1;
-            shifouhuode_right.text = a2;
-            jinengshuoming_right.text = a3;
-            huodetiaojian_right.text = a4;
-            jinengtubiao_right.spriteName = a5;
+            jinengmingcheng_right.text = skillName;
+            shifouhuode_right.text = obtained;
+            jinengshuoming_right.text = description;
+            huodetiaojian_right.text = condition;
+            jinengtubiao_right.spriteName = icon;
         }
         catch { }
 	}

@@ -24,11 +24,11 @@ public class JiangLiXiangQing : MonoBehaviour {
 	}
 
 		 
-	public void  ChangeJiNeng(string a1,string a2,string a3,string a4)
+	public void  ChangeJiNeng(string skillName,string obtained,string description,string icon)
 	{
-				jinengmingcheng.text = a1;
-				shifouhuode.text = a2;
-				jinengshuoming.text = a3;
-				jinengtubiao.spriteName = a4;
+				jinengmingcheng.text = skillName;
+				shifouhuode.text = obtained;
+				jinengshuoming.text = description;
+				jinengtubiao.spriteName = icon;
 	}
 }

@@ -14,9 +14,9 @@ public class Judianjiangli : MonoBehaviour {
 	void Update () {
 	}
 
-	public void Changejudianjiangli(string a1, string a2)
+	public void Changejudianjiangli(string diamonds, string time)
 	{
-		huode.text = a1;
-		shijian.text = a2;
+		huode.text = diamonds;
+		shijian.text = time;
 	}
 }

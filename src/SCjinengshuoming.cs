@@ -17,9 +17,9 @@ public class SCjinengshuoming : MonoBehaviour {
 	}
 	/// <summary>
 	/// If setting the sprite throws, for example when called before Start, the labels are looked up
-	/// again by name. Sprites ji33 and ji34 show fixed text instead of a5.
+	/// again by name. Sprites ji33 and ji34 show fixed text instead of description.
 	/// </summary>
-	public void ChangeShuoming(string spriteName,string a1,string a2,string a3,string a4,string a5)
+	public void ChangeShuoming(string spriteName,string itemName,string count,string price,string discount,string description)
 	{
 		try
 		{
@@ -32,13 +32,13 @@ public class SCjinengshuoming : MonoBehaviour {
 			m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>();		
 		}
 		m_tubiao.spriteName = spriteName;
-		m_mingcheng.text = a1;
-		m_shuliang.text = a2;
+		m_mingcheng.text = itemName;
+		m_shuliang.text = count;
 		if(spriteName == "ji33")
 			m_jinengxinxi.text = "一次性获得1000元素币";
 		else if(spriteName == "ji34")
 			m_jinengxinxi.text = "一次性获得10000元素币";
 		else
-			m_jinengxinxi.text = a5;
+			m_jinengxinxi.text = description;
 	}
 }

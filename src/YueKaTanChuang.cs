@@ -35,10 +35,10 @@ public class YueKaTanChuang : MonoBehaviour {
 	}
 
 	// 数据更新
-	public void ChangeYueKaTanChuang(string a1, string a2) {
-		// a1 is the number of days left, put into the fixed sentence; a2 is shown as it is.
-		yuekashengyu.text = "月卡剩余" + a1 + "天";
-		jinrijiangli.text = a2;
+	public void ChangeYueKaTanChuang(string tianshu, string zhuanshi) {
+		// tianshu is the number of days left, put into the fixed sentence; zhuanshi is shown as it is.
+		yuekashengyu.text = "月卡剩余" + tianshu + "天";
+		jinrijiangli.text = zhuanshi;
 	}
 
 	// 领取状态判断 true为可以领取

@@ -43,7 +43,7 @@ public class jianglixiangqing : MonoBehaviour {
 		SetKelingqujiangli(string.Empty,AccumulationPoint.diamondWard.ToString());
 	}
 
-    public void Changejianglixiangqing(string a1, string spritename, string a3, string a4)
+    public void Changejianglixiangqing(string level, string spritename, string amount, string time)
     {
         //复制Prefab
         GameObject go = Instantiate(obj) as GameObject;
@@ -56,19 +56,19 @@ public class jianglixiangqing : MonoBehaviour {
         go.transform.localScale = new Vector3(1, 1, 1);
         //重设GameObject的位置
 		go.transform.localPosition = new Vector3(0,-50000,0);
-		go.transform.FindChild("weizi").GetComponent<UILabel>().text = a1;
+		go.transform.FindChild("weizi").GetComponent<UILabel>().text = level;
 		go.transform.FindChild("jianglileixing").GetComponent<UISprite>().spriteName = spritename;
-		go.transform.FindChild("jianglijine").GetComponent<UILabel>().text = a3;
-		go.transform.FindChild("zhanjushijian").GetComponent<UILabel>().text = a4;
+		go.transform.FindChild("jianglijine").GetComponent<UILabel>().text = amount;
+		go.transform.FindChild("zhanjushijian").GetComponent<UILabel>().text = time;
 		//改变Table的排序方式（按照你给的名称排序）
         gd.GetComponent<UIGrid>().sorting = UIGrid.Sorting.Vertical;
         //改变Table大小实现表格的完美对齐
         gd.GetComponent<UIGrid>().Reposition();
     }
 
-	public void SetKelingqujiangli(string spriteName, string a1) {
-		// Both parameters are ignored for the sprite, which is always "ji31"; only a1 is shown.
+	public void SetKelingqujiangli(string spriteName, string amount) {
+		// Both parameters are ignored for the sprite, which is always "ji31"; only amount is shown.
 		GameObject.Find ("RenWuXinXI").transform.FindChild ("Panel_jianglixiangqing_new").FindChild("jianglixiangqing").FindChild("kelingqujiangli_sprite").GetComponent<UISprite>().spriteName = "ji31";
-		GameObject.Find ("RenWuXinXI").transform.FindChild ("Panel_jianglixiangqing_new").FindChild("jianglixiangqing").FindChild("kelingqujiangli_lable").GetComponent<UILabel>().text = a1;
+		GameObject.Find ("RenWuXinXI").transform.FindChild ("Panel_jianglixiangqing_new").FindChild("jianglixiangqing").FindChild("kelingqujiangli_lable").GetComponent<UILabel>().text = amount;
 	}
 }
