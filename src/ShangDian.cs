@@ -164,70 +164,68 @@ public class ShangDian : MonoBehaviour {
 		Return(zuanshiString);    
 	}
 	
-	private void Change(Object sss)
+	private void Change(GameObject tab)
 	{
 		PlaySoundEffect.PlaySoundAction(3,false,1.0f);
-		GameObject a1 = sss as GameObject;
-		a1.gameObject.GetComponent<UISprite>().spriteName = "anniudi";  
+		tab.GetComponent<UISprite>().spriteName = "anniudi";  
 	}
 	
-	private void Return(Object sss) 
+	private void Return(GameObject tab) 
 	{
-		GameObject a1 = sss as GameObject;        
-		a1.gameObject.GetComponent<UISprite>().spriteName = "anniudi01";
+		tab.GetComponent<UISprite>().spriteName = "anniudi01";
 	}
 
 
 	public void  Changedaoju(string name,string type,string price,string spriteName)
 	{
-		GameObject a1 = Instantiate(daoju_new) as GameObject;  
-		a1.transform.parent = tb_daoju.transform;
-		a1.transform.localScale = Vector3.one;
+		GameObject row = Instantiate(daoju_new) as GameObject;  
+		row.transform.parent = tb_daoju.transform;
+		row.transform.localScale = Vector3.one;
 		// New rows are parked far below view until Reposition lays them out.
-		a1.transform.localPosition = new Vector3(0,-50000,0);
+		row.transform.localPosition = new Vector3(0,-50000,0);
 		
 		// Names are zero-padded so Alphabetic sorting follows numeric order. The third child
 		// becomes "02".
-		int a2 = tb_daoju.transform.childCount;
-		if(a2-1<=9)
-		 	a1.name = "0"+(a2-1).ToString();
+		int count = tb_daoju.transform.childCount;
+		if(count-1<=9)
+		 	row.name = "0"+(count-1).ToString();
 		else
-			a1.name = (a2-1).ToString();		
-		a1.transform.FindChild("name").GetComponent<UILabel>().text = name;
-		a1.transform.FindChild("price").GetComponent<UILabel>().text = price;   
-		a1.transform.FindChild("jineng").FindChild("Sprite").GetComponent<UISprite>().spriteName =  spriteName;   
+			row.name = (count-1).ToString();		
+		row.transform.FindChild("name").GetComponent<UILabel>().text = name;
+		row.transform.FindChild("price").GetComponent<UILabel>().text = price;   
+		row.transform.FindChild("jineng").FindChild("Sprite").GetComponent<UISprite>().spriteName =  spriteName;   
 		tb_daoju.GetComponent<UITable>().sorting = UITable.Sorting.Alphabetic;
 		tb_daoju.GetComponent<UITable>().Reposition();
 	}
 	
 	public void  ChangedaojuOBJ(Shop shop)
 	{
-		GameObject a1 = Instantiate(daoju_new) as GameObject;  
-		a1.GetComponent<Shop>().InItShop(shop);
-		a1.transform.parent = tb_daoju.transform;
-		a1.transform.localScale = Vector3.one;
-		a1.transform.localPosition = new Vector3(0,-50000,0);
+		GameObject row = Instantiate(daoju_new) as GameObject;  
+		row.GetComponent<Shop>().InItShop(shop);
+		row.transform.parent = tb_daoju.transform;
+		row.transform.localScale = Vector3.one;
+		row.transform.localPosition = new Vector3(0,-50000,0);
 		
 		// Row order comes from the item id. Items 33 and 34 go first as "00"; id 5 becomes "06".
-		int a2 = int.Parse(shop.daoJuid);
+		int order = int.Parse(shop.daoJuid);
 		if(shop.itemImage == "33" || shop.itemImage == "34")
-			a2 = 1;
+			order = 1;
 		else
-			a2 = a2 + 2;	
+			order = order + 2;	
 		
-		if(a2-1<=9)
-		 	a1.name = "0"+(a2-1).ToString();
+		if(order-1<=9)
+		 	row.name = "0"+(order-1).ToString();
 		else
-			a1.name = (a2-1).ToString();	
+			row.name = (order-1).ToString();	
 		tb_daoju.GetComponent<UITable>().sorting = UITable.Sorting.Alphabetic;    
 		tb_daoju.GetComponent<UITable>().Reposition();
 		// The promotion badge is hidden only when the discount is exactly "100".
 		if(shop.zheKou == "100")
 		{
-			a1.transform.FindChild("chuxiao").gameObject.SetActive(false);
+			row.transform.FindChild("chuxiao").gameObject.SetActive(false);
 		}else
 		{
-			a1.transform.FindChild("chuxiao").gameObject.SetActive(true);
+			row.transform.FindChild("chuxiao").gameObject.SetActive(true);
 		}
 	}
 	public void  ChangedaojuOBJ2(Shop shop)
@@ -236,60 +234,60 @@ public class ShangDian : MonoBehaviour {
 		// others: id 1 becomes "50".
 		if(shop.huoBiLeixing!="32")
 			return ;
-		GameObject a1 = Instantiate(daoju_new) as GameObject;  
-		a1.GetComponent<Shop>().InItShop(shop);
-		a1.transform.parent = tb_daoju.transform;
-		a1.transform.localScale = Vector3.one;
-		a1.transform.localPosition = new Vector3(0,-50000,0);
-		int a2 = int.Parse(shop.daoJuid);
-		a2  = 50+a2; 
-		if(a2-1<=9)
-		 	a1.name = "0"+(a2-1).ToString();
+		GameObject row = Instantiate(daoju_new) as GameObject;  
+		row.GetComponent<Shop>().InItShop(shop);
+		row.transform.parent = tb_daoju.transform;
+		row.transform.localScale = Vector3.one;
+		row.transform.localPosition = new Vector3(0,-50000,0);
+		int order = int.Parse(shop.daoJuid);
+		order  = 50+order; 
+		if(order-1<=9)
+		 	row.name = "0"+(order-1).ToString();
 		else
-			a1.name = (a2-1).ToString();	
+			row.name = (order-1).ToString();	
 		tb_daoju.GetComponent<UITable>().sorting = UITable.Sorting.Alphabetic;    
 		tb_daoju.GetComponent<UITable>().Reposition();
 		if(shop.zheKou == "100")
 		{
-			a1.transform.FindChild("chuxiao").gameObject.SetActive(false);
+			row.transform.FindChild("chuxiao").gameObject.SetActive(false);
 		}else
 		{
-			a1.transform.FindChild("chuxiao").gameObject.SetActive(true);
+			row.transform.FindChild("chuxiao").gameObject.SetActive(true);
 		}
 	}
-	public void  Changezhaunshi(string a1)
+	public void  Changezhaunshi(string text)
 	{ 
-		GameObject a2 = Instantiate(zuanshi_new) as GameObject;  
-		a2.transform.parent = gd_zhuanshi.transform;
-		a2.transform.localScale = Vector3.one;
-		a2.transform.localPosition = new Vector3(0,-50000,0);
+		GameObject row = Instantiate(zuanshi_new) as GameObject;  
+		row.transform.parent = gd_zhuanshi.transform;
+		row.transform.localScale = Vector3.one;
+		row.transform.localPosition = new Vector3(0,-50000,0);
 		// Uses the same zero padding so the grid sorts in insertion order.
-		int a3 = gd_zhuanshi.transform.childCount;
-		if(a3-1<=9)
-		 	a2.name = "0"+(a3-1).ToString();
+		int count = gd_zhuanshi.transform.childCount;
+		if(count-1<=9)
+		 	row.name = "0"+(count-1).ToString();
 		else
-			a2.name = a3.ToString();		
+			row.name = count.ToString();		
 		gd_zhuanshi.GetComponent<UIGrid>().sorting = UIGrid.Sorting.Alphabetic;
 		gd_zhuanshi.GetComponent<UIGrid>().Reposition();
-		a2.transform.FindChild("Label").GetComponent<UILabel>().text = a1;
+		row.transform.FindChild("Label").GetComponent<UILabel>().text = text;
 	}
 	
-	public void  Changejinbi(string a1)
+	public void  Changejinbi(string text)
 	{ 
-		GameObject a2 = Instantiate(jinbi_new) as GameObject;  
-		a2.transform.parent = gd_jinbi.transform;
-		a2.transform.localScale = Vector3.one;
-		a2.transform.localPosition = new Vector3(0,-50000,0);
+		GameObject row = Instantiate(jinbi_new) as GameObject;  
+		row.transform.parent = gd_jinbi.transform;
+		row.transform.localScale = Vector3.one;
+		row.transform.localPosition = new Vector3(0,-50000,0);
 		
-		int a3 = gd_jinbi.transform.childCount;
-		if(a3-1<=9)
-		 	a2.name = "0"+(a3-1).ToString();
+		int count = gd_jinbi.transform.childCount;
+		if(count-1<=9)
+		 	row.name = "0"+(count-1).ToString();
 		else
-			a2.name = (a3-1).ToString();		
+			row.name = (count-1).ToString();		
 		
 		gd_jinbi.GetComponent<UIGrid>().sorting = UIGrid.Sorting.Alphabetic;
 		gd_jinbi.GetComponent<UIGrid>().Reposition();
-		a2.transform.FindChild("Label").GetComponent<UILabel>().text = a1;
+		row.transform.FindChild("Label").GetComponent<UILabel>().text = text;
 	}
 	
 
