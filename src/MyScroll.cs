@@ -88,9 +88,8 @@ public class MyScroll : MonoBehaviour {
 							
 						}
 			 		} 
-					Vector3 targetPos = obj.localPosition;
 					
-					targetPos =  new Vector3(positionX,obj.localPosition.y,obj.localPosition.z);
+					Vector3 targetPos =  new Vector3(positionX,obj.localPosition.y,obj.localPosition.z);
 			
 					// Each child then shrinks, slides to its new x and regrows through
 					// TextureMove.

@@ -30,9 +30,8 @@ public class YinXIao : MonoBehaviour {
     }
     void OnClick()
     {
-        int i = type;
         // Clicks are dispatched on type, but cases 0 and 1 currently do nothing.
-        switch (i)
+        switch (type)
         {
             case 0:
                 {

@@ -16,12 +16,9 @@ public class ZhuJieMian_Button : MonoBehaviour {
 		// Stars up to num are turned on and the others off, so a smaller later call hides them.
 		GameObject[] xingxing=new GameObject[3]; 
 		//通关界面星星
-		GameObject xinxing31 =transform.FindChild("WanCheng").FindChild("xingxing1").FindChild("xingxing1").gameObject;
-		xingxing[0]=xinxing31;
-		GameObject xinxing32 =transform.FindChild("WanCheng").FindChild("xingxing2").FindChild("xingxing2").gameObject;
-		xingxing[1]=xinxing32;
-		GameObject xinxing33 =transform.FindChild("WanCheng").FindChild("xingxing3").FindChild("xingxing3").gameObject; 
-		xingxing[2]=xinxing33;
+		xingxing[0]=transform.FindChild("WanCheng").FindChild("xingxing1").FindChild("xingxing1").gameObject;
+		xingxing[1]=transform.FindChild("WanCheng").FindChild("xingxing2").FindChild("xingxing2").gameObject;
+		xingxing[2]=transform.FindChild("WanCheng").FindChild("xingxing3").FindChild("xingxing3").gameObject; 
 		for(int i=0;i<xingxing.Length;i++)
 		{
 			xingxing[i].SetActive(i<num);
