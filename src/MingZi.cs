@@ -11,7 +11,7 @@ public class MingZi : MonoBehaviour {
     private GetDataInterface gd;
     public static GameObject objName;
     public static UILabel gameName;
-    private static GameObject objStatic;
+    private static GameObject queDingButton;
     private UIInput inputName;
     /// <summary>
     /// Starting with a single space makes the first GetInputInfo call run its checks, unless the
@@ -31,7 +31,7 @@ public class MingZi : MonoBehaviour {
         gameName = GameObject.Find("mingzi").GetComponent<UILabel>();
         if (this.gameObject.name == "QueDing")
         {
-            objStatic = this.gameObject;
+            queDingButton = this.gameObject;
         }
 
     }
@@ -102,7 +102,7 @@ public class MingZi : MonoBehaviour {
     {
         try
         {
-            objStatic.GetComponent<BoxCollider>().enabled = isToActive;
+            queDingButton.GetComponent<BoxCollider>().enabled = isToActive;
         }
         catch
         {

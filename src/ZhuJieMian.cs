@@ -9,7 +9,7 @@ public class ZhuJieMian : MonoBehaviour {
 	{            
         // Stored in a static field so the static RankDataHuan can reach GameData without an
         // instance; it stays null until some ZhuJieMian has run Start.
-        ca = GameObject.Find("Camera");
+        cameraObject = GameObject.Find("Camera");
 		mingzi = GameObject.Find("mingzi").GetComponent<UILabel>();
         jinbi = GameObject.Find("jinbiNumber").GetComponent<UILabel>();
 		zhuanshi = GameObject.Find("zhuanshiNumber").GetComponent<UILabel>();
@@ -97,7 +97,7 @@ public class ZhuJieMian : MonoBehaviour {
     public static void RankDataHuan(int rank)
     {
         PlayManagement.gameRank = rank;
-        ca.GetComponent<GameData>().GetRankData(GameData.gameDataXML, GameData.gameDataNode);
+        cameraObject.GetComponent<GameData>().GetRankData(GameData.gameDataXML, GameData.gameDataNode);
         GuoDu.SetScenes("UI_ZhanqianZhunbei");
     }
 
@@ -213,7 +213,7 @@ public class ZhuJieMian : MonoBehaviour {
     private UILabel jinbi;
     private UILabel zhuanshi;
 	private UISprite touXiang;    
-    public static GameObject ca;
+    public static GameObject cameraObject;
     public static bool isxx;
     /// <summary>
     /// 记录上次的金币,播放金币动画用
