@@ -163,10 +163,10 @@ public class RenWuXinXi : MonoBehaviour {
 						JudianShuoMing.GetComponent<SetAnimation>().SetTrue();
                         JudianShuoMing.transform.FindChild("judianjiangli").transform.FindChild("judianjiangli_huode").GetComponent<UILabel>().text = User.accumulations[accu].diamondHours.ToString();
                         // 时间
-						int dd = User.accumulations[accu].countTime2 / 3600000;
-						int mm = (User.accumulations[accu].countTime2 - (dd * 3600000)) / 60000;
+						int hour = User.accumulations[accu].countTime2 / 3600000;
+						int minute = (User.accumulations[accu].countTime2 - (hour * 3600000)) / 60000;
 		
-						string time = dd.ToString() + ":" + mm.ToString();
+						string time = hour.ToString() + ":" + minute.ToString();
                         JudianShuoMing.transform.FindChild("judianjiangli").transform.FindChild("judianjiangli_shijian").GetComponent<UILabel>().text = time;
                     }
                     catch (System.Exception)

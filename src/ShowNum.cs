@@ -17,7 +17,7 @@ public class ShowNum : MonoBehaviour {
 	/// </summary>
 	public  void GetNum()
 	{
-		string[] gg=this.gameObject.name.Split(new char[1]{'_'});
-		string num=gg[1];
+		string[] parts=this.gameObject.name.Split(new char[1]{'_'});
+		string num=parts[1];
 	}
 }

@@ -86,8 +86,8 @@ public class zhuJieMian : MonoBehaviour {
 			GameObject.Find("Touxiang_Use").GetComponent<UISprite>().enabled=true;
 		}
 		
-		Transform gamaOB = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuce_new");
-		if(gamaOB==null)
+		Transform panel = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuce_new");
+		if(panel==null)
 		{
 			return;
 		}
@@ -99,8 +99,8 @@ public class zhuJieMian : MonoBehaviour {
 	}
 	public static void ZhuXiaoSucced()
 	{
-		GameObject gamaOB = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuxiao_new").gameObject;
-		if(gamaOB==null)
+		GameObject panel = GameObject.Find("GameAdjust").transform.FindChild("DengLu").FindChild("Panel_zhuxiao_new").gameObject;
+		if(panel==null)
 		{
 			return;
 		}
