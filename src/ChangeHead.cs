@@ -3,13 +3,13 @@ using LitJson;
 public class ChangeHead : MonoBehaviour 
 {
 	GameObject rightFlag;
-	Transform obj;
+	Transform changeButton;
 	Transform tb;
 	Transform topKuang;
 	GameObject topKuangParent;
 	void Start()
 	{
-		obj = GameObject.Find ("RenWuXinXI").transform.FindChild ("Panel_Renwuxinxi_new").FindChild ("Renwuxinxi").FindChild ("Touxiang_Use").FindChild ("genghuantouxiang_Button");
+		changeButton = GameObject.Find ("RenWuXinXI").transform.FindChild ("Panel_Renwuxinxi_new").FindChild ("Renwuxinxi").FindChild ("Touxiang_Use").FindChild ("genghuantouxiang_Button");
 		if (topKuang == null)
 		{
 			topKuang = GameObject.Find("RenWuXinXI").transform.FindChild("Panel_genghuantouxiang_new").FindChild("genghuantouxiang");
@@ -30,7 +30,7 @@ public class ChangeHead : MonoBehaviour
 	}
 	public void ChangePosition()
 	{
-		obj.position = gameObject.transform.FindChild ("Sprite").position;
+		changeButton.position = gameObject.transform.FindChild ("Sprite").position;
 	}
 	public void CheckHead()
 	{

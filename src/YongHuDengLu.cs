@@ -8,7 +8,7 @@ public class YongHuDengLu : MonoBehaviour
 {
     private GameObject denglu_Button;
     private GameObject zhuxiao_Button;
-    private GameObject m_obj;
+    private GameObject loginPanel;
     private UILabel username;
     private UIInput password;
     private GetDataInterface getDataInterface;
@@ -19,9 +19,9 @@ public class YongHuDengLu : MonoBehaviour
 	{
 	    denglu_Button = GameObject.Find("Panel_Zhuejiemian_Use").transform.FindChild("caidan_button_use").FindChild("c5").FindChild("denglu").gameObject;
         zhuxiao_Button = GameObject.Find("Panel_Zhuejiemian_Use").transform.FindChild("caidan_button_use").FindChild("c5").FindChild("zhuxiao").gameObject;
-        m_obj = GameObject.Find("GameAdjust/DengLu/Panel_yonghudenglu_new").gameObject;
-        username = m_obj.transform.FindChild("yonghudenglu").FindChild("yonghuming").FindChild("Sprite").FindChild("Label").GetComponent<UILabel>();
-        password = m_obj.transform.FindChild("yonghudenglu").FindChild("mima").FindChild("Sprite").FindChild("Label").GetComponent<UIInput>();
+        loginPanel = GameObject.Find("GameAdjust/DengLu/Panel_yonghudenglu_new").gameObject;
+        username = loginPanel.transform.FindChild("yonghudenglu").FindChild("yonghuming").FindChild("Sprite").FindChild("Label").GetComponent<UILabel>();
+        password = loginPanel.transform.FindChild("yonghudenglu").FindChild("mima").FindChild("Sprite").FindChild("Label").GetComponent<UIInput>();
 	}
 	
 	// Update is called once per frame
@@ -90,17 +90,17 @@ public class YongHuDengLu : MonoBehaviour
 
         // Cached references can be destroyed objects after a scene load. Unity's == null then
         // returns true, so they are looked up again.
-        if (denglu_Button == null || zhuxiao_Button == null || m_obj == null)
+        if (denglu_Button == null || zhuxiao_Button == null || loginPanel == null)
         {
             denglu_Button = GameObject.Find("Panel_Zhuejiemian_Use").transform.FindChild("caidan_button_use").FindChild("c5").FindChild("denglu").gameObject;
             zhuxiao_Button = GameObject.Find("Panel_Zhuejiemian_Use").transform.FindChild("caidan_button_use").FindChild("c5").FindChild("zhuxiao").gameObject;
-            m_obj = GameObject.Find("GameAdjust/DengLu/Panel_yonghudenglu_new").gameObject;
-            username = m_obj.transform.FindChild("yonghudenglu").FindChild("yonghuming").FindChild("Sprite").FindChild("Label").GetComponent<UILabel>();
-            password = m_obj.transform.FindChild("yonghudenglu").FindChild("mima").FindChild("Sprite").FindChild("Label").GetComponent<UIInput>();
+            loginPanel = GameObject.Find("GameAdjust/DengLu/Panel_yonghudenglu_new").gameObject;
+            username = loginPanel.transform.FindChild("yonghudenglu").FindChild("yonghuming").FindChild("Sprite").FindChild("Label").GetComponent<UILabel>();
+            password = loginPanel.transform.FindChild("yonghudenglu").FindChild("mima").FindChild("Sprite").FindChild("Label").GetComponent<UIInput>();
         }
         denglu_Button.SetActive(false);
         zhuxiao_Button.SetActive(true);
-        m_obj.SetActive(false);
+        loginPanel.SetActive(false);
         GetDataInterface gt = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface;
         gt.GetPropss(User.id);
 
