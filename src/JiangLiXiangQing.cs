@@ -12,10 +12,10 @@ public class JiangLiXiangQing : MonoBehaviour {
 	
 		// Use this for initialization
 	void Start () {
-			jinengmingcheng = GameObject.Find("jinengmingcheng").GetComponent<UILabel>() as UILabel;
-			shifouhuode = GameObject.Find("shifouhuode").GetComponent<UILabel>() as UILabel;
-			jinengshuoming = GameObject.Find("jinengshuoming").GetComponent<UILabel>() as UILabel;
-			jinengtubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
+			jinengmingcheng = GameObject.Find("jinengmingcheng").GetComponent<UILabel>();
+			shifouhuode = GameObject.Find("shifouhuode").GetComponent<UILabel>();
+			jinengshuoming = GameObject.Find("jinengshuoming").GetComponent<UILabel>();
+			jinengtubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
 	}
 	
 	// Update is called once per frame
@@ -24,11 +24,11 @@ public class JiangLiXiangQing : MonoBehaviour {
 	}
 
 		 
-	public void  ChangeJiNeng(string a1,string a2,string a3,string a4)
+	public void  ChangeJiNeng(string skillName,string obtained,string description,string icon)
 	{
-				jinengmingcheng.text = a1;
-				shifouhuode.text = a2;
-				jinengshuoming.text = a3;
-				jinengtubiao.spriteName = a4;
+				jinengmingcheng.text = skillName;
+				shifouhuode.text = obtained;
+				jinengshuoming.text = description;
+				jinengtubiao.spriteName = icon;
 	}
 }

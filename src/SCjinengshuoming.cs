@@ -5,10 +5,10 @@ public class SCjinengshuoming : MonoBehaviour {
 	private UILabel m_jinbi;private UILabel m_zhekoujia;private UILabel m_jinengxinxi;
 
 	void Start () {
-		m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
-		m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>() as UILabel;
-		m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>() as UILabel;
-		m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>() as UILabel;
+		m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
+		m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>();
+		m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>();
+		m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame
@@ -17,28 +17,28 @@ public class SCjinengshuoming : MonoBehaviour {
 	}
 	/// <summary>
 	/// If setting the sprite throws, for example when called before Start, the labels are looked up
-	/// again by name. Sprites ji33 and ji34 show fixed text instead of a5.
+	/// again by name. Sprites ji33 and ji34 show fixed text instead of description.
 	/// </summary>
-	public void ChangeShuoming(string spriteName,string a1,string a2,string a3,string a4,string a5)
+	public void ChangeShuoming(string spriteName,string itemName,string count,string price,string discount,string description)
 	{
 		try
 		{
 			m_tubiao.spriteName = spriteName;
 		}catch(System.Exception)
 		{
-			m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>() as UISprite;
-			m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>() as UILabel;
-			m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>() as UILabel;
-			m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>() as UILabel;		
+			m_tubiao = GameObject.Find("jinengtubiao").GetComponent<UISprite>();
+			m_mingcheng = GameObject.Find("mingcheng").GetComponent<UILabel>();
+			m_shuliang = GameObject.Find("shuliang").GetComponent<UILabel>();
+			m_jinengxinxi = GameObject.Find("jinengxinxi").GetComponent<UILabel>();		
 		}
 		m_tubiao.spriteName = spriteName;
-		m_mingcheng.text = a1;
-		m_shuliang.text = a2;
+		m_mingcheng.text = itemName;
+		m_shuliang.text = count;
 		if(spriteName == "ji33")
 			m_jinengxinxi.text = "一次性获得1000元素币";
 		else if(spriteName == "ji34")
 			m_jinengxinxi.text = "一次性获得10000元素币";
 		else
-			m_jinengxinxi.text = a5;
+			m_jinengxinxi.text = description;
 	}
 }
