@@ -20,12 +20,12 @@ public class Shengli : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //防止在这个场景中出现战停界面
-        GameObject speakObj = GameObject.Find("Panel_ZhanTingJieMian");
+        GameObject pausePanel = GameObject.Find("Panel_ZhanTingJieMian");
         // Hides the pause panel if it is already active; GameObject.Find returns only active
         // objects.
-        if (speakObj != null)
+        if (pausePanel != null)
         {
-            speakObj.SetActive(false);
+            pausePanel.SetActive(false);
         }
 
         //再添加的
@@ -108,8 +108,8 @@ public class Shengli : MonoBehaviour {
         }
         // Round trip through a string; gameRank is simply PlayManagement.gameRank.
         int gameRank = int.Parse(PlayManagement.gameRank + "");
-        int bainian = gameRank / 100;
-        int shinian = (gameRank % 100) / 10;
+        int baiwei = gameRank / 100;
+        int shiwei = (gameRank % 100) / 10;
         int gewei = (gameRank % 100) % 10;
 
         string gameRankStr = gameRank + "";
@@ -130,7 +130,7 @@ public class Shengli : MonoBehaviour {
                 }
             case 2:
                 {
-                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
                     levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
                     levelNum.FindChild("b").gameObject.SetActive(false);
                     levelNum.GetComponent<UIGrid>().Reposition();
@@ -138,8 +138,8 @@ public class Shengli : MonoBehaviour {
                 }
             case 3:
                 {
-                    levelNum.FindChild("b").GetComponent<UISprite>().spriteName = bainian + "";
-                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+                    levelNum.FindChild("b").GetComponent<UISprite>().spriteName = baiwei + "";
+                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
                     levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
                     levelNum.GetComponent<UIGrid>().Reposition();
                     break;

@@ -9,10 +9,10 @@ public class Shibai : MonoBehaviour {
 	void Start () {
 		
 		//防止在这个场景中出现战停界面
-		GameObject speakObj=GameObject.Find("Panel_ZhanTingJieMian");
-		if(speakObj!=null)
+		GameObject pausePanel=GameObject.Find("Panel_ZhanTingJieMian");
+		if(pausePanel!=null)
 		{
-			speakObj.SetActive(false);
+			pausePanel.SetActive(false);
 		}
 		
 		//再添加的
@@ -31,8 +31,8 @@ public class Shibai : MonoBehaviour {
 		// on scene-wide names.
 		levelNum = this.transform.FindChild("guankashu");
 		int gameRank = int.Parse(PlayManagement.gameRank + "");
-		int bainian = gameRank / 100;
-		int shinian = (gameRank % 100) / 10;
+		int baiwei = gameRank / 100;
+		int shiwei = (gameRank % 100) / 10;
 		int gewei = (gameRank % 100) % 10;
 		
 		string gameRankStr = gameRank + "";
@@ -52,7 +52,7 @@ public class Shibai : MonoBehaviour {
 		}
 		case 2:
 		{
-			levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+			levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
 			levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
 			levelNum.FindChild("b").gameObject.SetActive(false);
 			levelNum.GetComponent<UIGrid>().Reposition();
@@ -60,8 +60,8 @@ public class Shibai : MonoBehaviour {
 		}
 		case 3:
 		{
-			levelNum.FindChild("b").GetComponent<UISprite>().spriteName = bainian + "";
-			levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+			levelNum.FindChild("b").GetComponent<UISprite>().spriteName = baiwei + "";
+			levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
 			levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
 			levelNum.GetComponent<UIGrid>().Reposition();
 			break;
