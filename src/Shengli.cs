@@ -57,17 +57,17 @@ public class Shengli : MonoBehaviour {
     /// <summary>
     ///     27号  添加的
     /// </summary>
-    /// <param name="a1">星星数量</param>
-    /// <param name="a2">分数</param>
-    /// <param name="a3">奖励物品类型</param>
-    /// <param name="a4">奖励数量</param>
+    /// <param name="stars">星星数量</param>
+    /// <param name="score">分数</param>
+    /// <param name="rewardType">奖励物品类型</param>
+    /// <param name="rewardNumber">奖励数量</param>
     /// <param name="a5">悬赏者名字</param>
-    public void SetXX(string a1, string a2, string a3, string a4,string a5)
+    public void SetXX(string stars, string score, string rewardType, string rewardNumber,string a5)
     {
         FindObj();
-        // a1 must be numeric; values other than 1 to 3 light no stars, and stars already lit
+        // stars must be numeric; values other than 1 to 3 light no stars, and stars already lit
         // remain on.
-        int n = System.Convert.ToInt32(a1);
+        int n = System.Convert.ToInt32(stars);
         switch (n)
         {
             case 1:
@@ -86,9 +86,9 @@ public class Shengli : MonoBehaviour {
                 ;
                 break;
         }
-        defen.text = a2;
-        jianglileixing.spriteName = "ji" + a3;
-        jiangli.text = a4;
+        defen.text = score;
+        jianglileixing.spriteName = "ji" + rewardType;
+        jiangli.text = rewardNumber;
 
         fbrWZ.alpha = 0;
         fbrXM.text = string.Empty;
