@@ -34,36 +34,36 @@ public class JieSuan : MonoBehaviour {
 	/// <summary>
     /// 设置结算界面显示的内容
     /// </summary>
-    /// <param name="a1">所获得的分数</param>
-    /// <param name="a2">所给悬赏的玩家</param>
-    /// <param name="a3">设置奖励数量</param>
-    /// <param name="a4">设置奖励的类型</param>
-    ///  <param name="a5">设置星星</param>
-    /// <param name="a6">传入的数</param>
-    public void Changejiesuan(string a1, string a2, string a3, string a4, string a5,string a6)
+    /// <param name="score">所获得的分数</param>
+    /// <param name="publisher">所给悬赏的玩家</param>
+    /// <param name="rewardNumber">设置奖励数量</param>
+    /// <param name="rewardSprite">设置奖励的类型</param>
+    ///  <param name="stars">设置星星</param>
+    /// <param name="rank">传入的数</param>
+    public void Changejiesuan(string score, string publisher, string rewardNumber, string rewardSprite, string stars,string rank)
 	{
 		FindObj();
-        defen.text = a1 ;
-		faburen.text = a2;
-        jiangli_shuliang.text = a3;
-		jiangli_leixing.spriteName = a4;
-        // Splits a into hundreds, tens and units digit sprites, e.g. 127 gives 1, 2, 7; values of
+        defen.text = score ;
+		faburen.text = publisher;
+        jiangli_shuliang.text = rewardNumber;
+		jiangli_leixing.spriteName = rewardSprite;
+        // Splits rank into hundreds, tens and units digit sprites, e.g. 127 gives 1, 2, 7; values of
         // 1000 or more give a hundreds value above 9.
-        int a = int.Parse(a6);
-        int bai = a / 100;
-        int shi = a % 100 / 10;
-        int ge = a % 100 % 10;
+        int level = int.Parse(rank);
+        int bai = level / 100;
+        int shi = level % 100 / 10;
+        int ge = level % 100 % 10;
         levelNum.FindChild("b").GetComponent<UISprite>().spriteName = bai + "";
         levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shi + "";
         levelNum.FindChild("g").GetComponent<UISprite>().spriteName = ge + "";
        
-        // Turns on stars xing1 to xing{a5} and the others of the three off.
+        // Turns on stars xing1 to xing{stars} and the others of the three off.
         for (int i = 1; i <= 3; i++)
 		{
 			//给星星添加标签
 			string name = "xing" + i;						
 			//找到星星
-			gameObject.transform.FindChild("xingxingbeijing").FindChild (name).gameObject.SetActive (i <= int.Parse(a5));
+			gameObject.transform.FindChild("xingxingbeijing").FindChild (name).gameObject.SetActive (i <= int.Parse(stars));
 		}	
 	}
 
