@@ -74,7 +74,7 @@ public class Shibai : MonoBehaviour {
 	
 	}
 
-	public void Setfenshu(string a1)
+	public void Setfenshu(string score)
 	{
 		// Shows the score target and hides the reached view; fenshu here points at the inner
 		// "Lable" child.
@@ -85,10 +85,10 @@ public class Shibai : MonoBehaviour {
 		
 		fenshu.gameObject.SetActive(true);
 		dacheng.gameObject.SetActive(false);
-		fenshu.GetComponent<UILabel>().text=a1;
+		fenshu.GetComponent<UILabel>().text=score;
 	}
 	
-	public void Setdacheng(string a1,string a2)
+	public void Setdacheng(string number,string spriteName)
 	{
 		GameObject.Find("RenWuMuBiao").transform.FindChild("FenShu").gameObject.SetActive(false);
 		GameObject.Find("RenWuMuBiao").transform.FindChild("Dacheng").gameObject.SetActive(true);
@@ -98,34 +98,34 @@ public class Shibai : MonoBehaviour {
 		dacheng.gameObject.SetActive(true);
 		fenshu.gameObject.SetActive(false);
 
-		GameObject as1 = dacheng.gameObject;
+		GameObject grid = dacheng.gameObject;
 		// Each call adds another item under Dacheng; earlier items are never removed.
-		GameObject as2=Instantiate(obj) as GameObject;
-		as2.transform.parent=as1.transform;
-		as2.transform.localScale=Vector3.one;
+		GameObject item=Instantiate(obj) as GameObject;
+		item.transform.parent=grid.transform;
+		item.transform.localScale=Vector3.one;
 		// Starts far off screen; the grid Reposition below moves it into place.
-		as2.transform.localPosition=new Vector3(50000,-50000,0);
-		as2.transform.FindChild("Label").GetComponent<UILabel>().text=a1;
-		as2.transform.GetComponent<UISprite>().spriteName=a2;
-		as2.transform.GetComponent<UISprite>().width=90;
-		as2.transform.GetComponent<UISprite>().height=90;
-		as2.transform.FindChild("Label").GetComponent<UILabel>().pivot=UIWidget.Pivot.Left;
-		as2.transform.FindChild("Label").transform.localPosition=new Vector3(40,-23,0);
-		as2.transform.FindChild("Label").GetComponent<UILabel>().fontSize=60;
-		int num1=as1.transform.childCount;
+		item.transform.localPosition=new Vector3(50000,-50000,0);
+		item.transform.FindChild("Label").GetComponent<UILabel>().text=number;
+		item.transform.GetComponent<UISprite>().spriteName=spriteName;
+		item.transform.GetComponent<UISprite>().width=90;
+		item.transform.GetComponent<UISprite>().height=90;
+		item.transform.FindChild("Label").GetComponent<UILabel>().pivot=UIWidget.Pivot.Left;
+		item.transform.FindChild("Label").transform.localPosition=new Vector3(40,-23,0);
+		item.transform.FindChild("Label").GetComponent<UILabel>().fontSize=60;
+		int childCount=grid.transform.childCount;
 		
 		// Named "0" plus the child count (which already includes it), e.g. the first item is "01",
 		// so alphabetic sorting keeps add order up to "09"; "010" then sorts before "02".
-		as2.name="0"+num1;
+		item.name="0"+childCount;
 		// This sprite gets a 104 by 90 size in place of the 90 square.
-		if(as2.GetComponent<UISprite>().spriteName=="shuiJing_216")
+		if(item.GetComponent<UISprite>().spriteName=="shuiJing_216")
 		{
-			as2.GetComponent<UISprite>().width=104;
-			as2.GetComponent<UISprite>().height=90;
+			item.GetComponent<UISprite>().width=104;
+			item.GetComponent<UISprite>().height=90;
 		}
 		
-		as1.GetComponent<UIGrid>().sorting=UIGrid.Sorting.Alphabetic;
-		as1.GetComponent<UIGrid>().Reposition();
+		grid.GetComponent<UIGrid>().sorting=UIGrid.Sorting.Alphabetic;
+		grid.GetComponent<UIGrid>().Reposition();
 		
 	}
 }
