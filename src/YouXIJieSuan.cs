@@ -456,7 +456,7 @@ public class YouXIJieSuan : MonoBehaviour
 	/// bonus chain and resets z. The second call, reached through JieSuan2 with isJieShu1 set,
 	/// reports the reward.
 	/// </summary>
-	public void SetGameOver (int a1)
+	public void SetGameOver (int stars)
 	{
 		if (PlayManagement.logicIndex == 3) {
 			foreach (GameObject lianXian in Logic3.lianXian) {
@@ -464,13 +464,13 @@ public class YouXIJieSuan : MonoBehaviour
 			}
 			Logic3.lianXian.Clear ();
 		}
-		xx = a1;
+		xx = stars;
 		if (z != 0) {
 			return;
 		} else {
 			z++;
 		}
-		if (a1 > 0) {
+		if (stars > 0) {
 			if (!isJieShu1) {
 				isJieShu1 = true;
 				z = 0;
@@ -483,18 +483,18 @@ public class YouXIJieSuan : MonoBehaviour
 				}
                 if (PlayManagement.isXuanShang)
                 {
-                    ca.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, a1 + 2);
+                    ca.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, stars + 2);
                 }
                 else
                 {
-                    ca.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, a1 + 2);
+                    ca.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, stars + 2);
                 }
 				PlayManagement.iseff = false;
 				GameObject.Find ("Man1").transform.gameObject.SetActive (false);
 				GameObject.Find ("Man2").transform.gameObject.SetActive (false);
 			}
 		}
-		if (a1 <= 0) {
+		if (stars <= 0) {
 			// On a loss, if skills are still running, the game waits (15 - coutJN) * 0.4 s and
 			// checks again. Example: coutJN 5 gives 4 s.
 			if (PlayManagement.coutJN == 0) {
