@@ -8,13 +8,13 @@ public class Button_Jiesuan : MonoBehaviour {
 
 	// Use this for initialization
 	private GameObject fabuObj;
-	private GameObject shibaiObj;
+	private GameObject cexiaoObj;
 	void Start () {
 		GameObject gameadjust=GameObject.Find("GameAdjust");
 		if(gameadjust!=null)
 		{
 			fabuObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("fabuxuanshang").gameObject;
-			shibaiObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
+			cexiaoObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
 		}
     }
 	
