@@ -23,7 +23,7 @@ public class YouXIJieSuan : MonoBehaviour
     //发布按钮
     private GameObject fabuObj;
     //撤销按钮
-    private GameObject shibaiObj;
+    private GameObject cexiaoObj;
 
 	public static int z;//游戏结算是否执行
 	public static int xx;//游戏星星
@@ -61,7 +61,7 @@ public class YouXIJieSuan : MonoBehaviour
         if (GameAdjust != null)
         {
            fabuObj= GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("fabuxuanshang").gameObject;
-           shibaiObj = GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
+           cexiaoObj = GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
             
         }
         if (User.helpMapID != 0)
@@ -624,19 +624,19 @@ public class YouXIJieSuan : MonoBehaviour
     {
         if (isFabu)
         {
-            if (fabuObj != null && shibaiObj != null)
+            if (fabuObj != null && cexiaoObj != null)
             {
                 fabuObj.SetActive(true);
-                shibaiObj.SetActive(false);
+                cexiaoObj.SetActive(false);
             }
 
         }
         else
         {
-            if (fabuObj != null && shibaiObj != null)
+            if (fabuObj != null && cexiaoObj != null)
             {
                 fabuObj.SetActive(false);
-                shibaiObj.SetActive(true);
+                cexiaoObj.SetActive(true);
             }
         }
     }
