@@ -123,16 +123,16 @@ public class Button_Jiesuan : MonoBehaviour {
 		{
 			// Stays 0 when the amount label is not an integer, so bad input and non-positive
 			// amounts both leave without posting.
-			int lable1;
-			lable1=0;
+			int amount;
+			amount=0;
             try 
             {
-                lable1 = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
+                amount = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
             }
             catch (Exception)
             {
             }
-			if(lable1<=0)
+			if(amount<=0)
 			{
 				return;
 			}
@@ -141,7 +141,7 @@ public class Button_Jiesuan : MonoBehaviour {
             // and the call throws.
             GetDataInterface gdi2 = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface; ;
             
-            gdi2.releaseTask(User.id, PlayManagement.gameRank, lable1);
+            gdi2.releaseTask(User.id, PlayManagement.gameRank, amount);
         
 		}
 	}
