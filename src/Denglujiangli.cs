@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class Denglujiangli : MonoBehaviour
 {
     private GameObject startObj;
-    private string tempNme;
+    private string claimedSlotName;
     // Use this for initialization
 
     void Start()
@@ -16,8 +16,7 @@ public class Denglujiangli : MonoBehaviour
         if (User.signInNumber == 0)
         {
             
-            GetDataInterface gt = GameObject.Find("Camera").GetComponent<GetDataInterface>();
-            gt.SetErr905("302", "服务器传来的是签到第0天");
+            GameObject.Find("Camera").GetComponent<GetDataInterface>().SetErr905("302", "服务器传来的是签到第0天");
         }
         //通过当前天签到次数，设置奖励界面
         SetDenglujiangli(User.signInNumber, User.isSignIn);
@@ -42,23 +41,23 @@ public class Denglujiangli : MonoBehaviour
     /// 弹飘动奖励图片
     /// </summary>
     /// <param name="a2"></param>
-    public void GetDengLuJiangLi(int a1, int a2)
+    public void GetDengLuJiangLi(int day, int a2)
     {
         // The count wraps into 1..7, so day 7 stays 7 instead of 0. For example 9 % 7 = 2 gives
         // slot "2_day_Use", and 14 gives 0, which becomes 7.
-        a1 = a1 % 7;
-        if (a1 == 0)
+        day = day % 7;
+        if (day == 0)
         {
-            a1 = 7;
+            day = 7;
         }
-        string temp = a1 + "_day_Use";
+        string slotName = day + "_day_Use";
      
         // This uses a scene-wide Find while the next line searches under this panel. A slot with
         // the same name elsewhere in the scene would be matched here.
-        GameObject.Find(temp).transform.FindChild("tx3.3").gameObject.SetActive(false);
-        startObj = transform.FindChild("Jiangli_ALl_Use").FindChild(temp).gameObject;
-        string temp1 = startObj.transform.FindChild("Sprite1").GetComponent<UISprite>().spriteName;
-		if("ji32"==temp1)//金币
+        GameObject.Find(slotName).transform.FindChild("tx3.3").gameObject.SetActive(false);
+        startObj = transform.FindChild("Jiangli_ALl_Use").FindChild(slotName).gameObject;
+        string spriteName = startObj.transform.FindChild("Sprite1").GetComponent<UISprite>().spriteName;
+		if("ji32"==spriteName)//金币
 		{
 			List<GameObject> gas=new List<GameObject>();
 			// The float step runs i = 0, 0.1, ..., about 0.8, which makes nine icons with
@@ -74,7 +73,7 @@ public class Denglujiangli : MonoBehaviour
 				gas[i].SetActive(true);
 			}	
 		}
-		if("ji31"==temp1)//钻石
+		if("ji31"==spriteName)//钻石
 		{
 			List<GameObject> gas=new List<GameObject>();
 			for(float i=0;i<0.9;i+=0.1f){
@@ -87,13 +86,13 @@ public class Denglujiangli : MonoBehaviour
 		}
 		// Any sprite other than coin ("ji32") or diamond ("ji31") counts as an item. It gets one
 		// enlarged icon with no delay.
-		if(temp1 !="ji32"&&temp1!="ji31")//道具
+		if(spriteName !="ji32"&&spriteName!="ji31")//道具
 		{
 			Flyjineng();
 		}
 
         // The slot name is kept for DelaySetLingQu, which marks the slot taken a second later.
-        tempNme = temp;
+        claimedSlotName = slotName;
         Invoke("DelaySetLingQu", 1f);
     }
 
@@ -105,8 +104,8 @@ public class Denglujiangli : MonoBehaviour
         // If the slot is gone, the catch swallows the error without a message.
         try
         {
-            GameObject.Find(tempNme).transform.FindChild("Sprite2").gameObject.SetActive(true);
-            GameObject.Find(tempNme).transform.FindChild("Sprite2").GetComponent<UISprite>().depth = 101;
+            GameObject.Find(claimedSlotName).transform.FindChild("Sprite2").gameObject.SetActive(true);
+            GameObject.Find(claimedSlotName).transform.FindChild("Sprite2").GetComponent<UISprite>().depth = 101;
         }
         catch
         {
@@ -116,20 +115,18 @@ public class Denglujiangli : MonoBehaviour
     /// <summary>
     /// 设置今天签到次数，显示对应奖励界面
     /// </summary>
-    /// <param name="a1"></param>
-    /// <param name="a2"></param>
-    public void SetDenglujiangli(int a1, int a2)
+    /// <param name="day"></param>
+    /// <param name="isSignIn"></param>
+    public void SetDenglujiangli(int day, int isSignIn)
     {
         // Same 1..7 wrap as GetDengLuJiangli. Only the days before today are marked, so day 1
         // marks nothing.
-        a1 = a1 % 7;
-        if (a1 == 0)
+        day = day % 7;
+        if (day == 0)
         {
-            a1 = 7;
+            day = 7;
         }
-        int temp = a1 + 0;
-        temp = a1;
-        for (int i = 1; i < temp; i++)
+        for (int i = 1; i < day; i++)
         {
             string it = i + "_day_Use";
             GameObject.Find(it).GetComponent<UISprite>().spriteName = "kelingqu";
@@ -150,16 +147,16 @@ public class Denglujiangli : MonoBehaviour
         --dayCount;
         // dayCount / 7 is already integer division, so FloorToInt does not change the result.
         // Negative values truncate toward zero.
-        int page1 = Mathf.FloorToInt(dayCount / 7);
+        int page = Mathf.FloorToInt(dayCount / 7);
         int indexb = dayCount % 7;
         for (int i = 0; i < 7; ++i)
         {
-            string temp = (i + 1) + "_day_Use";
-            GameObject.Find(temp).transform.FindChild("Sprite1").GetComponent<UISprite>().spriteName =
-                "ji" + User.signIntoReward[i + page1 * 7].itemid;
+            string slotName = (i + 1) + "_day_Use";
+            GameObject.Find(slotName).transform.FindChild("Sprite1").GetComponent<UISprite>().spriteName =
+                "ji" + User.signIntoReward[i + page * 7].itemid;
             // Each call adds a new label and never removes the old ones. Calling this again stacks
             // more labels on the same slot.
-            SetNum(GameObject.Find(temp), User.signIntoReward[i + page1 * 7].number.ToString());
+            SetNum(GameObject.Find(slotName), User.signIntoReward[i + page * 7].number.ToString());
         }
     }
 
