@@ -67,14 +67,12 @@ public class HD_Tip : MonoBehaviour
         Dictionary<string, string> tempdic = new Dictionary<string, string>();
         // Rewards are keyed "hd" plus the id. An unknown id leaves the tip unchanged, and a
         // repeated item in one list makes Add throw.
-        string AA = "hd" + jlID;
-        if (dic.ContainsKey(AA))
+        string key = "hd" + jlID;
+        if (dic.ContainsKey(key))
         {
-            foreach (User.haoyouzu h in dic[AA])
+            foreach (User.haoyouzu h in dic[key])
             {
-                string str1 = h.item.ToString();
-                string str2 = h.number.ToString();
-                tempdic.Add(str1, str2);
+                tempdic.Add(h.item.ToString(), h.number.ToString());
             }
             SetPosition(obj, tempdic);
         }
