@@ -43,13 +43,13 @@ public class FuFeiYinDao : MonoBehaviour {
         {
             return;
         }
-        YouXIJieSuan SJ =  GameObject.Find("JIESU").GetComponent<YouXIJieSuan>();
+        YouXIJieSuan jieSuan =  GameObject.Find("JIESU").GetComponent<YouXIJieSuan>();
         // Only when the prompt was raised as a recommendation is the game ended with
         // SetGameOver(-1); z is cleared first.
-        if(SJ.isTuiJian)
+        if(jieSuan.isTuiJian)
         {
             YouXIJieSuan.z = 0;
-            SJ.SetGameOver(-1);
+            jieSuan.SetGameOver(-1);
         }
     }
     // Update is called once per frame
@@ -79,11 +79,11 @@ public class FuFeiYinDao : MonoBehaviour {
         {
             return;
         }
-        YouXIJieSuan SJ = GameObject.Find("JIESU").GetComponent<YouXIJieSuan>();
-        if (SJ.isTuiJian)
+        YouXIJieSuan jieSuan = GameObject.Find("JIESU").GetComponent<YouXIJieSuan>();
+        if (jieSuan.isTuiJian)
         {
             YouXIJieSuan.z = 0;
-            SJ.SetGameOver(-1);
+            jieSuan.SetGameOver(-1);
         }
     }
 
@@ -100,8 +100,8 @@ public class FuFeiYinDao : MonoBehaviour {
             {
                 SetAnimator.setTalk(2, JieShuShuoMing.shiBaiNeiRong[0], 100f);
                 Invoke("XXX",1f);
-                UISprite[] u = this.gameObject.transform.parent.GetComponentsInChildren<UISprite>();
-                foreach (UISprite SP in u)
+                UISprite[] sprites = this.gameObject.transform.parent.GetComponentsInChildren<UISprite>();
+                foreach (UISprite SP in sprites)
                 {
                     SP.enabled = false;
                 }
