@@ -109,7 +109,7 @@ public class HD_QianDao_Main : MonoBehaviour
             }
         }
         signDayCurrent +=1;
-        GameObject obj =(GameObject)tb.FindChild(signDayCurrent.ToString()).gameObject;
+        GameObject obj =tb.FindChild(signDayCurrent.ToString()).gameObject;
         if (head == null)
         {
             createHead(obj);
@@ -290,12 +290,12 @@ public class HD_QianDao_Main : MonoBehaviour
     }
 
     //截止时间
-    public void SetStopTime(string  num)
+    public void SetStopTime(string  stampMs)
     {
         // The stamp is in milliseconds. "1370838759000" becomes 1370838759 seconds. A non-numeric
         // string throws here.
-        long num1=long.Parse(num)/1000;        
-        DateTime dt = StampToDateTime(num1.ToString());
+        long seconds=long.Parse(stampMs)/1000;        
+        DateTime dt = StampToDateTime(seconds.ToString());
 
         string monthS = dt.Month.ToString();
         string dayS = dt.Day.ToString();
