@@ -47,11 +47,10 @@ public class HD_HuoYueDu_Button : MonoBehaviour {
 	int GetHuoDuJlId(){
 		//Property_bx1 
 
-		string num = transform.parent.gameObject.name;
+		string parentName = transform.parent.gameObject.name;
 		// Parent "bx1" gives index 1; the table has five entries, so indices 0 to 4 are valid.
-		int numbox = int.Parse (num.Substring (2));//1
-		int id = jlId [numbox];
-		return id;
+		int boxIndex = int.Parse (parentName.Substring (2));//1
+		return jlId [boxIndex];
 	}
 
 
