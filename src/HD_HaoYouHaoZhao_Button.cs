@@ -106,8 +106,7 @@ public class HD_HaoYouHaoZhao_Button : MonoBehaviour {
         string button_Name = this.gameObject.name;
         // "bx2" gives "2", so index 1 of the row's ids.
         int BX_Num = int.Parse(button_Name.Substring(2)) - 1;
-        int jlId = transform.parent.GetComponent<HD_HaoYouHaoZhao_Friend>().jlId[BX_Num];
-        return jlId;
+        return transform.parent.GetComponent<HD_HaoYouHaoZhao_Friend>().jlId[BX_Num];
     }
 
     

@@ -64,8 +64,7 @@ public class HD_HaoYouHaoZhao_Friend : MonoBehaviour {
 			SatBxState(bxState[i],o);
 		}
 		// The friend head is always placed under chest bx1, and only once per row.
-		string name1 = "bx1";
-		GameObject obj1 = transform.FindChild(name1).gameObject;
+		GameObject obj1 = transform.FindChild("bx1").gameObject;
 		SetHeadPostionAndInfo (obj1, fdHead, fdName);
 		
 	}
@@ -91,8 +90,7 @@ public class HD_HaoYouHaoZhao_Friend : MonoBehaviour {
 		//bx1
 		string name = obj.gameObject.name.Substring (2,1);
 		int num = int.Parse(name) - 1;
-		int jl = jlId [num];
-		return jl;
+		return jlId [num];
 	
 	}
 	public void SetZS(int num){
@@ -143,8 +141,7 @@ public class HD_HaoYouHaoZhao_Friend : MonoBehaviour {
 		//ProPerty_bx1
 		int num = int.Parse (name.Substring (name.Length - 1, 1)) - 1;
 
-		int bx = bxState [num];
-		return bx;
+		return bxState [num];
 	}
 
 

@@ -82,8 +82,7 @@ public class HD_HaoYouHaoZhao_Main : MonoBehaviour {
 	/// <param name="obj">Object.</param>
 	public void LingQuJl(GameObject obj){
 		//ProPerty_bx1
-		string str1 = obj.name.Substring (2);
-		switch (str1) {
+		switch (obj.name.Substring (2)) {
 		case "1":
 			OpenBX(obj);
 			break;
@@ -154,8 +153,7 @@ public class HD_HaoYouHaoZhao_Main : MonoBehaviour {
 		if (isShow) {
 			if (tp == null) {
 				
-				Object pre = Resources.Load("UI_prefab1/HuoDong/HD_Tip_Panel");
-				GameObject tpOBJ = Instantiate(pre) as GameObject;
+				GameObject tpOBJ = Instantiate(Resources.Load("UI_prefab1/HuoDong/HD_Tip_Panel")) as GameObject;
 				tpOBJ.SetActive(true);
 				tpOBJ.transform.parent = obj.transform;
 				tpOBJ.transform.localScale = Vector3.one;
