@@ -54,16 +54,16 @@ public class huoDongOnClick : MonoBehaviour
 
 	}
 	void moveButton(GameObject onclickButton){
-		bool fri = true;
+		bool beforeClicked = true;
 		// Buttons before the clicked one in child order go to 1200 and those after it go to -1200,
-		// because fri turns false at the clicked one.
+		// because beforeClicked turns false at the clicked one.
 		foreach(GameObject o in huoDongButton){
 			if(onclickButton.Equals(o)){
-				fri = false;
+				beforeClicked = false;
 				o.GetComponent<ButtonMove>().SetIsMove(true,true,740,true);
 
 			}else{
-				o.GetComponent<ButtonMove>().SetIsMove(true,true,(fri==true)?1200:-1200,false);
+				o.GetComponent<ButtonMove>().SetIsMove(true,true,(beforeClicked==true)?1200:-1200,false);
 			}
 		}
 		// Only some buttons ask the server for data, and the switch matches on the GameObject
