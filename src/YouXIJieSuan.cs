@@ -171,8 +171,7 @@ public class YouXIJieSuan : MonoBehaviour
                 return;
             }
         }
-        GameObject zhaoTxt;
-        zhaoTxt = GameObject.Find("TX-01.1(Clone)");
+        GameObject zhaoTxt = GameObject.Find("TX-01.1(Clone)");
         //如果是召唤触发的结束 则不执行
         if (zhaoTxt == null)
         {
@@ -684,10 +683,8 @@ public class YouXIJieSuan : MonoBehaviour
 		if (PlayManagement.JieShuJN.Count == 0) {
 			return;
 		}
-		GameObject gameOBJ = null;
-		PlaySquare ps1 = null;
-		gameOBJ = PlayManagement.JieShuJN [UnityEngine.Random.Range (0, PlayManagement.JieShuJN.Count)];
-		ps1 = gameOBJ.GetComponent<PlaySquare> ();
+		GameObject gameOBJ = PlayManagement.JieShuJN [UnityEngine.Random.Range (0, PlayManagement.JieShuJN.Count)];
+		PlaySquare ps1 = gameOBJ.GetComponent<PlaySquare> ();
 		// Each square is removed from the pool when picked, so it cannot be targeted twice until
 		// the pool is rebuilt.
 		PlayManagement.JieShuJN.Remove(gameOBJ);
