@@ -16,7 +16,7 @@ public class YouXIJieSuan : MonoBehaviour
 	
 	public static bool IsSouPin2;
 
-	GetDataInterface ca;
+	GetDataInterface gdi;
 	private static GameObject gameobj;
 	UnityEngine.Object ziDan;//子弹
     //发布按钮
@@ -53,7 +53,7 @@ public class YouXIJieSuan : MonoBehaviour
 		dengdai2 = 0;
 		ziDan = Resources.Load("Squares/jieShuJiNeng");
 		gameobj = this.gameObject;
-		ca = GameObject.Find ("CameraE").GetComponent<GetDataInterface>();
+		gdi = GameObject.Find ("CameraE").GetComponent<GetDataInterface>();
         GetDataInterface.ClearUnusedResource();
       
         GameObject GameAdjust = GameObject.Find("GameAdjust");
@@ -438,14 +438,14 @@ public class YouXIJieSuan : MonoBehaviour
 	{
 		// Reports the score, with stars stored in the same +2 offset form as userMapData.
 		int xx1 = GetXX();
-		if (ca == null) {
+		if (gdi == null) {
 			isJieShu1 = false;
-			ca = GameObject.Find ("Camera").GetComponent<GetDataInterface>();
+			gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface>();
 		}
 		if (PlayManagement.isXuanShang) {
-			ca.TaskGift (User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, xx1 + 2);
+			gdi.TaskGift (User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, xx1 + 2);
 		} else {
-			ca.Gift (User.id, PlayManagement.gameRank, PlayManagement.gameScore, xx1 + 2);
+			gdi.Gift (User.id, PlayManagement.gameRank, PlayManagement.gameScore, xx1 + 2);
 		}
 	}
 
@@ -475,17 +475,17 @@ public class YouXIJieSuan : MonoBehaviour
 				InvokeRepeating ("JieSuan0", 1f, 1f);
 				return;
 			} else {
-				if (ca == null) {
+				if (gdi == null) {
 					isJieShu1 = false;
-					ca = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
+					gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
 				}
                 if (PlayManagement.isXuanShang)
                 {
-                    ca.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, stars + 2);
+                    gdi.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, stars + 2);
                 }
                 else
                 {
-                    ca.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, stars + 2);
+                    gdi.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, stars + 2);
                 }
 				PlayManagement.iseff = false;
 				GameObject.Find ("Man1").transform.gameObject.SetActive (false);
@@ -584,14 +584,14 @@ public class YouXIJieSuan : MonoBehaviour
 		}
 		gameObject.transform.FindChild ("Panel_ShiBai_New").transform.gameObject.SetActive (true);
 		gameObject.transform.FindChild ("Panel_Shengli_New").transform.gameObject.SetActive (false);
-		if (ca == null) {
-			ca = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
+		if (gdi == null) {
+			gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
 		}
 		// A score of -1 reports the loss to the server.
 		if (PlayManagement.isXuanShang) {
-			ca.TaskGift (User.id, PlayManagement.xuanshangId, -1, 2);
+			gdi.TaskGift (User.id, PlayManagement.xuanshangId, -1, 2);
 		} else {
-			ca.Gift (User.id, PlayManagement.gameRank, -1, 2);
+			gdi.Gift (User.id, PlayManagement.gameRank, -1, 2);
 		}
 		if (RankData.fenShuOrShouJi == 1) {
             //游戏结束界面显示分数
