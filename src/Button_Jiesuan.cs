@@ -123,8 +123,7 @@ public class Button_Jiesuan : MonoBehaviour {
 		{
 			// Stays 0 when the amount label is not an integer, so bad input and non-positive
 			// amounts both leave without posting.
-			int amount;
-			amount=0;
+			int amount=0;
             try 
             {
                 amount = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
@@ -139,7 +138,7 @@ public class Button_Jiesuan : MonoBehaviour {
 
             // Runs a full scene search on each click; a missing GetDataInterface makes gdi2 null
             // and the call throws.
-            GetDataInterface gdi2 = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface; ;
+            GetDataInterface gdi2 = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface;
             
             gdi2.releaseTask(User.id, PlayManagement.gameRank, amount);
         
