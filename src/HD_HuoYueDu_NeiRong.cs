@@ -40,7 +40,7 @@ public class HD_HuoYueDu_NeiRong : MonoBehaviour {
 		nrJd_Current = nr.nrJd_Current;
 		nrjd_Max = nr.nrjd_Max;
 		// Padded id gives the row its sort key; a finished task overwrites it with "100".
-		gameObject.name = nrId.ToString ().PadLeft (3, '0');
+		gameObject.name = nrId.PadLeft (3, '0');
 		mbLabel.text = nrMb;
 		hydLabel.text = nrHyd;
 		//1未完成   2完成
