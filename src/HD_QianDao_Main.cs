@@ -126,10 +126,10 @@ public class HD_QianDao_Main : MonoBehaviour
             case 20:
             case 28:
                 // Milestone days also get the chest-opening effect, parented to that day's cell.
-                GameObject goods = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI_prefab1/HuoDong/baoxiang_Tx"));
-                goods.transform.parent = transform.FindChild("Table").FindChild(signDayCurrent.ToString());
-                goods.transform.localScale = Vector3.one;
-                goods.transform.localPosition = Vector3.zero;
+                GameObject effect = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI_prefab1/HuoDong/baoxiang_Tx"));
+                effect.transform.parent = transform.FindChild("Table").FindChild(signDayCurrent.ToString());
+                effect.transform.localScale = Vector3.one;
+                effect.transform.localPosition = Vector3.zero;
                 bxState(obj, 1);
                 break;
             default:
