@@ -8,13 +8,13 @@ public class Button_Jiesuan : MonoBehaviour {
 
 	// Use this for initialization
 	private GameObject fabuObj;
-	private GameObject shibaiObj;
+	private GameObject cexiaoObj;
 	void Start () {
 		GameObject gameadjust=GameObject.Find("GameAdjust");
 		if(gameadjust!=null)
 		{
 			fabuObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("fabuxuanshang").gameObject;
-			shibaiObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
+			cexiaoObj=gameadjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
 		}
     }
 	
@@ -123,25 +123,24 @@ public class Button_Jiesuan : MonoBehaviour {
 		{
 			// Stays 0 when the amount label is not an integer, so bad input and non-positive
 			// amounts both leave without posting.
-			int lable1;
-			lable1=0;
+			int amount=0;
             try 
             {
-                lable1 = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
+                amount = int.Parse(GameObject.Find("xuanShangJinE").GetComponent<UILabel>().text);
             }
             catch (Exception)
             {
             }
-			if(lable1<=0)
+			if(amount<=0)
 			{
 				return;
 			}
 
             // Runs a full scene search on each click; a missing GetDataInterface makes gdi2 null
             // and the call throws.
-            GetDataInterface gdi2 = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface; ;
+            GetDataInterface gdi2 = FindObjectOfType(typeof(GetDataInterface)) as GetDataInterface;
             
-            gdi2.releaseTask(User.id, PlayManagement.gameRank, lable1);
+            gdi2.releaseTask(User.id, PlayManagement.gameRank, amount);
         
 		}
 	}

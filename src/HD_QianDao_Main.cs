@@ -109,7 +109,7 @@ public class HD_QianDao_Main : MonoBehaviour
             }
         }
         signDayCurrent +=1;
-        GameObject obj =(GameObject)tb.FindChild(signDayCurrent.ToString()).gameObject;
+        GameObject obj =tb.FindChild(signDayCurrent.ToString()).gameObject;
         if (head == null)
         {
             createHead(obj);
@@ -126,10 +126,10 @@ public class HD_QianDao_Main : MonoBehaviour
             case 20:
             case 28:
                 // Milestone days also get the chest-opening effect, parented to that day's cell.
-                GameObject goods = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI_prefab1/HuoDong/baoxiang_Tx"));
-                goods.transform.parent = transform.FindChild("Table").FindChild(signDayCurrent.ToString());
-                goods.transform.localScale = Vector3.one;
-                goods.transform.localPosition = Vector3.zero;
+                GameObject effect = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("UI_prefab1/HuoDong/baoxiang_Tx"));
+                effect.transform.parent = transform.FindChild("Table").FindChild(signDayCurrent.ToString());
+                effect.transform.localScale = Vector3.one;
+                effect.transform.localPosition = Vector3.zero;
                 bxState(obj, 1);
                 break;
             default:
@@ -290,12 +290,12 @@ public class HD_QianDao_Main : MonoBehaviour
     }
 
     //截止时间
-    public void SetStopTime(string  num)
+    public void SetStopTime(string  stampMs)
     {
         // The stamp is in milliseconds. "1370838759000" becomes 1370838759 seconds. A non-numeric
         // string throws here.
-        long num1=long.Parse(num)/1000;        
-        DateTime dt = StampToDateTime(num1.ToString());
+        long seconds=long.Parse(stampMs)/1000;        
+        DateTime dt = StampToDateTime(seconds.ToString());
 
         string monthS = dt.Month.ToString();
         string dayS = dt.Day.ToString();

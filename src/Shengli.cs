@@ -20,12 +20,12 @@ public class Shengli : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //防止在这个场景中出现战停界面
-        GameObject speakObj = GameObject.Find("Panel_ZhanTingJieMian");
+        GameObject pausePanel = GameObject.Find("Panel_ZhanTingJieMian");
         // Hides the pause panel if it is already active; GameObject.Find returns only active
         // objects.
-        if (speakObj != null)
+        if (pausePanel != null)
         {
-            speakObj.SetActive(false);
+            pausePanel.SetActive(false);
         }
 
         //再添加的
@@ -57,17 +57,17 @@ public class Shengli : MonoBehaviour {
     /// <summary>
     ///     27号  添加的
     /// </summary>
-    /// <param name="a1">星星数量</param>
-    /// <param name="a2">分数</param>
-    /// <param name="a3">奖励物品类型</param>
-    /// <param name="a4">奖励数量</param>
+    /// <param name="stars">星星数量</param>
+    /// <param name="score">分数</param>
+    /// <param name="rewardType">奖励物品类型</param>
+    /// <param name="rewardNumber">奖励数量</param>
     /// <param name="a5">悬赏者名字</param>
-    public void SetXX(string a1, string a2, string a3, string a4,string a5)
+    public void SetXX(string stars, string score, string rewardType, string rewardNumber,string a5)
     {
         FindObj();
-        // a1 must be numeric; values other than 1 to 3 light no stars, and stars already lit
+        // stars must be numeric; values other than 1 to 3 light no stars, and stars already lit
         // remain on.
-        int n = System.Convert.ToInt32(a1);
+        int n = System.Convert.ToInt32(stars);
         switch (n)
         {
             case 1:
@@ -86,9 +86,9 @@ public class Shengli : MonoBehaviour {
                 ;
                 break;
         }
-        defen.text = a2;
-        jianglileixing.spriteName = "ji" + a3;
-        jiangli.text = a4;
+        defen.text = score;
+        jianglileixing.spriteName = "ji" + rewardType;
+        jiangli.text = rewardNumber;
 
         fbrWZ.alpha = 0;
         fbrXM.text = string.Empty;
@@ -108,8 +108,8 @@ public class Shengli : MonoBehaviour {
         }
         // Round trip through a string; gameRank is simply PlayManagement.gameRank.
         int gameRank = int.Parse(PlayManagement.gameRank + "");
-        int bainian = gameRank / 100;
-        int shinian = (gameRank % 100) / 10;
+        int baiwei = gameRank / 100;
+        int shiwei = (gameRank % 100) / 10;
         int gewei = (gameRank % 100) % 10;
 
         string gameRankStr = gameRank + "";
@@ -130,7 +130,7 @@ public class Shengli : MonoBehaviour {
                 }
             case 2:
                 {
-                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
                     levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
                     levelNum.FindChild("b").gameObject.SetActive(false);
                     levelNum.GetComponent<UIGrid>().Reposition();
@@ -138,8 +138,8 @@ public class Shengli : MonoBehaviour {
                 }
             case 3:
                 {
-                    levelNum.FindChild("b").GetComponent<UISprite>().spriteName = bainian + "";
-                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shinian + "";
+                    levelNum.FindChild("b").GetComponent<UISprite>().spriteName = baiwei + "";
+                    levelNum.FindChild("s").GetComponent<UISprite>().spriteName = shiwei + "";
                     levelNum.FindChild("g").GetComponent<UISprite>().spriteName = gewei + "";
                     levelNum.GetComponent<UIGrid>().Reposition();
                     break;

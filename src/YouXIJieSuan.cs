@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System;
 using LitJson;
 
@@ -17,13 +16,13 @@ public class YouXIJieSuan : MonoBehaviour
 	
 	public static bool IsSouPin2;
 
-	GetDataInterface ca;
+	GetDataInterface gdi;
 	private static GameObject gameobj;
 	UnityEngine.Object ziDan;//子弹
     //发布按钮
     private GameObject fabuObj;
     //撤销按钮
-    private GameObject shibaiObj;
+    private GameObject cexiaoObj;
 
 	public static int z;//游戏结算是否执行
 	public static int xx;//游戏星星
@@ -54,14 +53,14 @@ public class YouXIJieSuan : MonoBehaviour
 		dengdai2 = 0;
 		ziDan = Resources.Load("Squares/jieShuJiNeng");
 		gameobj = this.gameObject;
-		ca = GameObject.Find ("CameraE").GetComponent<GetDataInterface>();
+		gdi = GameObject.Find ("CameraE").GetComponent<GetDataInterface>();
         GetDataInterface.ClearUnusedResource();
       
         GameObject GameAdjust = GameObject.Find("GameAdjust");
         if (GameAdjust != null)
         {
            fabuObj= GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("fabuxuanshang").gameObject;
-           shibaiObj = GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
+           cexiaoObj = GameAdjust.transform.FindChild("JIESU").FindChild("Panel_ShiBai_New").FindChild("shibai").FindChild("fabuxuanshang_button_Use").FindChild("cexiaoxuanshang").gameObject;
             
         }
         if (User.helpMapID != 0)
@@ -172,8 +171,7 @@ public class YouXIJieSuan : MonoBehaviour
                 return;
             }
         }
-        GameObject zhaoTxt;
-        zhaoTxt = GameObject.Find("TX-01.1(Clone)");
+        GameObject zhaoTxt = GameObject.Find("TX-01.1(Clone)");
         //如果是召唤触发的结束 则不执行
         if (zhaoTxt == null)
         {
@@ -440,14 +438,14 @@ public class YouXIJieSuan : MonoBehaviour
 	{
 		// Reports the score, with stars stored in the same +2 offset form as userMapData.
 		int xx1 = GetXX();
-		if (ca == null) {
+		if (gdi == null) {
 			isJieShu1 = false;
-			ca = GameObject.Find ("Camera").GetComponent<GetDataInterface>();
+			gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface>();
 		}
 		if (PlayManagement.isXuanShang) {
-			ca.TaskGift (User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, xx1 + 2);
+			gdi.TaskGift (User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, xx1 + 2);
 		} else {
-			ca.Gift (User.id, PlayManagement.gameRank, PlayManagement.gameScore, xx1 + 2);
+			gdi.Gift (User.id, PlayManagement.gameRank, PlayManagement.gameScore, xx1 + 2);
 		}
 	}
 
@@ -456,7 +454,7 @@ public class YouXIJieSuan : MonoBehaviour
 	/// bonus chain and resets z. The second call, reached through JieSuan2 with isJieShu1 set,
 	/// reports the reward.
 	/// </summary>
-	public void SetGameOver (int a1)
+	public void SetGameOver (int stars)
 	{
 		if (PlayManagement.logicIndex == 3) {
 			foreach (GameObject lianXian in Logic3.lianXian) {
@@ -464,37 +462,37 @@ public class YouXIJieSuan : MonoBehaviour
 			}
 			Logic3.lianXian.Clear ();
 		}
-		xx = a1;
+		xx = stars;
 		if (z != 0) {
 			return;
 		} else {
 			z++;
 		}
-		if (a1 > 0) {
+		if (stars > 0) {
 			if (!isJieShu1) {
 				isJieShu1 = true;
 				z = 0;
 				InvokeRepeating ("JieSuan0", 1f, 1f);
 				return;
 			} else {
-				if (ca == null) {
+				if (gdi == null) {
 					isJieShu1 = false;
-					ca = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
+					gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
 				}
                 if (PlayManagement.isXuanShang)
                 {
-                    ca.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, a1 + 2);
+                    gdi.TaskGift(User.id, PlayManagement.xuanshangId, PlayManagement.gameScore, stars + 2);
                 }
                 else
                 {
-                    ca.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, a1 + 2);
+                    gdi.Gift(User.id, PlayManagement.gameRank, PlayManagement.gameScore, stars + 2);
                 }
 				PlayManagement.iseff = false;
 				GameObject.Find ("Man1").transform.gameObject.SetActive (false);
 				GameObject.Find ("Man2").transform.gameObject.SetActive (false);
 			}
 		}
-		if (a1 <= 0) {
+		if (stars <= 0) {
 			// On a loss, if skills are still running, the game waits (15 - coutJN) * 0.4 s and
 			// checks again. Example: coutJN 5 gives 4 s.
 			if (PlayManagement.coutJN == 0) {
@@ -586,14 +584,14 @@ public class YouXIJieSuan : MonoBehaviour
 		}
 		gameObject.transform.FindChild ("Panel_ShiBai_New").transform.gameObject.SetActive (true);
 		gameObject.transform.FindChild ("Panel_Shengli_New").transform.gameObject.SetActive (false);
-		if (ca == null) {
-			ca = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
+		if (gdi == null) {
+			gdi = GameObject.Find ("Camera").GetComponent<GetDataInterface> ();
 		}
 		// A score of -1 reports the loss to the server.
 		if (PlayManagement.isXuanShang) {
-			ca.TaskGift (User.id, PlayManagement.xuanshangId, -1, 2);
+			gdi.TaskGift (User.id, PlayManagement.xuanshangId, -1, 2);
 		} else {
-			ca.Gift (User.id, PlayManagement.gameRank, -1, 2);
+			gdi.Gift (User.id, PlayManagement.gameRank, -1, 2);
 		}
 		if (RankData.fenShuOrShouJi == 1) {
             //游戏结束界面显示分数
@@ -624,19 +622,19 @@ public class YouXIJieSuan : MonoBehaviour
     {
         if (isFabu)
         {
-            if (fabuObj != null && shibaiObj != null)
+            if (fabuObj != null && cexiaoObj != null)
             {
                 fabuObj.SetActive(true);
-                shibaiObj.SetActive(false);
+                cexiaoObj.SetActive(false);
             }
 
         }
         else
         {
-            if (fabuObj != null && shibaiObj != null)
+            if (fabuObj != null && cexiaoObj != null)
             {
                 fabuObj.SetActive(false);
-                shibaiObj.SetActive(true);
+                cexiaoObj.SetActive(true);
             }
         }
     }
@@ -685,10 +683,8 @@ public class YouXIJieSuan : MonoBehaviour
 		if (PlayManagement.JieShuJN.Count == 0) {
 			return;
 		}
-		GameObject gameOBJ = null;
-		PlaySquare ps1 = null;
-		gameOBJ = PlayManagement.JieShuJN [UnityEngine.Random.Range (0, PlayManagement.JieShuJN.Count)];
-		ps1 = gameOBJ.GetComponent<PlaySquare> ();
+		GameObject gameOBJ = PlayManagement.JieShuJN [UnityEngine.Random.Range (0, PlayManagement.JieShuJN.Count)];
+		PlaySquare ps1 = gameOBJ.GetComponent<PlaySquare> ();
 		// Each square is removed from the pool when picked, so it cannot be targeted twice until
 		// the pool is rebuilt.
 		PlayManagement.JieShuJN.Remove(gameOBJ);
