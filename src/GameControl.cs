@@ -193,26 +193,26 @@ public class GameControl : PlayManagement
 			// Adding w (line) moves one row along y. Subtracting w moves one row back, and adding
 			// or subtracting 1 moves along x. The bounds tests on xy keep each index inside the
 			// list.
-			GameObject xibianTemp=squares[jj+w];
-			PlaySquare st=xibianTemp.GetComponent<PlaySquare>();
+			GameObject nextRow=squares[jj+w];
+			PlaySquare sNextRow=nextRow.GetComponent<PlaySquare>();
 				
-				if(GetSTAll(xibianTemp) && 
-				   st.GetType()==s.GetType() && 
+				if(GetSTAll(nextRow) && 
+				   sNextRow.GetType()==s.GetType() && 
 				   GetSTAll(squares[jj+w*2])
 				   )
 				{
 				if(s.xy.y<h-4)
 					{
-						GameObject lll=squares[jj+w*3];
-						PlaySquare ssss=lll.GetComponent<PlaySquare>();
-						if(GetSTAll(lll) && ssss.GetType()==s.GetType())
+						GameObject nextRowThree=squares[jj+w*3];
+						PlaySquare sNextRowThree=nextRowThree.GetComponent<PlaySquare>();
+						if(GetSTAll(nextRowThree) && sNextRowThree.GetType()==s.GetType())
 						{
 							count--;
 							break;
 						}
 					}
 					
-					if(st.xy.x>0)
+					if(sNextRow.xy.x>0)
 					{
 						GameObject left=squares[jj+w*2-1];
 						PlaySquare sleft=left.GetComponent<PlaySquare>();
@@ -225,7 +225,7 @@ public class GameControl : PlayManagement
 					}
 					
 					
-					if(st.xy.x<w-1)
+					if(sNextRow.xy.x<w-1)
 					{
 						
 						GameObject right=squares[jj+w*2+1];
@@ -247,20 +247,20 @@ public class GameControl : PlayManagement
 			{
 				
 				//上
-				GameObject ss=squares[jj-w];
-				PlaySquare sss=ss.GetComponent<PlaySquare>();
-				if(GetSTAll(ss) && 
-				   sss.GetType()==s.GetType() 
+				GameObject prevRow=squares[jj-w];
+				PlaySquare sPrevRow=prevRow.GetComponent<PlaySquare>();
+				if(GetSTAll(prevRow) && 
+				   sPrevRow.GetType()==s.GetType() 
 				   && GetSTAll(squares[jj-w*2])
 				   )
 				{
 					//上上
-					if(sss.xy.y>3)
+					if(sPrevRow.xy.y>3)
 					{
 						
-						GameObject sdad=squares[jj-w*3];
-						PlaySquare asfg=sdad.GetComponent<PlaySquare>();
-						if(GetSTAll(sdad) && asfg.GetType()==s.GetType())
+						GameObject prevRowThree=squares[jj-w*3];
+						PlaySquare sPrevRowThree=prevRowThree.GetComponent<PlaySquare>();
+						if(GetSTAll(prevRowThree) && sPrevRowThree.GetType()==s.GetType())
 						{
 							
 							
@@ -273,7 +273,7 @@ public class GameControl : PlayManagement
 					
 					
 					
-					if(sss.xy.x>0)
+					if(sPrevRow.xy.x>0)
 					{
 						GameObject left=squares[jj-w*2-1];
 						PlaySquare sleft=left.GetComponent<PlaySquare>();
@@ -287,7 +287,7 @@ public class GameControl : PlayManagement
 						}
 					}
 					
-					if(sss.xy.x<w-1)
+					if(sPrevRow.xy.x<w-1)
 					{
 						GameObject right=squares[jj-w*2+1];
 						PlaySquare sright=right.GetComponent<PlaySquare>();
@@ -322,9 +322,9 @@ public class GameControl : PlayManagement
 					
 					if(sleft.xy.x>2)
 					{
-						GameObject ssss=squares[jj-3];
-						PlaySquare ssssls=ssss.GetComponent<PlaySquare>();
-						if(GetSTAll(ssss) && ssssls.GetType()==s.GetType())
+						GameObject leftThree=squares[jj-3];
+						PlaySquare sLeftThree=leftThree.GetComponent<PlaySquare>();
+						if(GetSTAll(leftThree) && sLeftThree.GetType()==s.GetType())
 						{
 							
 							count--;
@@ -336,9 +336,9 @@ public class GameControl : PlayManagement
 					
 					if(sleft.xy.y>0)
 					{
-						GameObject updd=squares[jj-2-w];
-						PlaySquare syyyy=updd.GetComponent<PlaySquare>();
-						if(GetSTAll(updd) && syyyy.GetType()==s.GetType())
+						GameObject leftPrevRow=squares[jj-2-w];
+						PlaySquare sLeftPrevRow=leftPrevRow.GetComponent<PlaySquare>();
+						if(GetSTAll(leftPrevRow) && sLeftPrevRow.GetType()==s.GetType())
 						{
 							
 							count--;
@@ -352,9 +352,9 @@ public class GameControl : PlayManagement
 					
 					if(sleft.xy.y<h-2)
 					{
-						GameObject djs=squares[jj-2+w];
-						PlaySquare djsss=djs.GetComponent<PlaySquare>();
-						if(GetSTAll(djs) && djsss.GetType()==s.GetType())
+						GameObject leftNextRow=squares[jj-2+w];
+						PlaySquare sLeftNextRow=leftNextRow.GetComponent<PlaySquare>();
+						if(GetSTAll(leftNextRow) && sLeftNextRow.GetType()==s.GetType())
 						{
 							
 							count--;
@@ -427,24 +427,24 @@ public class GameControl : PlayManagement
 			//检测 左右x=2时 判断中间隔一个的上下位置
 			if(s.xy.x<w-2)
 			{
-				GameObject tempR=squares[jj+2];
-				PlaySquare sR=tempR.GetComponent<PlaySquare>();
+				GameObject rightTwo=squares[jj+2];
+				PlaySquare sRightTwo=rightTwo.GetComponent<PlaySquare>();
 
-				if(GetSTAll(tempR) && sR.GetType()==s.GetType())
+				if(GetSTAll(rightTwo) && sRightTwo.GetType()==s.GetType())
 				{
 
-					GameObject llR=squares[jj+1];
-					PlaySquare ssR=llR.GetComponent<PlaySquare>();
+					GameObject between=squares[jj+1];
+					PlaySquare sBetween=between.GetComponent<PlaySquare>();
 
-					if(GetSTAll(llR))
+					if(GetSTAll(between))
 					{
 
-						if(ssR.xy.y<h-2)
+						if(sBetween.xy.y<h-2)
 						{
 
-							GameObject DF=squares[jj+1+w];
-							PlaySquare dfss=DF.GetComponent<PlaySquare>();
-							if(GetSTAll(DF) && dfss.GetType()==s.GetType())
+							GameObject betweenNextRow=squares[jj+1+w];
+							PlaySquare sBetweenNextRow=betweenNextRow.GetComponent<PlaySquare>();
+							if(GetSTAll(betweenNextRow) && sBetweenNextRow.GetType()==s.GetType())
 							{
 							
 									count--;
@@ -454,12 +454,12 @@ public class GameControl : PlayManagement
 
 						}
 
-						if(ssR.xy.y>1)
+						if(sBetween.xy.y>1)
 						{
 							
-							GameObject ADFD=squares[jj+1-w];
-							PlaySquare YJRF=ADFD.GetComponent<PlaySquare>();
-							if(GetSTAll(ADFD) && YJRF.GetType()==s.GetType())
+							GameObject betweenPrevRow=squares[jj+1-w];
+							PlaySquare sBetweenPrevRow=betweenPrevRow.GetComponent<PlaySquare>();
+							if(GetSTAll(betweenPrevRow) && sBetweenPrevRow.GetType()==s.GetType())
 							{
 								
 								count--;
@@ -482,23 +482,23 @@ public class GameControl : PlayManagement
 			//为了更符合游戏特性 只检测上面一排
 			if(s.xy.y<h-3)
 			{
-				GameObject updd=squares[jj+2*w];
-				PlaySquare upsss=updd.GetComponent<PlaySquare>();
+				GameObject nextRowTwo=squares[jj+2*w];
+				PlaySquare sNextRowTwo=nextRowTwo.GetComponent<PlaySquare>();
 
-				if(GetSTAll(updd) && upsss.GetType()==s.GetType())
+				if(GetSTAll(nextRowTwo) && sNextRowTwo.GetType()==s.GetType())
 				{
 
 
-					GameObject TT=squares[jj+1*w];
-					PlaySquare TsST=TT.GetComponent<PlaySquare>();
-					if(GetSTAll(TT))
+					GameObject between=squares[jj+1*w];
+					PlaySquare sBetween=between.GetComponent<PlaySquare>();
+					if(GetSTAll(between))
 					{
 
-						if(TsST.xy.x>0)
+						if(sBetween.xy.x>0)
 						{
-							GameObject RRRR=squares[jj-1+1*w];
-							PlaySquare YYYY=RRRR.GetComponent<PlaySquare>();
-							if(GetSTAll(RRRR) && YYYY.GetType()==s.GetType())
+							GameObject betweenLeft=squares[jj-1+1*w];
+							PlaySquare sBetweenLeft=betweenLeft.GetComponent<PlaySquare>();
+							if(GetSTAll(betweenLeft) && sBetweenLeft.GetType()==s.GetType())
 							{
 								
 								count--;
@@ -507,11 +507,11 @@ public class GameControl : PlayManagement
 							}
 						}
 
-						if(GetSTAll(TT) && TsST.xy.x<w-1)
+						if(GetSTAll(between) && sBetween.xy.x<w-1)
 						{
-							GameObject LLL=squares[jj+1+1*w];
-							PlaySquare ASASAS=LLL.GetComponent<PlaySquare>();
-							if(GetSTAll(LLL) && ASASAS.GetType()==s.GetType())
+							GameObject betweenRight=squares[jj+1+1*w];
+							PlaySquare sBetweenRight=betweenRight.GetComponent<PlaySquare>();
+							if(GetSTAll(betweenRight) && sBetweenRight.GetType()==s.GetType())
 							{
 								
 								count--;
