@@ -31,8 +31,8 @@ public class GameControl : PlayManagement
 	public static bool isQingPing=false;
 	
 	private Object ziDan;
-	private int insss=0;
-	private int insss2=0;
+	private int spinFrames=0;
+	private int spinDegrees=0;
 	void Start ()
 	{
 
@@ -72,10 +72,10 @@ public class GameControl : PlayManagement
 			//缩放
 			//实现缩放之前需要还原大小
 			Vector3 locals=shuaXin.transform.localScale;
-			insss++;
+			spinFrames++;
 			// rSpeed 10 gives 360/10/2 = 18 frames of shrinking by 0.05 per axis (0.9 in total),
 			// then growth at the same rate.
-			if(insss<=360/rSpeed/2)
+			if(spinFrames<=360/rSpeed/2)
 			{
 				//开始缩小
 				ls.Set(locals.x-=0.05f, locals.y-=0.05f, locals.z-=0.05f);
@@ -89,13 +89,13 @@ public class GameControl : PlayManagement
 			}
 			// The loop ends when eu.z reads 0 again or after 36 frames (36*10 = 360), whichever
 			// comes first.
-			insss2+=rSpeed;
+			spinDegrees+=rSpeed;
 			
 			
 			shuaXin.transform.localScale=ls;
-			if(((int)(eu.z))==0 || insss2>=360)
+			if(((int)(eu.z))==0 || spinDegrees>=360)
 			{
-				insss2=0;
+				spinDegrees=0;
 				// Squares not moved back below are reparented half a second later by uu.
 				Invoke("uu",0.5f);
 				//旋转结束之后要返回部分格子
@@ -107,7 +107,7 @@ public class GameControl : PlayManagement
 				// The rotation is reset here so the next shuffle starts from 0 degrees and the
 				// eu.z == 0 stop test is not hit on its first frame.
 				shuaXin.transform.localEulerAngles=Vector3.zero;
-				insss=0;
+				spinFrames=0;
 				isR=false;
 			}
 			
@@ -579,7 +579,7 @@ public class GameControl : PlayManagement
 			
 			
 			//虚化的不可  然后判断 最上面能变化的点  1 是教训技能方块  9-1=8  再判断拖动不加入的四个技能  标记变量duSu shuTeng mofashi  maoqiu ，
-			if((int)s.GetST()==0 && 
+			if(s.GetST()==PlaySquare.PlaySquareST.normal && 
 			   s.xy.y < PlayManagement.column-1
 			   && s.GetType()!=PlaySquare.PlaySquareType.moFaShi
 			   && s.GetJN()!=PlaySquare.PlaySquareJN.duSu
@@ -602,28 +602,28 @@ public class GameControl : PlayManagement
 		//===========进行随机排序存入新链表==========
 		if(pailie.Count>0)
 		{
-			GameObject als;//中间变量
+			GameObject picked;//中间变量
 			
 			// Draws without replacement, so pailie2 ends up as a random order of the same squares.
 			while (pailie.Count>0) {
 				
-				int daod=Random.Range(0,pailie.Count);//每次挑出一个方块 以此类推
+				int pick=Random.Range(0,pailie.Count);//每次挑出一个方块 以此类推
 				
-				als=pailie[daod];
-				pailie2.Add(als);
+				picked=pailie[pick];
+				pailie2.Add(picked);
 				
 				//将挑出来的方块去掉
-				pailie.Remove(als);
+				pailie.Remove(picked);
 				
 				
 			}
 			//===============添加完成==========
 			
 
-			for (int jjii=0;jjii<pailie2.Count-1 ;jjii+=2 )
+			for (int i=0;i<pailie2.Count-1 ;i+=2 )
 			{
-				GameObject first=pailie2[jjii];
-				GameObject second=pailie2[jjii+1];
+				GameObject first=pailie2[i];
+				GameObject second=pailie2[i+1];
 
 				JiaoHuanOBJ(first,second);
 
@@ -657,10 +657,10 @@ public class GameControl : PlayManagement
 
 
 		//将记录下的标识进行交换
-		PlaySquare aaaa=a.GetComponent<PlaySquare>();
-		PlaySquare bbbb=b.GetComponent<PlaySquare>();
-		aaaa.SetMovePosition(aaaa.getXY(bbbb.xy,0,0));
-		bbbb.SetMovePosition(bbbb.getXY(aaaa.xy,0,0));
+		PlaySquare squareA=a.GetComponent<PlaySquare>();
+		PlaySquare squareB=b.GetComponent<PlaySquare>();
+		squareA.SetMovePosition(squareA.getXY(squareB.xy,0,0));
+		squareB.SetMovePosition(squareB.getXY(squareA.xy,0,0));
 		//调换位置
 		int cd1=PlayManagement.squares.IndexOf(a);
 		int cd2=PlayManagement.squares.IndexOf(b);
@@ -671,9 +671,9 @@ public class GameControl : PlayManagement
 		PlayManagement.squares[cd2].GetComponent<PlaySquare>().xy=n;
 		
 		// Swapping the list entries keeps each square's index matching its new xy.
-		GameObject aaa=PlayManagement.squares[cd1];
+		GameObject temp=PlayManagement.squares[cd1];
 		PlayManagement.squares[cd1]=PlayManagement.squares[cd2];
-		PlayManagement.squares[cd2]=aaa;
+		PlayManagement.squares[cd2]=temp;
 		
 	}
 
@@ -698,9 +698,9 @@ public class GameControl : PlayManagement
 		PlayManagement.squares[cd1].GetComponent<PlaySquare>().SetMovePosition(a1obj.GetComponent<PlaySquare>().getXY(a1obj.GetComponent<PlaySquare>().xy,0,0));
 		PlayManagement.squares[cd2].GetComponent<PlaySquare>().SetMovePosition(b1obj.GetComponent<PlaySquare>().getXY(b1obj.GetComponent<PlaySquare>().xy,0,0));
 
-		GameObject aaa=PlayManagement.squares[cd1];
+		GameObject temp=PlayManagement.squares[cd1];
 		PlayManagement.squares[cd1]=PlayManagement.squares[cd2];
-		PlayManagement.squares[cd2]=aaa;
+		PlayManagement.squares[cd2]=temp;
 		
 	}
 
@@ -932,7 +932,7 @@ public class GameControl : PlayManagement
 
 		// Only kinds whose goal count is already 0 or less may be removed, so kinds still needed
 		// for the goal stay.
-		List<byte> kk=new List<byte>();
+		List<byte> removable=new List<byte>();
 		for (int i=0;i<RankData.yuanSu.Length;i++ )
 		{
 			byte temp=RankData.yuanSu[i];
@@ -943,66 +943,66 @@ public class GameControl : PlayManagement
 				if(RankData.jin<=0)
 				{
 					
-					kk.Add(temp);
+					removable.Add(temp);
 					
 				}
 				break;
 			case 2:
 				if(RankData.mu<=0)
 				{
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				
 				break;
 			case 3:
 				if(RankData.shui<=0)
 				{
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				break;
 			case 4:
 				if(RankData.huo<=0)
 				{
 					
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				break;
 			case 5:
 				if(RankData.tu<=0)
 				{
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				break;
 			case 6:
 				if(RankData.shengMing<=0)
 				{
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				
 				break;
 			case 7:
 				if(RankData.kongJian<=0)
 				{
-					kk.Add(temp);
+					removable.Add(temp);
 				}
 				break;
 			}
 
 		}
 
-		if(kk.Count==0)
+		if(removable.Count==0)
 		{
 			return;
 		}
 
 		//随机移除一个元素
-		int rr=Random.Range(0,kk.Count);
+		int pick=Random.Range(0,removable.Count);
 		
-		PlaySquare.PlaySquareType type =(PlaySquare.PlaySquareType)kk[rr];
+		PlaySquare.PlaySquareType type =(PlaySquare.PlaySquareType)removable[pick];
 		
 		for (int i=0;i<RankData.yuanSu.Length;i++ )
 		{
-			if(RankData.yuanSu [i] ==kk[rr])
+			if(RankData.yuanSu [i] ==removable[pick])
 			{
 				// The removed kind is marked with 50 so that the copy below skips it.
 				RankData.yuanSu[i]=50;
@@ -1036,9 +1036,8 @@ public class GameControl : PlayManagement
 5)CG_TUSE “土元素”
 6)CG_SHENGMING “生命元素”
 7)CG_KONGJIAN “空间元素”*/
-			byte gr=newYSType[i];
 			
-			RankData.yuanSu[i]=gr;
+			RankData.yuanSu[i]=newYSType[i];
 		}
 		
 		//替换对应元素
@@ -1048,8 +1047,7 @@ public class GameControl : PlayManagement
 			PlaySquare s=item.GetComponent<PlaySquare>();
 			if(s.GetType() == type)
 			{
-				PlaySquare.PlaySquareType type2=(PlaySquare.PlaySquareType)RankData.yuanSu[Random.Range(0,RankData.yuanSu.Length)];
-				s.SetType(type2);
+				s.SetType((PlaySquare.PlaySquareType)RankData.yuanSu[Random.Range(0,RankData.yuanSu.Length)]);
 				
 				
 			}
