@@ -95,7 +95,7 @@ public class PlayManagement : MonoBehaviour {
     public static int gameTime;
     public static int coutdd;
 
-    private List<int> tt = new List<int>();
+    private List<int> chuBingDian = new List<int>();
 
     public static int squareIndex;
     public static bool checkXiaoChu;
@@ -466,15 +466,15 @@ public class PlayManagement : MonoBehaviour {
 
     /// <summary>
     /// Cells marked 22 on either layer are spawn points. Their list index i + p * line is stored in
-    /// tt for refreshSquare.
+    /// chuBingDian for refreshSquare.
     /// </summary>
     void CheckChuBingDian() {
-        tt.Clear();
+        chuBingDian.Clear();
         for (int i = 0; i < MapData.mapdata.GetLength(0); i++) {
             for (int p = 0; p < MapData.mapdata.GetLength(1); p++) {
                 int t = MapData.mapdata[i, p];
                 if (t == 22) {
-                    tt.Add(i + p * line);
+                    chuBingDian.Add(i + p * line);
                 }
             }
         }
@@ -483,7 +483,7 @@ public class PlayManagement : MonoBehaviour {
             for (int p = 0; p < MapData.mapdata2.GetLength(1); p++) {
                 int t = MapData.mapdata2[i, p];
                 if (t == 22) {
-                    tt.Add(i + p * line);
+                    chuBingDian.Add(i + p * line);
                 }
             }
         }
@@ -867,9 +867,8 @@ public class PlayManagement : MonoBehaviour {
                 mfsIndex++;
             }
         }
-        for (int i = 0; i < tt.Count; i++) {
-            int ss = tt[i];
-            GameObject obj = squares[ss];
+        for (int i = 0; i < chuBingDian.Count; i++) {
+            GameObject obj = squares[chuBingDian[i]];
             obj.GetComponent<UISprite>().enabled = true;
             PlaySquare ps = obj.GetComponent<PlaySquare>();
             if (ps.GetST() == PlaySquare.PlaySquareST.invalid) {
@@ -878,10 +877,10 @@ public class PlayManagement : MonoBehaviour {
             }
         }
         // mfsIndex only reaches squares.Count when the scan found no wizard.
-        if (RankData.moFaShi > 0 && mfsIndex == squares.Count && tt.Count>0) {
+        if (RankData.moFaShi > 0 && mfsIndex == squares.Count && chuBingDian.Count>0) {
             mfsIndex = 0;
-            int ran = UnityEngine.Random.Range(0, tt.Count);
-            PlaySquare psmfs = squares[tt[ran]].GetComponent<PlaySquare>();
+            int ran = UnityEngine.Random.Range(0, chuBingDian.Count);
+            PlaySquare psmfs = squares[chuBingDian[ran]].GetComponent<PlaySquare>();
             psmfs.SetType(PlaySquare.PlaySquareType.moFaShi);
         }
     }
