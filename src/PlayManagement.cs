@@ -407,7 +407,7 @@ public class PlayManagement : MonoBehaviour {
     void FaZiDan() {
         if (coutJN <= 15) {
             coutJN++;
-            GameObject i = null;
+            GameObject muBiao = null;
 
             List<GameObject> mb = new List<GameObject>();
             foreach (GameObject g in squares) {
@@ -423,7 +423,7 @@ public class PlayManagement : MonoBehaviour {
             if (mb.Count == 0) {
                 return;
             }
-            i = mb[UnityEngine.Random.Range(0, mb.Count)];
+            muBiao = mb[UnityEngine.Random.Range(0, mb.Count)];
 
             GameObject f = Instantiate(Resources.Load("Squares/shanDianTX")) as GameObject;
             f.transform.parent = GameObject.Find("zidanFaShe").transform;
@@ -431,16 +431,16 @@ public class PlayManagement : MonoBehaviour {
             f.transform.localPosition = Vector3.one;
             f.transform.localScale = Vector3.one * 0.3f;
 
-            f.GetComponent<TXYiDong>().SetMuBiao(i);
+            f.GetComponent<TXYiDong>().SetMuBiao(muBiao);
 
             // atan only covers -90 to 90 degrees, so the sign of the x distance decides which
             // half-turn is added.
-            float ss = 180 / 3.141592653f * Mathf.Atan((f.transform.position.y - i.transform.position.y) / (f.transform.position.x - i.transform.position.x));
-            if (f.transform.position.x - i.transform.position.x < 0) {
-                f.transform.Rotate(0, 0, ss - 90 + 180);
+            float angle = 180 / Mathf.PI * Mathf.Atan((f.transform.position.y - muBiao.transform.position.y) / (f.transform.position.x - muBiao.transform.position.x));
+            if (f.transform.position.x - muBiao.transform.position.x < 0) {
+                f.transform.Rotate(0, 0, angle - 90 + 180);
             }
             else {
-                f.transform.Rotate(0, 0, ss + 90 + 180);
+                f.transform.Rotate(0, 0, angle + 90 + 180);
             }
         }
         else {
