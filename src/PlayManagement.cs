@@ -206,8 +206,8 @@ public class PlayManagement : MonoBehaviour {
         for (int i = 0; i < line; i++) {
             int index = (squares.Count - 1 - i - line);
             int index2 = (squares.Count - 1 - i - line * 2);
-            if ((int)squares[index].GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.effective &&
-                (int)squares[index2].GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.effective) {
+            if (squares[index].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective &&
+                squares[index2].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective) {
                 a++;
             }
         }
@@ -887,8 +887,7 @@ public class PlayManagement : MonoBehaviour {
 
     PlaySquare.PlaySquareType GetRandomType() {
         int ran = UnityEngine.Random.Range(0, RankData.yuanSu.Length);
-        PlaySquare.PlaySquareType lx = (PlaySquare.PlaySquareType)RankData.yuanSu[ran];
-        return lx;
+        return (PlaySquare.PlaySquareType)RankData.yuanSu[ran];
     }
 
     //对五子棋进行检查
@@ -1585,11 +1584,11 @@ public class PlayManagement : MonoBehaviour {
                 // A pair breaks the run if either cell has a state other than 0, carries duSu,
                 // maoQiu or caiSeNiao, or lies in the top row (column - 1) or bottom row (0).
                 // Those rows are never matched.
-                if ((int)psF.GetST() != 0 || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
+                if (psF.GetST() != PlaySquare.PlaySquareST.effective || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psF.xy.y >= column - 1 || psF.xy.y == 0
-                    || (int)psL.GetST() != 0 || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
+                    || psL.GetST() != PlaySquare.PlaySquareST.effective || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psL.xy.y >= column - 1 || psF.xy.y == 0
@@ -1654,11 +1653,11 @@ public class PlayManagement : MonoBehaviour {
                     iscancel = true;
                 }
                 PlaySquare.PlaySquareJN jn = gFrist.GetComponent<PlaySquare>().GetJN();
-                if ((int)psF.GetST() != 0 || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
+                if (psF.GetST() != PlaySquare.PlaySquareST.effective || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psF.xy.y >= column - 1 || psF.xy.y == 0
-                    || (int)psL.GetST() != 0 || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
+                    || psL.GetST() != PlaySquare.PlaySquareST.effective || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psL.xy.y >= column - 1 || psF.xy.y == 0 || psF.GetType() != psL.GetType()) {
@@ -1784,7 +1783,7 @@ public class PlayManagement : MonoBehaviour {
 				if ( jn == PlaySquare.PlaySquareJN.duSu
 					|| jn == PlaySquare.PlaySquareJN.maoQiu
 					|| jn == PlaySquare.PlaySquareJN.caiSeNiao
-					|| (int)gLast.GetComponent<PlaySquare>().GetST() != 0) {
+					|| gLast.GetComponent<PlaySquare>().GetST() != PlaySquare.PlaySquareST.effective) {
 					iscancel = true;
 				}
 
@@ -1795,7 +1794,7 @@ public class PlayManagement : MonoBehaviour {
 				}
 				// Type 0 never counts as a match, and the top row is excluded, as in
 				// examineSquare.
-				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && (int)psF.GetST() == 0 && (int)psF.GetType()!=0 && !iscancel && psF.xy.y < column - 1) {
+				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && psF.GetST() == PlaySquare.PlaySquareST.effective && psF.GetType()!=PlaySquare.PlaySquareType.die && !iscancel && psF.xy.y < column - 1) {
 					cl++;
 					if (cl == 3) {
 						GameObject c2 = squares[y + (x + 1) * line];
@@ -1828,14 +1827,14 @@ public class PlayManagement : MonoBehaviour {
 				if (jn == PlaySquare.PlaySquareJN.duSu
 					|| jn == PlaySquare.PlaySquareJN.maoQiu
 					|| jn == PlaySquare.PlaySquareJN.caiSeNiao
-					|| (int)gLast.GetComponent<PlaySquare>().GetST() != 0) {
+					|| gLast.GetComponent<PlaySquare>().GetST() != PlaySquare.PlaySquareST.effective) {
 					iscancel = true;
 				}
 				if (gFrist.GetComponent<UISprite>().fillAmount == 0 || gLast.GetComponent<UISprite>().fillAmount == 0) {
 					iscancel = true;
 				}
 				PlaySquare psF = gFrist.GetComponent<PlaySquare>();
-				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && (int)psF.GetST() == 0 && (int)psF.GetType() != 0&&!iscancel && psF.xy.y < column - 1) {
+				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && psF.GetST() == PlaySquare.PlaySquareST.effective && psF.GetType() != PlaySquare.PlaySquareType.die&&!iscancel && psF.xy.y < column - 1) {
 					cl++;
 					if (cl == 3) {
 						GameObject c2 = squares[y + 1 + (x) * line];
