@@ -1986,11 +1986,11 @@ public class PlayManagement : MonoBehaviour {
     /// </summary>
     bool CheckDuSuFangXiang(PlaySquare ps) {
         bool dothe = false;
-        int ss = (int)(ps.xy.x + ps.xy.y * line);
-        int dsz = ss + line;
-        int dsx = ss - line;
-        int dz = ss - 1;
-        int dy = ss + 1;
+        int index = (int)(ps.xy.x + ps.xy.y * line);
+        int dsz = index + line;
+        int dsx = index - line;
+        int dz = index - 1;
+        int dy = index + 1;
         ps.fx.Clear();
 
         if (dsz < squares.Count) {
@@ -2041,21 +2041,21 @@ public class PlayManagement : MonoBehaviour {
     //检测毒素方向
     int[] CheckosqFX(PlaySquare ps) {
         int[] dirarry = new int[4];
-        int ss = (int)(ps.xy.x + ps.xy.y * line);
-        int dsz = ss + line;
-        int dsx = ss - line;
-        int dz = ss - 1;
-        int dy = ss + 1;
+        int index = (int)(ps.xy.x + ps.xy.y * line);
+        int dsz = index + line;
+        int dsx = index - line;
+        int dz = index - 1;
+        int dy = index + 1;
 
-        int[] ggg = new int[] { dsz, dsx, dz, dy };
-        for (int i = 0; i < ggg.Length; i++) {
+        int[] neighbours = new int[] { dsz, dsx, dz, dy };
+        for (int i = 0; i < neighbours.Length; i++) {
             switch (i) {
                 case 0:
                     if (dsz < squares.Count) {
                         PlaySquare aa = squares[dsz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective && aa.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2066,7 +2066,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare bb = squares[dsx].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2077,7 +2077,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare cc = squares[dz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective && cc.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2088,7 +2088,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare dd = squares[dy].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective && dd.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2133,12 +2133,12 @@ public class PlayManagement : MonoBehaviour {
     /// simply skip that pair.
     /// </summary>
     void UpUp(PlaySquare ps, int x, int y, int x2, int y2) {
-        int ss = squares.IndexOf(ps.gameObject);
+        int index = squares.IndexOf(ps.gameObject);
         try {
-            PlaySquare a1 = squares[ss + x + y * line].GetComponent<PlaySquare>();
-            PlaySquare a2 = squares[ss + x2 + y2 * line].GetComponent<PlaySquare>();
-            if (a1.GetType() == a2.GetType()) {
-                checkType.Remove(a1.GetType());
+            PlaySquare p1 = squares[index + x + y * line].GetComponent<PlaySquare>();
+            PlaySquare p2 = squares[index + x2 + y2 * line].GetComponent<PlaySquare>();
+            if (p1.GetType() == p2.GetType()) {
+                checkType.Remove(p1.GetType());
             }
         }
         catch (Exception) {
@@ -2185,23 +2185,22 @@ public class PlayManagement : MonoBehaviour {
             Props prop = de.Value as Props;
             if (prop.type == jn) {
                 prop.number--;
-                UILabel ll = null;
+                UILabel label = null;
                 foreach (Transform t in GameObject.Find("JiNengChao").transform) {
                     // The label belongs to the slot whose name starts with "JN" and whose icon is
                     // "ji" + jn.
                     if (t.gameObject.name.Substring(0, 2) == "JN" && t.gameObject.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName == ("ji" + jn)) {
-                        ll = t.FindChild("Label").GetComponent<UILabel>();
+                        label = t.FindChild("Label").GetComponent<UILabel>();
                     }
                 }
-				if (ll == null) {
+				if (label == null) {
 					return;
 				}
-                ll.text = prop.number.ToString();
+                label.text = prop.number.ToString();
                 //本地统计技能使用次数
                 Props prop2 = User.propss2[prop.type.ToString()] as Props;
                 if (prop2 == null) {
-                    Props prop3 = new Props(prop.type.ToString(), "1");
-                    User.propss2.Add(prop.type.ToString(), prop3);
+                    User.propss2.Add(prop.type.ToString(), new Props(prop.type.ToString(), "1"));
                 }
                 else {
                     prop2.number++;
