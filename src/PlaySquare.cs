@@ -226,7 +226,7 @@ public class PlaySquare : MonoBehaviour
             {
                 // Fill grows by deltaTime * moveSpeed * 1.1 per frame. At 60 fps with speed 10
                 // that is about 0.18 per frame, so a tile is fully drawn in about six frames.
-                float num = Time.deltaTime * (float)this.moveSpeed * 1.1f;
+                float num = Time.deltaTime * this.moveSpeed * 1.1f;
                 this.objsp.fillAmount += num;
             }
         }
@@ -324,10 +324,10 @@ public class PlaySquare : MonoBehaviour
             {
                 return;
             }
-            if (((component2.GetST() == PlaySquare.PlaySquareST.die && this.GetST() != PlaySquare.PlaySquareST.die) || (flag && this.xy.y < (float)(PlayManagement.column - 3))) || component2.objKuang())
+            if (((component2.GetST() == PlaySquare.PlaySquareST.die && this.GetST() != PlaySquare.PlaySquareST.die) || (flag && this.xy.y < PlayManagement.column - 3)) || component2.objKuang())
             {
                 // On the last column only the left diagonal exists.
-                if (this.xy.x == (float)PlayManagement.line - 1f)
+                if (this.xy.x == PlayManagement.line - 1f)
                 {
                     GameObject gameObject3 = PlayManagement.squares[PlayManagement.squares.IndexOf(base.gameObject) + PlayManagement.line - 1];
                     PlaySquare component3 = gameObject3.GetComponent<PlaySquare>();
@@ -360,7 +360,7 @@ public class PlaySquare : MonoBehaviour
             {
                 GameObject gameObject7 = PlayManagement.squares[PlayManagement.squares.IndexOf(base.gameObject) + PlayManagement.line * 2];
                 int num = PlayManagement.squares.IndexOf(gameObject7);
-                if (this.xy.x > 0f && this.xy.x < (float)PlayManagement.line - 1f && PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && (float)PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != (float)PlayManagement.column - 1f)
+                if (this.xy.x > 0f && this.xy.x < PlayManagement.line - 1f && PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != PlayManagement.column - 1f)
                 {
                     PlaySquare component5 = gameObject7.GetComponent<PlaySquare>();
                     if (component5.GetST() == PlaySquare.PlaySquareST.die && PlaySquare.PlaySquareJN.maoQiu != component5.GetJN() && PlaySquare.PlaySquareJN.duSu != component5.GetJN())
@@ -792,7 +792,7 @@ public class PlaySquare : MonoBehaviour
         }
         // Moving tiles cannot be clicked. The collider is turned back on only when they arrive.
         this.bc.enabled = false;
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.mp2, Time.deltaTime * (float)this.moveSpeed);
+        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.mp2, Time.deltaTime * this.moveSpeed);
         if (!this.isbb)
         {
             PlayManagement.squareIndex--;
@@ -877,7 +877,7 @@ public class PlaySquare : MonoBehaviour
         }
         // The tile already stored at the target index is checked for maoQiu as well. It is
         // normally b itself.
-        GameObject gameObject = PlayManagement.squares[(int)(this.xy.x + (float)x2 + (this.xy.y + (float)y2) * MapData.line)];
+        GameObject gameObject = PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)];
         if (gameObject.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu)
         {
             return;
@@ -886,7 +886,7 @@ public class PlaySquare : MonoBehaviour
         component.SetMovePosition(this.getXY(this.xy, 0, 0));
         GameObject gameObject2 = PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)];
         PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)] = gameObject;
-        PlayManagement.squares[(int)(this.xy.x + (float)x2 + (this.xy.y + (float)y2) * MapData.line)] = gameObject2;
+        PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)] = gameObject2;
         Vector2 vector = this.xy;
         this.xy = component.xy;
         component.xy = vector;
@@ -918,7 +918,7 @@ public class PlaySquare : MonoBehaviour
     /// </summary>
     public Vector3 getXY(Vector2 v, int x, int y)
     {
-        Vector3 v2 = PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + (float)x), (int)(v.y + (float)y));
+        Vector3 v2 = PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + x), (int)(v.y + y));
         return v2;
     }
 
@@ -944,7 +944,7 @@ public class PlaySquare : MonoBehaviour
                 // thisSquare is static, so passes that start from other tiles hand control back to
                 // the tile that started the check.
                 PlaySquare.thisSquare = base.gameObject;
-                if (this.xy.y == (float)(PlayManagement.column - 1))
+                if (this.xy.y == PlayManagement.column - 1)
                 {
                     PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                     return;
@@ -955,11 +955,11 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Walks up to the last matching tile. The down pass then counts the whole run
                     // from there.
-                    num = (int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y + i) * PlayManagement.line);
                     if (num >= PlayManagement.squares.Count)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
@@ -978,13 +978,13 @@ public class PlaySquare : MonoBehaviour
                         flag = true;
                     }
                     // Tiles in the top row (y above column - 2) never extend a run.
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         return;
                     }
-                    if (component.GetComponent<PlaySquare>().xy.y == (float)(PlayManagement.column - 1))
+                    if (component.GetComponent<PlaySquare>().xy.y == PlayManagement.column - 1)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         return;
@@ -1003,7 +1003,7 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Counts matching tiles below. i is the number of matches beyond this one, so
                     // the run length is i + 1.
-                    num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag2 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1019,11 +1019,11 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag2 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2)
                     {
                         flag2 = true;
                         i--;
-                        num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                        num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                     }
                     // a1 and b1 are the two tiles the player swapped. Without them there is no
                     // bonus tile to pick and the pass stops.
@@ -1108,7 +1108,7 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Walks left to the first matching tile. The right pass then counts the run
                     // from there.
-                    num = (int)(this.xy.x - (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x - i + this.xy.y * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag3 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1124,12 +1124,12 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag3 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > PlayManagement.column - 2)
                     {
-                        PlayManagement.squares[(int)(this.xy.x - (float)i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
+                        PlayManagement.squares[(int)(this.xy.x - i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         return;
                     }
-                    if (this.xy.x - (float)i == 0f)
+                    if (this.xy.x - i == 0f)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         return;
@@ -1140,10 +1140,10 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x + i + this.xy.y * PlayManagement.line);
                     // Stop at the row end. With line = 9 and x = 6, tiles x + 1 and x + 2 exist,
                     // and i = 3 would leave the row.
-                    if (PlayManagement.line - this.xy.x <= (float)i)
+                    if (PlayManagement.line - this.xy.x <= i)
                     {
                         break;
                     }
@@ -1162,11 +1162,11 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag4 = true;
                     }
-                    if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > PlayManagement.column - 2)
                     {
                         flag4 = true;
                         i--;
-                        num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
+                        num = (int)(this.xy.x + i + this.xy.y * PlayManagement.line);
                     }
                     // Reaching the last cell of the row ends the run; it is scored below, as flag4
                     // is now set.
@@ -1259,7 +1259,7 @@ public class PlaySquare : MonoBehaviour
         {
             case PlayManagement.direction.up:
                 PlaySquare.thisSquare = base.gameObject;
-                if (this.xy.y == (float)(PlayManagement.column - 1))
+                if (this.xy.y == PlayManagement.column - 1)
                 {
                     PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                     return;
@@ -1268,11 +1268,11 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y + i) * PlayManagement.line);
                     if (num >= PlayManagement.squares.Count)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
@@ -1290,10 +1290,10 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2) || flag)
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2 || flag)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                 }
@@ -1309,7 +1309,7 @@ public class PlaySquare : MonoBehaviour
                     for (; ; )
                     {
                         i++;
-                        num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                        num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                         component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                         bool flag2 = false;
                         if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1328,7 +1328,7 @@ public class PlaySquare : MonoBehaviour
                         // When a column run ends, the matching Logic4 tile gets hengXiao for a
                         // length of four and caiSeNiao for five. i has already been stepped back
                         // to the last match.
-                        if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2) || flag2)
+                        if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2 || flag2)
                         {
                             i--;
                             PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
@@ -1426,7 +1426,7 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x - (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x - i + this.xy.y * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag3 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1442,12 +1442,12 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag3 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > PlayManagement.column - 2)
                     {
-                        PlayManagement.squares[(int)(this.xy.x - (float)i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
+                        PlayManagement.squares[(int)(this.xy.x - i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         break;
                     }
-                    if (this.xy.x - (float)i == 0f)
+                    if (this.xy.x - i == 0f)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         break;
@@ -1460,8 +1460,8 @@ public class PlaySquare : MonoBehaviour
                     while (true)
                     {
                         j++;
-                        num = (int)(this.xy.x + (float)j + this.xy.y * PlayManagement.line);
-                        if (PlayManagement.line - this.xy.x <= (float)j)
+                        num = (int)(this.xy.x + j + this.xy.y * PlayManagement.line);
+                        if (PlayManagement.line - this.xy.x <= j)
                         {
                             break;
                         }
@@ -1480,7 +1480,7 @@ public class PlaySquare : MonoBehaviour
                         {
                             flag4 = true;
                         }
-                        if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > (float)(PlayManagement.column - 2))
+                        if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > PlayManagement.column - 2)
                         {
                             j--;
                             PlaySquare component8 = Logic4.obj1.GetComponent<PlaySquare>();
