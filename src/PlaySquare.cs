@@ -226,8 +226,7 @@ public class PlaySquare : MonoBehaviour
             {
                 // Fill grows by deltaTime * moveSpeed * 1.1 per frame. At 60 fps with speed 10
                 // that is about 0.18 per frame, so a tile is fully drawn in about six frames.
-                float num = Time.deltaTime * this.moveSpeed * 1.1f;
-                this.objsp.fillAmount += num;
+                this.objsp.fillAmount += Time.deltaTime * this.moveSpeed * 1.1f;
             }
         }
         else
@@ -244,8 +243,7 @@ public class PlaySquare : MonoBehaviour
             // The step grows by 0.0009 every frame. The total distance after n frames is 0.0009 *
             // n(n+1)/2, so covering 1 world unit takes about 47 frames.
             base.transform.position = Vector3.MoveTowards(base.transform.position, this.caiNiaoMuBiao, this.cnydSpeed);
-            float num = Vector3.Distance(base.transform.position, this.caiNiaoMuBiao);
-            if (num <= 0.1f)
+            if (Vector3.Distance(base.transform.position, this.caiNiaoMuBiao) <= 0.1f)
             {
                 // The tile is cleared on arrival. It is then reparented one level up so it no
                 // longer follows its old parent, and it takes that parent's rotation.
@@ -918,8 +916,7 @@ public class PlaySquare : MonoBehaviour
     /// </summary>
     public Vector3 getXY(Vector2 v, int x, int y)
     {
-        Vector3 v2 = PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + x), (int)(v.y + y));
-        return v2;
+        return PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + x), (int)(v.y + y));
     }
 
     /// <summary>
@@ -1070,8 +1067,7 @@ public class PlaySquare : MonoBehaviour
                     // GetCountScore(3) * 3.
                     if (i >= 2 && flag2)
                     {
-                        int countScore = Numerical.GetCountScore(i + 1);
-                        PlayManagement.SetGameScore(countScore * (i + 1));
+                        PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                     }
                     if (flag2)
                     {
@@ -1085,8 +1081,7 @@ public class PlaySquare : MonoBehaviour
                         PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
                         if (i >= 2)
                         {
-                            int countScore2 = Numerical.GetCountScore(i + 1);
-                            PlayManagement.SetGameScore(countScore2 * (i + 1));
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                         }
                         break;
                     }
@@ -1228,8 +1223,7 @@ public class PlaySquare : MonoBehaviour
                     }
                     if (i >= 2 && flag4)
                     {
-                        int countScore4 = Numerical.GetCountScore(i + 1);
-                        PlayManagement.SetGameScore(countScore4 * (i + 1));
+                        PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                     }
                     if (flag4)
                     {
@@ -1354,16 +1348,14 @@ public class PlaySquare : MonoBehaviour
                         if (i == (PlayManagement.column - (PlayManagement.column - (int)this.xy.y)))
                         {
                             PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
-                            int countScore = Numerical.GetCountScore(i);
-                            PlayManagement.SetGameScore(countScore * i);
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             flag2 = true;
                         }
                         if (flag2)
                         {
                             if (i >= 2)
                             {
-                                int countScore2 = Numerical.GetCountScore(i);
-                                PlayManagement.SetGameScore(countScore2 * i);
+                                PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             }
                             if (i == 2)
                             {
@@ -1498,8 +1490,7 @@ public class PlaySquare : MonoBehaviour
                             }
                             flag4 = true;
                             // The row score uses i, which is not changed in this pass, not j.
-                            int countScore = Numerical.GetCountScore(i);
-                            PlayManagement.SetGameScore(countScore * i);
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                         }
                         if (j == PlayManagement.line - this.xy.x - 1f)
                         {
@@ -1520,8 +1511,7 @@ public class PlaySquare : MonoBehaviour
                         {
                             if (i >= 2)
                             {
-                                int countScore2 = Numerical.GetCountScore(i);
-                                PlayManagement.SetGameScore(countScore2 * i);
+                                PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             }
                             if (j == 2)
                             {
@@ -1690,8 +1680,7 @@ public class PlaySquare : MonoBehaviour
 
     private int GetScore(int cout)
     {
-        int countScore = Numerical.GetCountScore(cout);
-        return countScore;
+        return Numerical.GetCountScore(cout);
     }
 
     /// <summary>
