@@ -455,8 +455,7 @@ public class InItMap : MonoBehaviour {
 		// bing1 breaks only on a direct hit, and only while st2 is not yet nul. st2 is set to nul
 		// before Destroy, so a second call in the same frame does nothing.
 		case MapDataType.bing1:
-			MapDaoJu mpmp = daoJu.GetComponent<MapDaoJu>();
-			if(mpmp.st2 == MapDataType.nul){
+			if(daoJu.GetComponent<MapDaoJu>().st2 == MapDataType.nul){
 				break ;
 			}
 			if(isMe){
@@ -468,14 +467,13 @@ public class InItMap : MonoBehaviour {
 						PlaySquare.eff.AddEffects(daoJu.transform, Effects.jiNeng.shuiJing);
 					}
 
-					Transform transerform = daoJu.transform.parent;
-					GameObject obj = transerform.gameObject;
-					String ss = daoJu.name;
+					GameObject obj = daoJu.transform.parent.gameObject;
+					String daoJuName = daoJu.name;
 					daoJu.GetComponent<MapDaoJu>().SetSt2(MapDataType.nul);
 					Destroy(daoJu);
 
 
-					Destroy(obj.transform.FindChild(ss));
+					Destroy(obj.transform.FindChild(daoJuName));
 				}
 			}
 
@@ -494,8 +492,7 @@ public class InItMap : MonoBehaviour {
 				break;
 		// The last layer of bingXue also marks the square beneath as invalid.
 		case MapDataType.bingXue1:
-			MapDaoJu mp = daoJu.GetComponent<MapDaoJu>();
-			if(mp.st2 != MapDataType.bingXue1){
+			if(daoJu.GetComponent<MapDaoJu>().st2 != MapDataType.bingXue1){
 				break ;
 			}
 			
@@ -513,12 +510,11 @@ public class InItMap : MonoBehaviour {
 				PlaySquare ps = PlayManagement.squares[(int)(mapDaoJu.xy.x+mapDaoJu.xy.y*PlayManagement.line)].GetComponent<PlaySquare>();
 				ps.SetST(PlaySquare.PlaySquareST.invalid);
 				
-				Transform obj11 = daoJu.transform.parent;
-				GameObject obj = obj11.gameObject;
-				String ss = daoJu.name;
+				GameObject obj = daoJu.transform.parent.gameObject;
+				String daoJuName = daoJu.name;
 				
 				Destroy(daoJu);
-				Destroy(obj.transform.FindChild(ss));
+				Destroy(obj.transform.FindChild(daoJuName));
 				
 				
 			}
