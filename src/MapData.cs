@@ -144,15 +144,13 @@ public class MapData : MonoBehaviour {
 						// ChekNextMen must see every cell.
 						for(int i = 0;i < chuanSongData.GetLength(1);i++){
 							for(int x0 = 0;x0 < chuanSongData.GetLength(0);x0++){
-								int xx2 = x0;
-								int xx3 = i;
-								int x4 = chuanSongData[xx2,xx3];
-								if(x4 != 0){
-									if(ChekNextMen(x4).x != -1){
-										var newVector = new ChuanSongMen(ChekNextMen(x4),new Vector2(xx2,xx3),x4);
+								int menIndex = chuanSongData[x0,i];
+								if(menIndex != 0){
+									if(ChekNextMen(menIndex).x != -1){
+										var men = new ChuanSongMen(ChekNextMen(menIndex),new Vector2(x0,i),menIndex);
 										// The key is the exit cell's Vector2 string. Hashtable.Add
 										// throws if two portals share one exit.
-										chuanSongMen.Add(ChekNextMen(x4).ToString(),newVector);
+										chuanSongMen.Add(ChekNextMen(menIndex).ToString(),men);
 									}
 								}
 							}
@@ -195,8 +193,8 @@ public class MapData : MonoBehaviour {
 	/// <param name="fileName">配置文件名</param>
 	private void ReadConfigFromCSV(string fileName)
 	{
-		var tt = Resources.Load (fileName.Split ('.') [0]);
-		string str = tt.ToString ();
+		var asset = Resources.Load (fileName.Split ('.') [0]);
+		string str = asset.ToString ();
 		string[] strarr = str.Split ('\n');
 		string onestrarr = string.Empty;
 		// The first row is skipped as a header, and the last row is skipped, as after a trailing
