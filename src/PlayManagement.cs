@@ -202,16 +202,16 @@ public class PlayManagement : MonoBehaviour {
         if (YouXIJieSuan.IsSouPin) {
             return;
         }
-        int a = 0;
+        int fullColumns = 0;
         for (int i = 0; i < line; i++) {
             int index = (squares.Count - 1 - i - line);
             int index2 = (squares.Count - 1 - i - line * 2);
             if (squares[index].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective &&
                 squares[index2].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective) {
-                a++;
+                fullColumns++;
             }
         }
-        if (a >= line) {
+        if (fullColumns >= line) {
             jieShu.SetActive(true);
             jieShu.GetComponent<YouXIJieSuan>().SetGameOver(GetXX());
         }
@@ -287,26 +287,26 @@ public class PlayManagement : MonoBehaviour {
             return;
         }
         lianJiIndex++;
-        int a = 0;
+        int chance = 0;
         switch (lianJiIndex) {
             case 3:
-                a = 5;
+                chance = 5;
                 break;
             case 4:
-                a = 10;
+                chance = 10;
                 break;
             case 5:
-                a = 20;
+                chance = 20;
                 break;
             case 6:
-                a = 50;
+                chance = 50;
                 break;
             case 7:
-                a = 100;
+                chance = 100;
                 break;
         }
-        int b = UnityEngine.Random.Range(0, 100);
-        if (b < a) {
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < chance) {
             lianJiIndex = 0;
             renwuMuBiaoLeiXing = RankData.yuanSu[UnityEngine.Random.Range(0, RankData.yuanSu.Length)];
             // The integer Range excludes the upper bound, so this picks 1 or 2.
