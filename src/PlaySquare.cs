@@ -395,8 +395,8 @@ public class PlaySquare : MonoBehaviour
     {
         try
         {
-            GameObject gameObject = GameObject.Find("kuang" + (int)this.xy.x + (int)this.xy.y).transform.FindChild("13").gameObject;
-            if (gameObject != null)
+            GameObject wall = GameObject.Find("kuang" + (int)this.xy.x + (int)this.xy.y).transform.FindChild("13").gameObject;
+            if (wall != null)
             {
                 return true;
             }
@@ -875,16 +875,16 @@ public class PlaySquare : MonoBehaviour
         }
         // The tile already stored at the target index is checked for maoQiu as well. It is
         // normally b itself.
-        GameObject gameObject = PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)];
-        if (gameObject.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu)
+        GameObject target = PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)];
+        if (target.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu)
         {
             return;
         }
         this.SetMovePosition(this.getXY(this.xy, x2, y2));
         component.SetMovePosition(this.getXY(this.xy, 0, 0));
-        GameObject gameObject2 = PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)];
-        PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)] = gameObject;
-        PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)] = gameObject2;
+        GameObject current = PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)];
+        PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)] = target;
+        PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)] = current;
         Vector2 vector = this.xy;
         this.xy = component.xy;
         component.xy = vector;
@@ -901,14 +901,14 @@ public class PlaySquare : MonoBehaviour
         // exit.
         this.SetMovePosition(PlayManagement.GetV3(PlayManagement.logicIndex, (int)xy.x, (int)xy.y));
         b.GetComponent<PlaySquare>().SetMovePosition(this.getXY(this.xy, 0, 0));
-        int num = (int)(this.xy.x + this.xy.y * MapData.line);
-        int num2 = PlayManagement.squares.IndexOf(b);
-        GameObject value = PlayManagement.squares[num];
-        PlayManagement.squares[num] = PlayManagement.squares[num2];
-        PlayManagement.squares[num2] = value;
-        Vector2 xy2 = PlayManagement.squares[num].GetComponent<PlaySquare>().xy;
-        PlayManagement.squares[num].GetComponent<PlaySquare>().xy = PlayManagement.squares[num2].GetComponent<PlaySquare>().xy;
-        PlayManagement.squares[num2].GetComponent<PlaySquare>().xy = xy2;
+        int index = (int)(this.xy.x + this.xy.y * MapData.line);
+        int bIndex = PlayManagement.squares.IndexOf(b);
+        GameObject temp = PlayManagement.squares[index];
+        PlayManagement.squares[index] = PlayManagement.squares[bIndex];
+        PlayManagement.squares[bIndex] = temp;
+        Vector2 xy2 = PlayManagement.squares[index].GetComponent<PlaySquare>().xy;
+        PlayManagement.squares[index].GetComponent<PlaySquare>().xy = PlayManagement.squares[bIndex].GetComponent<PlaySquare>().xy;
+        PlayManagement.squares[bIndex].GetComponent<PlaySquare>().xy = xy2;
     }
 
     /// <summary>
