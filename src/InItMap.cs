@@ -383,19 +383,19 @@ public class InItMap : MonoBehaviour {
 		}
 	}
 	private static GameObject GetOBJ(Vector2 v, int x,int y){
-		GameObject novJN = null;
+		GameObject square = null;
 		try{
 			// Board index = x + y * line. For example, with line 9, cell (2,3) gives 29. A cell
 			// outside its row or the board yields null.
 			int point = (int)(v.x+x+(v.y+y)*PlayManagement.line);
 			
-			novJN = v.x+x < 0 || v.x+x >= PlayManagement.line ? null : PlayManagement.squares[point];
+			square = v.x+x < 0 || v.x+x >= PlayManagement.line ? null : PlayManagement.squares[point];
 		}
 		catch(Exception e){
-			novJN = null;
+			square = null;
 		}
 		
-		return novJN;
+		return square;
 		
 	}
 	private static void RemoveAllOBJ(Transform t){
