@@ -95,7 +95,7 @@ public class PlayManagement : MonoBehaviour {
     public static int gameTime;
     public static int coutdd;
 
-    private List<int> tt = new List<int>();
+    private List<int> chuBingDian = new List<int>();
 
     public static int squareIndex;
     public static bool checkXiaoChu;
@@ -202,16 +202,16 @@ public class PlayManagement : MonoBehaviour {
         if (YouXIJieSuan.IsSouPin) {
             return;
         }
-        int a = 0;
+        int fullColumns = 0;
         for (int i = 0; i < line; i++) {
             int index = (squares.Count - 1 - i - line);
             int index2 = (squares.Count - 1 - i - line * 2);
-            if ((int)squares[index].GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.effective &&
-                (int)squares[index2].GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.effective) {
-                a++;
+            if (squares[index].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective &&
+                squares[index2].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective) {
+                fullColumns++;
             }
         }
-        if (a >= line) {
+        if (fullColumns >= line) {
             jieShu.SetActive(true);
             jieShu.GetComponent<YouXIJieSuan>().SetGameOver(GetXX());
         }
@@ -287,26 +287,26 @@ public class PlayManagement : MonoBehaviour {
             return;
         }
         lianJiIndex++;
-        int a = 0;
+        int chance = 0;
         switch (lianJiIndex) {
             case 3:
-                a = 5;
+                chance = 5;
                 break;
             case 4:
-                a = 10;
+                chance = 10;
                 break;
             case 5:
-                a = 20;
+                chance = 20;
                 break;
             case 6:
-                a = 50;
+                chance = 50;
                 break;
             case 7:
-                a = 100;
+                chance = 100;
                 break;
         }
-        int b = UnityEngine.Random.Range(0, 100);
-        if (b < a) {
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < chance) {
             lianJiIndex = 0;
             renwuMuBiaoLeiXing = RankData.yuanSu[UnityEngine.Random.Range(0, RankData.yuanSu.Length)];
             // The integer Range excludes the upper bound, so this picks 1 or 2.
@@ -407,7 +407,7 @@ public class PlayManagement : MonoBehaviour {
     void FaZiDan() {
         if (coutJN <= 15) {
             coutJN++;
-            GameObject i = null;
+            GameObject muBiao = null;
 
             List<GameObject> mb = new List<GameObject>();
             foreach (GameObject g in squares) {
@@ -423,7 +423,7 @@ public class PlayManagement : MonoBehaviour {
             if (mb.Count == 0) {
                 return;
             }
-            i = mb[UnityEngine.Random.Range(0, mb.Count)];
+            muBiao = mb[UnityEngine.Random.Range(0, mb.Count)];
 
             GameObject f = Instantiate(Resources.Load("Squares/shanDianTX")) as GameObject;
             f.transform.parent = GameObject.Find("zidanFaShe").transform;
@@ -431,16 +431,16 @@ public class PlayManagement : MonoBehaviour {
             f.transform.localPosition = Vector3.one;
             f.transform.localScale = Vector3.one * 0.3f;
 
-            f.GetComponent<TXYiDong>().SetMuBiao(i);
+            f.GetComponent<TXYiDong>().SetMuBiao(muBiao);
 
             // atan only covers -90 to 90 degrees, so the sign of the x distance decides which
             // half-turn is added.
-            float ss = 180 / 3.141592653f * Mathf.Atan((f.transform.position.y - i.transform.position.y) / (f.transform.position.x - i.transform.position.x));
-            if (f.transform.position.x - i.transform.position.x < 0) {
-                f.transform.Rotate(0, 0, ss - 90 + 180);
+            float angle = 180 / Mathf.PI * Mathf.Atan((f.transform.position.y - muBiao.transform.position.y) / (f.transform.position.x - muBiao.transform.position.x));
+            if (f.transform.position.x - muBiao.transform.position.x < 0) {
+                f.transform.Rotate(0, 0, angle - 90 + 180);
             }
             else {
-                f.transform.Rotate(0, 0, ss + 90 + 180);
+                f.transform.Rotate(0, 0, angle + 90 + 180);
             }
         }
         else {
@@ -466,15 +466,15 @@ public class PlayManagement : MonoBehaviour {
 
     /// <summary>
     /// Cells marked 22 on either layer are spawn points. Their list index i + p * line is stored in
-    /// tt for refreshSquare.
+    /// chuBingDian for refreshSquare.
     /// </summary>
     void CheckChuBingDian() {
-        tt.Clear();
+        chuBingDian.Clear();
         for (int i = 0; i < MapData.mapdata.GetLength(0); i++) {
             for (int p = 0; p < MapData.mapdata.GetLength(1); p++) {
                 int t = MapData.mapdata[i, p];
                 if (t == 22) {
-                    tt.Add(i + p * line);
+                    chuBingDian.Add(i + p * line);
                 }
             }
         }
@@ -483,7 +483,7 @@ public class PlayManagement : MonoBehaviour {
             for (int p = 0; p < MapData.mapdata2.GetLength(1); p++) {
                 int t = MapData.mapdata2[i, p];
                 if (t == 22) {
-                    tt.Add(i + p * line);
+                    chuBingDian.Add(i + p * line);
                 }
             }
         }
@@ -867,9 +867,8 @@ public class PlayManagement : MonoBehaviour {
                 mfsIndex++;
             }
         }
-        for (int i = 0; i < tt.Count; i++) {
-            int ss = tt[i];
-            GameObject obj = squares[ss];
+        for (int i = 0; i < chuBingDian.Count; i++) {
+            GameObject obj = squares[chuBingDian[i]];
             obj.GetComponent<UISprite>().enabled = true;
             PlaySquare ps = obj.GetComponent<PlaySquare>();
             if (ps.GetST() == PlaySquare.PlaySquareST.invalid) {
@@ -878,18 +877,17 @@ public class PlayManagement : MonoBehaviour {
             }
         }
         // mfsIndex only reaches squares.Count when the scan found no wizard.
-        if (RankData.moFaShi > 0 && mfsIndex == squares.Count && tt.Count>0) {
+        if (RankData.moFaShi > 0 && mfsIndex == squares.Count && chuBingDian.Count>0) {
             mfsIndex = 0;
-            int ran = UnityEngine.Random.Range(0, tt.Count);
-            PlaySquare psmfs = squares[tt[ran]].GetComponent<PlaySquare>();
+            int ran = UnityEngine.Random.Range(0, chuBingDian.Count);
+            PlaySquare psmfs = squares[chuBingDian[ran]].GetComponent<PlaySquare>();
             psmfs.SetType(PlaySquare.PlaySquareType.moFaShi);
         }
     }
 
     PlaySquare.PlaySquareType GetRandomType() {
         int ran = UnityEngine.Random.Range(0, RankData.yuanSu.Length);
-        PlaySquare.PlaySquareType lx = (PlaySquare.PlaySquareType)RankData.yuanSu[ran];
-        return lx;
+        return (PlaySquare.PlaySquareType)RankData.yuanSu[ran];
     }
 
     //对五子棋进行检查
@@ -1586,11 +1584,11 @@ public class PlayManagement : MonoBehaviour {
                 // A pair breaks the run if either cell has a state other than 0, carries duSu,
                 // maoQiu or caiSeNiao, or lies in the top row (column - 1) or bottom row (0).
                 // Those rows are never matched.
-                if ((int)psF.GetST() != 0 || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
+                if (psF.GetST() != PlaySquare.PlaySquareST.effective || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psF.xy.y >= column - 1 || psF.xy.y == 0
-                    || (int)psL.GetST() != 0 || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
+                    || psL.GetST() != PlaySquare.PlaySquareST.effective || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psL.xy.y >= column - 1 || psF.xy.y == 0
@@ -1655,11 +1653,11 @@ public class PlayManagement : MonoBehaviour {
                     iscancel = true;
                 }
                 PlaySquare.PlaySquareJN jn = gFrist.GetComponent<PlaySquare>().GetJN();
-                if ((int)psF.GetST() != 0 || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
+                if (psF.GetST() != PlaySquare.PlaySquareST.effective || psF.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psF.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psF.xy.y >= column - 1 || psF.xy.y == 0
-                    || (int)psL.GetST() != 0 || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
+                    || psL.GetST() != PlaySquare.PlaySquareST.effective || psL.GetJN() == PlaySquare.PlaySquareJN.duSu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.maoQiu
                     || psL.GetJN() == PlaySquare.PlaySquareJN.caiSeNiao
                     || psL.xy.y >= column - 1 || psF.xy.y == 0 || psF.GetType() != psL.GetType()) {
@@ -1785,7 +1783,7 @@ public class PlayManagement : MonoBehaviour {
 				if ( jn == PlaySquare.PlaySquareJN.duSu
 					|| jn == PlaySquare.PlaySquareJN.maoQiu
 					|| jn == PlaySquare.PlaySquareJN.caiSeNiao
-					|| (int)gLast.GetComponent<PlaySquare>().GetST() != 0) {
+					|| gLast.GetComponent<PlaySquare>().GetST() != PlaySquare.PlaySquareST.effective) {
 					iscancel = true;
 				}
 
@@ -1796,7 +1794,7 @@ public class PlayManagement : MonoBehaviour {
 				}
 				// Type 0 never counts as a match, and the top row is excluded, as in
 				// examineSquare.
-				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && (int)psF.GetST() == 0 && (int)psF.GetType()!=0 && !iscancel && psF.xy.y < column - 1) {
+				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && psF.GetST() == PlaySquare.PlaySquareST.effective && psF.GetType()!=PlaySquare.PlaySquareType.die && !iscancel && psF.xy.y < column - 1) {
 					cl++;
 					if (cl == 3) {
 						GameObject c2 = squares[y + (x + 1) * line];
@@ -1829,14 +1827,14 @@ public class PlayManagement : MonoBehaviour {
 				if (jn == PlaySquare.PlaySquareJN.duSu
 					|| jn == PlaySquare.PlaySquareJN.maoQiu
 					|| jn == PlaySquare.PlaySquareJN.caiSeNiao
-					|| (int)gLast.GetComponent<PlaySquare>().GetST() != 0) {
+					|| gLast.GetComponent<PlaySquare>().GetST() != PlaySquare.PlaySquareST.effective) {
 					iscancel = true;
 				}
 				if (gFrist.GetComponent<UISprite>().fillAmount == 0 || gLast.GetComponent<UISprite>().fillAmount == 0) {
 					iscancel = true;
 				}
 				PlaySquare psF = gFrist.GetComponent<PlaySquare>();
-				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && (int)psF.GetST() == 0 && (int)psF.GetType() != 0&&!iscancel && psF.xy.y < column - 1) {
+				if (psF.GetType() == gLast.GetComponent<PlaySquare>().GetType() && psF.GetST() == PlaySquare.PlaySquareST.effective && psF.GetType() != PlaySquare.PlaySquareType.die&&!iscancel && psF.xy.y < column - 1) {
 					cl++;
 					if (cl == 3) {
 						GameObject c2 = squares[y + 1 + (x) * line];
@@ -1988,11 +1986,11 @@ public class PlayManagement : MonoBehaviour {
     /// </summary>
     bool CheckDuSuFangXiang(PlaySquare ps) {
         bool dothe = false;
-        int ss = (int)(ps.xy.x + ps.xy.y * line);
-        int dsz = ss + line;
-        int dsx = ss - line;
-        int dz = ss - 1;
-        int dy = ss + 1;
+        int index = (int)(ps.xy.x + ps.xy.y * line);
+        int dsz = index + line;
+        int dsx = index - line;
+        int dz = index - 1;
+        int dy = index + 1;
         ps.fx.Clear();
 
         if (dsz < squares.Count) {
@@ -2043,21 +2041,21 @@ public class PlayManagement : MonoBehaviour {
     //检测毒素方向
     int[] CheckosqFX(PlaySquare ps) {
         int[] dirarry = new int[4];
-        int ss = (int)(ps.xy.x + ps.xy.y * line);
-        int dsz = ss + line;
-        int dsx = ss - line;
-        int dz = ss - 1;
-        int dy = ss + 1;
+        int index = (int)(ps.xy.x + ps.xy.y * line);
+        int dsz = index + line;
+        int dsx = index - line;
+        int dz = index - 1;
+        int dy = index + 1;
 
-        int[] ggg = new int[] { dsz, dsx, dz, dy };
-        for (int i = 0; i < ggg.Length; i++) {
+        int[] neighbours = new int[] { dsz, dsx, dz, dy };
+        for (int i = 0; i < neighbours.Length; i++) {
             switch (i) {
                 case 0:
                     if (dsz < squares.Count) {
                         PlaySquare aa = squares[dsz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && aa.GetJN() != PlaySquare.PlaySquareJN.shuTeng && aa.GetJN() != PlaySquare.PlaySquareJN.duSu && aa.GetJN() != PlaySquare.PlaySquareJN.maoQiu && aa.GetST() == PlaySquare.PlaySquareST.effective && aa.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2068,7 +2066,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare bb = squares[dsx].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && bb.GetJN() != PlaySquare.PlaySquareJN.shuTeng && bb.GetJN() != PlaySquare.PlaySquareJN.duSu && bb.GetJN() != PlaySquare.PlaySquareJN.maoQiu && bb.GetST() == PlaySquare.PlaySquareST.effective && bb.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2079,7 +2077,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare cc = squares[dz].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && cc.GetJN() != PlaySquare.PlaySquareJN.shuTeng && cc.GetJN() != PlaySquare.PlaySquareJN.duSu && cc.GetJN() != PlaySquare.PlaySquareJN.maoQiu && cc.GetST() == PlaySquare.PlaySquareST.effective && cc.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2090,7 +2088,7 @@ public class PlayManagement : MonoBehaviour {
                         PlaySquare dd = squares[dy].GetComponent<PlaySquare>();
                         for (int j = 0; j < dirarry.Length; j++) {
                             if (dirarry[j] == 0 && dd.GetJN() != PlaySquare.PlaySquareJN.shuTeng && dd.GetJN() != PlaySquare.PlaySquareJN.duSu && dd.GetJN() != PlaySquare.PlaySquareJN.maoQiu && dd.GetST() == PlaySquare.PlaySquareST.effective && dd.gameObject.GetComponent<UISprite>().fillAmount > 0.5f) {
-                                dirarry[j] = ggg[i];
+                                dirarry[j] = neighbours[i];
                                 break;
                             }
                         }
@@ -2135,12 +2133,12 @@ public class PlayManagement : MonoBehaviour {
     /// simply skip that pair.
     /// </summary>
     void UpUp(PlaySquare ps, int x, int y, int x2, int y2) {
-        int ss = squares.IndexOf(ps.gameObject);
+        int index = squares.IndexOf(ps.gameObject);
         try {
-            PlaySquare a1 = squares[ss + x + y * line].GetComponent<PlaySquare>();
-            PlaySquare a2 = squares[ss + x2 + y2 * line].GetComponent<PlaySquare>();
-            if (a1.GetType() == a2.GetType()) {
-                checkType.Remove(a1.GetType());
+            PlaySquare p1 = squares[index + x + y * line].GetComponent<PlaySquare>();
+            PlaySquare p2 = squares[index + x2 + y2 * line].GetComponent<PlaySquare>();
+            if (p1.GetType() == p2.GetType()) {
+                checkType.Remove(p1.GetType());
             }
         }
         catch (Exception) {
@@ -2187,23 +2185,22 @@ public class PlayManagement : MonoBehaviour {
             Props prop = de.Value as Props;
             if (prop.type == jn) {
                 prop.number--;
-                UILabel ll = null;
+                UILabel label = null;
                 foreach (Transform t in GameObject.Find("JiNengChao").transform) {
                     // The label belongs to the slot whose name starts with "JN" and whose icon is
                     // "ji" + jn.
                     if (t.gameObject.name.Substring(0, 2) == "JN" && t.gameObject.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName == ("ji" + jn)) {
-                        ll = t.FindChild("Label").GetComponent<UILabel>();
+                        label = t.FindChild("Label").GetComponent<UILabel>();
                     }
                 }
-				if (ll == null) {
+				if (label == null) {
 					return;
 				}
-                ll.text = prop.number.ToString();
+                label.text = prop.number.ToString();
                 //本地统计技能使用次数
                 Props prop2 = User.propss2[prop.type.ToString()] as Props;
                 if (prop2 == null) {
-                    Props prop3 = new Props(prop.type.ToString(), "1");
-                    User.propss2.Add(prop.type.ToString(), prop3);
+                    User.propss2.Add(prop.type.ToString(), new Props(prop.type.ToString(), "1"));
                 }
                 else {
                     prop2.number++;

@@ -226,8 +226,7 @@ public class PlaySquare : MonoBehaviour
             {
                 // Fill grows by deltaTime * moveSpeed * 1.1 per frame. At 60 fps with speed 10
                 // that is about 0.18 per frame, so a tile is fully drawn in about six frames.
-                float num = Time.deltaTime * (float)this.moveSpeed * 1.1f;
-                this.objsp.fillAmount += num;
+                this.objsp.fillAmount += Time.deltaTime * this.moveSpeed * 1.1f;
             }
         }
         else
@@ -244,8 +243,7 @@ public class PlaySquare : MonoBehaviour
             // The step grows by 0.0009 every frame. The total distance after n frames is 0.0009 *
             // n(n+1)/2, so covering 1 world unit takes about 47 frames.
             base.transform.position = Vector3.MoveTowards(base.transform.position, this.caiNiaoMuBiao, this.cnydSpeed);
-            float num = Vector3.Distance(base.transform.position, this.caiNiaoMuBiao);
-            if (num <= 0.1f)
+            if (Vector3.Distance(base.transform.position, this.caiNiaoMuBiao) <= 0.1f)
             {
                 // The tile is cleared on arrival. It is then reparented one level up so it no
                 // longer follows its old parent, and it takes that parent's rotation.
@@ -324,10 +322,10 @@ public class PlaySquare : MonoBehaviour
             {
                 return;
             }
-            if (((component2.GetST() == PlaySquare.PlaySquareST.die && this.GetST() != PlaySquare.PlaySquareST.die) || (flag && this.xy.y < (float)(PlayManagement.column - 3))) || component2.objKuang())
+            if (((component2.GetST() == PlaySquare.PlaySquareST.die && this.GetST() != PlaySquare.PlaySquareST.die) || (flag && this.xy.y < PlayManagement.column - 3)) || component2.objKuang())
             {
                 // On the last column only the left diagonal exists.
-                if (this.xy.x == (float)PlayManagement.line - 1f)
+                if (this.xy.x == PlayManagement.line - 1f)
                 {
                     GameObject gameObject3 = PlayManagement.squares[PlayManagement.squares.IndexOf(base.gameObject) + PlayManagement.line - 1];
                     PlaySquare component3 = gameObject3.GetComponent<PlaySquare>();
@@ -360,7 +358,7 @@ public class PlaySquare : MonoBehaviour
             {
                 GameObject gameObject7 = PlayManagement.squares[PlayManagement.squares.IndexOf(base.gameObject) + PlayManagement.line * 2];
                 int num = PlayManagement.squares.IndexOf(gameObject7);
-                if (this.xy.x > 0f && this.xy.x < (float)PlayManagement.line - 1f && PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && (float)PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != (float)PlayManagement.column - 1f)
+                if (this.xy.x > 0f && this.xy.x < PlayManagement.line - 1f && PlayManagement.squares[num - 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.die && PlayManagement.squares[num + 1].GetComponent<PlaySquare>().xy.y != PlayManagement.column - 1f)
                 {
                     PlaySquare component5 = gameObject7.GetComponent<PlaySquare>();
                     if (component5.GetST() == PlaySquare.PlaySquareST.die && PlaySquare.PlaySquareJN.maoQiu != component5.GetJN() && PlaySquare.PlaySquareJN.duSu != component5.GetJN())
@@ -397,8 +395,8 @@ public class PlaySquare : MonoBehaviour
     {
         try
         {
-            GameObject gameObject = GameObject.Find("kuang" + (int)this.xy.x + (int)this.xy.y).transform.FindChild("13").gameObject;
-            if (gameObject != null)
+            GameObject wall = GameObject.Find("kuang" + (int)this.xy.x + (int)this.xy.y).transform.FindChild("13").gameObject;
+            if (wall != null)
             {
                 return true;
             }
@@ -792,7 +790,7 @@ public class PlaySquare : MonoBehaviour
         }
         // Moving tiles cannot be clicked. The collider is turned back on only when they arrive.
         this.bc.enabled = false;
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.mp2, Time.deltaTime * (float)this.moveSpeed);
+        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.mp2, Time.deltaTime * this.moveSpeed);
         if (!this.isbb)
         {
             PlayManagement.squareIndex--;
@@ -877,16 +875,16 @@ public class PlaySquare : MonoBehaviour
         }
         // The tile already stored at the target index is checked for maoQiu as well. It is
         // normally b itself.
-        GameObject gameObject = PlayManagement.squares[(int)(this.xy.x + (float)x2 + (this.xy.y + (float)y2) * MapData.line)];
-        if (gameObject.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu)
+        GameObject target = PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)];
+        if (target.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu)
         {
             return;
         }
         this.SetMovePosition(this.getXY(this.xy, x2, y2));
         component.SetMovePosition(this.getXY(this.xy, 0, 0));
-        GameObject gameObject2 = PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)];
-        PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)] = gameObject;
-        PlayManagement.squares[(int)(this.xy.x + (float)x2 + (this.xy.y + (float)y2) * MapData.line)] = gameObject2;
+        GameObject current = PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)];
+        PlayManagement.squares[(int)(this.xy.x + this.xy.y * MapData.line)] = target;
+        PlayManagement.squares[(int)(this.xy.x + x2 + (this.xy.y + y2) * MapData.line)] = current;
         Vector2 vector = this.xy;
         this.xy = component.xy;
         component.xy = vector;
@@ -903,14 +901,14 @@ public class PlaySquare : MonoBehaviour
         // exit.
         this.SetMovePosition(PlayManagement.GetV3(PlayManagement.logicIndex, (int)xy.x, (int)xy.y));
         b.GetComponent<PlaySquare>().SetMovePosition(this.getXY(this.xy, 0, 0));
-        int num = (int)(this.xy.x + this.xy.y * MapData.line);
-        int num2 = PlayManagement.squares.IndexOf(b);
-        GameObject value = PlayManagement.squares[num];
-        PlayManagement.squares[num] = PlayManagement.squares[num2];
-        PlayManagement.squares[num2] = value;
-        Vector2 xy2 = PlayManagement.squares[num].GetComponent<PlaySquare>().xy;
-        PlayManagement.squares[num].GetComponent<PlaySquare>().xy = PlayManagement.squares[num2].GetComponent<PlaySquare>().xy;
-        PlayManagement.squares[num2].GetComponent<PlaySquare>().xy = xy2;
+        int index = (int)(this.xy.x + this.xy.y * MapData.line);
+        int bIndex = PlayManagement.squares.IndexOf(b);
+        GameObject temp = PlayManagement.squares[index];
+        PlayManagement.squares[index] = PlayManagement.squares[bIndex];
+        PlayManagement.squares[bIndex] = temp;
+        Vector2 xy2 = PlayManagement.squares[index].GetComponent<PlaySquare>().xy;
+        PlayManagement.squares[index].GetComponent<PlaySquare>().xy = PlayManagement.squares[bIndex].GetComponent<PlaySquare>().xy;
+        PlayManagement.squares[bIndex].GetComponent<PlaySquare>().xy = xy2;
     }
 
     /// <summary>
@@ -918,8 +916,7 @@ public class PlaySquare : MonoBehaviour
     /// </summary>
     public Vector3 getXY(Vector2 v, int x, int y)
     {
-        Vector3 v2 = PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + (float)x), (int)(v.y + (float)y));
-        return v2;
+        return PlayManagement.GetV3(PlayManagement.logicIndex, (int)(v.x + x), (int)(v.y + y));
     }
 
     /// <summary>
@@ -944,7 +941,7 @@ public class PlaySquare : MonoBehaviour
                 // thisSquare is static, so passes that start from other tiles hand control back to
                 // the tile that started the check.
                 PlaySquare.thisSquare = base.gameObject;
-                if (this.xy.y == (float)(PlayManagement.column - 1))
+                if (this.xy.y == PlayManagement.column - 1)
                 {
                     PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                     return;
@@ -955,11 +952,11 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Walks up to the last matching tile. The down pass then counts the whole run
                     // from there.
-                    num = (int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y + i) * PlayManagement.line);
                     if (num >= PlayManagement.squares.Count)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
@@ -978,13 +975,13 @@ public class PlaySquare : MonoBehaviour
                         flag = true;
                     }
                     // Tiles in the top row (y above column - 2) never extend a run.
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         return;
                     }
-                    if (component.GetComponent<PlaySquare>().xy.y == (float)(PlayManagement.column - 1))
+                    if (component.GetComponent<PlaySquare>().xy.y == PlayManagement.column - 1)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         return;
@@ -1003,7 +1000,7 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Counts matching tiles below. i is the number of matches beyond this one, so
                     // the run length is i + 1.
-                    num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag2 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1019,11 +1016,11 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag2 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2)
                     {
                         flag2 = true;
                         i--;
-                        num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                        num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                     }
                     // a1 and b1 are the two tiles the player swapped. Without them there is no
                     // bonus tile to pick and the pass stops.
@@ -1070,8 +1067,7 @@ public class PlaySquare : MonoBehaviour
                     // GetCountScore(3) * 3.
                     if (i >= 2 && flag2)
                     {
-                        int countScore = Numerical.GetCountScore(i + 1);
-                        PlayManagement.SetGameScore(countScore * (i + 1));
+                        PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                     }
                     if (flag2)
                     {
@@ -1085,8 +1081,7 @@ public class PlaySquare : MonoBehaviour
                         PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
                         if (i >= 2)
                         {
-                            int countScore2 = Numerical.GetCountScore(i + 1);
-                            PlayManagement.SetGameScore(countScore2 * (i + 1));
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                         }
                         break;
                     }
@@ -1108,7 +1103,7 @@ public class PlaySquare : MonoBehaviour
                     i++;
                     // Walks left to the first matching tile. The right pass then counts the run
                     // from there.
-                    num = (int)(this.xy.x - (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x - i + this.xy.y * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag3 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1124,12 +1119,12 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag3 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > PlayManagement.column - 2)
                     {
-                        PlayManagement.squares[(int)(this.xy.x - (float)i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
+                        PlayManagement.squares[(int)(this.xy.x - i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         return;
                     }
-                    if (this.xy.x - (float)i == 0f)
+                    if (this.xy.x - i == 0f)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         return;
@@ -1140,10 +1135,10 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x + i + this.xy.y * PlayManagement.line);
                     // Stop at the row end. With line = 9 and x = 6, tiles x + 1 and x + 2 exist,
                     // and i = 3 would leave the row.
-                    if (PlayManagement.line - this.xy.x <= (float)i)
+                    if (PlayManagement.line - this.xy.x <= i)
                     {
                         break;
                     }
@@ -1162,11 +1157,11 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag4 = true;
                     }
-                    if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > PlayManagement.column - 2)
                     {
                         flag4 = true;
                         i--;
-                        num = (int)(this.xy.x + (float)i + this.xy.y * PlayManagement.line);
+                        num = (int)(this.xy.x + i + this.xy.y * PlayManagement.line);
                     }
                     // Reaching the last cell of the row ends the run; it is scored below, as flag4
                     // is now set.
@@ -1228,8 +1223,7 @@ public class PlaySquare : MonoBehaviour
                     }
                     if (i >= 2 && flag4)
                     {
-                        int countScore4 = Numerical.GetCountScore(i + 1);
-                        PlayManagement.SetGameScore(countScore4 * (i + 1));
+                        PlayManagement.SetGameScore(Numerical.GetCountScore(i + 1) * (i + 1));
                     }
                     if (flag4)
                     {
@@ -1259,7 +1253,7 @@ public class PlaySquare : MonoBehaviour
         {
             case PlayManagement.direction.up:
                 PlaySquare.thisSquare = base.gameObject;
-                if (this.xy.y == (float)(PlayManagement.column - 1))
+                if (this.xy.y == PlayManagement.column - 1)
                 {
                     PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                     return;
@@ -1268,11 +1262,11 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line);
+                    num = (int)(this.xy.x + (this.xy.y + i) * PlayManagement.line);
                     if (num >= PlayManagement.squares.Count)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
@@ -1290,10 +1284,10 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2) || flag)
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2 || flag)
                     {
                         i--;
-                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + (float)i) * PlayManagement.line)].GetComponent<PlaySquare>().GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
+                        PlayManagement.squares[(int)(this.xy.x + (this.xy.y + i) * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.down);
                         break;
                     }
                 }
@@ -1309,7 +1303,7 @@ public class PlaySquare : MonoBehaviour
                     for (; ; )
                     {
                         i++;
-                        num = (int)(this.xy.x + (this.xy.y - (float)i) * PlayManagement.line);
+                        num = (int)(this.xy.x + (this.xy.y - i) * PlayManagement.line);
                         component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                         bool flag2 = false;
                         if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1328,7 +1322,7 @@ public class PlaySquare : MonoBehaviour
                         // When a column run ends, the matching Logic4 tile gets hengXiao for a
                         // length of four and caiSeNiao for five. i has already been stepped back
                         // to the last match.
-                        if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > (float)(PlayManagement.column - 2) || flag2)
+                        if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || component.xy.y > PlayManagement.column - 2 || flag2)
                         {
                             i--;
                             PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
@@ -1354,16 +1348,14 @@ public class PlaySquare : MonoBehaviour
                         if (i == (PlayManagement.column - (PlayManagement.column - (int)this.xy.y)))
                         {
                             PlaySquare.thisSquare.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.left);
-                            int countScore = Numerical.GetCountScore(i);
-                            PlayManagement.SetGameScore(countScore * i);
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             flag2 = true;
                         }
                         if (flag2)
                         {
                             if (i >= 2)
                             {
-                                int countScore2 = Numerical.GetCountScore(i);
-                                PlayManagement.SetGameScore(countScore2 * i);
+                                PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             }
                             if (i == 2)
                             {
@@ -1426,7 +1418,7 @@ public class PlaySquare : MonoBehaviour
                 for (; ; )
                 {
                     i++;
-                    num = (int)(this.xy.x - (float)i + this.xy.y * PlayManagement.line);
+                    num = (int)(this.xy.x - i + this.xy.y * PlayManagement.line);
                     component = PlayManagement.squares[num].GetComponent<PlaySquare>();
                     bool flag3 = false;
                     if (this.GetType() == PlaySquare.PlaySquareType.moFaShi)
@@ -1442,12 +1434,12 @@ public class PlaySquare : MonoBehaviour
                     {
                         flag3 = true;
                     }
-                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > (float)(PlayManagement.column - 2))
+                    if (component.GetType() != this.type || component.GetST() != PlaySquare.PlaySquareST.effective || flag3 || component.xy.y > PlayManagement.column - 2)
                     {
-                        PlayManagement.squares[(int)(this.xy.x - (float)i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
+                        PlayManagement.squares[(int)(this.xy.x - i + 1f + this.xy.y * PlayManagement.line)].GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         break;
                     }
-                    if (this.xy.x - (float)i == 0f)
+                    if (this.xy.x - i == 0f)
                     {
                         component.GetComponent<PlaySquare>().CheckSameType(PlayManagement.direction.right);
                         break;
@@ -1460,8 +1452,8 @@ public class PlaySquare : MonoBehaviour
                     while (true)
                     {
                         j++;
-                        num = (int)(this.xy.x + (float)j + this.xy.y * PlayManagement.line);
-                        if (PlayManagement.line - this.xy.x <= (float)j)
+                        num = (int)(this.xy.x + j + this.xy.y * PlayManagement.line);
+                        if (PlayManagement.line - this.xy.x <= j)
                         {
                             break;
                         }
@@ -1480,7 +1472,7 @@ public class PlaySquare : MonoBehaviour
                         {
                             flag4 = true;
                         }
-                        if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > (float)(PlayManagement.column - 2))
+                        if (component.GetType() != this.GetType() || component.GetST() != PlaySquare.PlaySquareST.effective || flag4 || component.xy.y > PlayManagement.column - 2)
                         {
                             j--;
                             PlaySquare component8 = Logic4.obj1.GetComponent<PlaySquare>();
@@ -1498,8 +1490,7 @@ public class PlaySquare : MonoBehaviour
                             }
                             flag4 = true;
                             // The row score uses i, which is not changed in this pass, not j.
-                            int countScore = Numerical.GetCountScore(i);
-                            PlayManagement.SetGameScore(countScore * i);
+                            PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                         }
                         if (j == PlayManagement.line - this.xy.x - 1f)
                         {
@@ -1520,8 +1511,7 @@ public class PlaySquare : MonoBehaviour
                         {
                             if (i >= 2)
                             {
-                                int countScore2 = Numerical.GetCountScore(i);
-                                PlayManagement.SetGameScore(countScore2 * i);
+                                PlayManagement.SetGameScore(Numerical.GetCountScore(i) * i);
                             }
                             if (j == 2)
                             {
@@ -1690,8 +1680,7 @@ public class PlaySquare : MonoBehaviour
 
     private int GetScore(int cout)
     {
-        int countScore = Numerical.GetCountScore(cout);
-        return countScore;
+        return Numerical.GetCountScore(cout);
     }
 
     /// <summary>
