@@ -44,9 +44,8 @@ public class SquraeJN : MonoBehaviour {
 	/// 检查彩色鸟
 	/// </summary>
 	private void CheckCaiNiao(){
-		var sss = PlayManagement.squares3;
-		if(sss.Count > 0){
-			sss [0].GetComponent<PlaySquare> ().SetDie ();
+		if(PlayManagement.squares3.Count > 0){
+			PlayManagement.squares3 [0].GetComponent<PlaySquare> ().SetDie ();
 		}
 	}
 	private void AddJN(GameObject o){
@@ -62,24 +61,24 @@ public class SquraeJN : MonoBehaviour {
 		// The trigger's skill is cleared first so that re-entering through CheckCaiNiao or chained
 		// skills does not fire it twice.
 		o.GetComponent<PlaySquare> ().SetJN (PlaySquare.PlaySquareJN.wu);
-		int a = (int)o.GetComponent<PlaySquare>().xy.y;
+		int row = (int)o.GetComponent<PlaySquare>().xy.y;
 		PlaySquare.eff.AddEffects (o.transform, Effects.jiNeng.hengXiao);
 		PlayManagement.SetGameScore (Numerical.hengXiaoScore);
 		try{
 			for(int i = 0;i < PlayManagement.line;i++){
-				GameObject obj = PlayManagement.squares[i + a * PlayManagement.line];
+				GameObject obj = PlayManagement.squares[i + row * PlayManagement.line];
 				if(o.Equals(obj)){
 					continue;
 				}
 				// Normal tiles are cleared, except moFaShi. Other tiles with no skill go through
 				// CheckJNDaoJu once, guarded by isKK.
-				if((int)obj.GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
+				if(obj.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
 					CheckCaiNiao(obj);
 					obj.GetComponent<PlaySquare>().isDieJN = true;
 					obj.GetComponent<PlaySquare>().SetDie();
 					PlayManagement.SetGameScore (Numerical.jnSquare);
 					obj.GetComponent<PlaySquare>().isKK = true;
-				}else if((int)obj.GetComponent<PlaySquare>().GetJN() == (int)PlaySquare.PlaySquareJN.wu && obj.GetComponent<PlaySquare>().isKK != true){
+				}else if(obj.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.wu && obj.GetComponent<PlaySquare>().isKK != true){
 					InItMap.CheckJNDaoJu(obj.GetComponent<PlaySquare>().xy);
 					obj.GetComponent<PlaySquare>().isKK = true;
 				}
@@ -89,7 +88,7 @@ public class SquraeJN : MonoBehaviour {
 		// isKK only marks tiles within this call, so it is reset for the whole row afterwards.
 		try{
 			for(int i = 0;i < PlayManagement.line;i++){
-				GameObject obj = PlayManagement.squares[i + a * PlayManagement.line];
+				GameObject obj = PlayManagement.squares[i + row * PlayManagement.line];
 				obj.GetComponent<PlaySquare>().isKK = false;
 			}
 		}catch(System.Exception e){
@@ -105,22 +104,22 @@ public class SquraeJN : MonoBehaviour {
 	public static void ShuXiao(GameObject o){
 		isJianChe = true;
 		o.GetComponent<PlaySquare> ().SetJN (PlaySquare.PlaySquareJN.wu);
-		int a = (int)o.GetComponent<PlaySquare>().xy.x;
+		int col = (int)o.GetComponent<PlaySquare>().xy.x;
 		PlaySquare.eff.AddEffects (o.transform, Effects.jiNeng.shuXiao);
 		PlayManagement.SetGameScore (Numerical.shuXiaoScore);
 		try{
 		for(int i = 0;i < PlayManagement.column;i++){
-			GameObject obj = PlayManagement.squares[a + i * PlayManagement.line];
+			GameObject obj = PlayManagement.squares[col + i * PlayManagement.line];
 			if(o.Equals(obj)){
 				continue;
 			}
-			if((int)obj.GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
+			if(obj.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
 					CheckCaiNiao(obj);
 					obj.GetComponent<PlaySquare>().isDieJN = true;
 					obj.GetComponent<PlaySquare>().SetDie();
 					PlayManagement.SetGameScore (Numerical.jnSquare);
 					obj.GetComponent<PlaySquare>().isKK = true;
-				}else if((int)obj.GetComponent<PlaySquare>().GetJN() == (int)PlaySquare.PlaySquareJN.wu && obj.GetComponent<PlaySquare>().isKK != true){
+				}else if(obj.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.wu && obj.GetComponent<PlaySquare>().isKK != true){
 					InItMap.CheckJNDaoJu(obj.GetComponent<PlaySquare>().xy);
 					obj.GetComponent<PlaySquare>().isKK = true;
 				}
@@ -129,7 +128,7 @@ public class SquraeJN : MonoBehaviour {
 		}
 		try{
 			for(int i = 0;i < PlayManagement.column;i++){
-				GameObject obj = PlayManagement.squares[a + i * PlayManagement.line];
+				GameObject obj = PlayManagement.squares[col + i * PlayManagement.line];
 				obj.GetComponent<PlaySquare>().isKK = false;
 			}
 		}catch(System.Exception e){
@@ -162,7 +161,7 @@ public class SquraeJN : MonoBehaviour {
 					if(o.Equals(obj)){
 						continue;
 					}
-					if((int)obj.GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
+					if(obj.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.normal && obj.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.moFaShi){
 						CheckCaiNiao(obj);
 						obj.GetComponent<PlaySquare>().SetDie();
 						PlayManagement.SetGameScore (Numerical.jnSquare);
@@ -201,7 +200,7 @@ public class SquraeJN : MonoBehaviour {
 		if (PlayManagement.logicIndex == 5) {
 			// This is a non-short-circuit &, but both sides are plain comparisons, so the result
 			// is the same.
-			if((int)aa.GetJN() != 0 & (int)bb.GetJN() != 0){
+			if(aa.GetJN() != PlaySquare.PlaySquareJN.wu & bb.GetJN() != PlaySquare.PlaySquareJN.wu){
 				Logic4.breakOBJ.Clear();
 			}
 		}
@@ -251,11 +250,11 @@ public class SquraeJN : MonoBehaviour {
 				}catch (System.Exception e){
 				}
 				foreach(GameObject ff in PlayManagement.squares){
-					PlaySquare tt = ff.GetComponent<PlaySquare>();
-					if(tt.xy.y == bzSquare.xy.y || tt.xy.y == bzSquare.xy.y - 1 || tt.xy.y == bzSquare.xy.y + 1){
+					PlaySquare ps = ff.GetComponent<PlaySquare>();
+					if(ps.xy.y == bzSquare.xy.y || ps.xy.y == bzSquare.xy.y - 1 || ps.xy.y == bzSquare.xy.y + 1){
 						// Row 0 and tiles whose fill is 0.3 or less are spared.
-						if((int)tt.GetST() == (int)PlaySquare.PlaySquareST.normal && tt.xy.y > 0 && tt.gameObject.GetComponent<UISprite>().fillAmount > 0.3f){
-							tt.SetDie();
+						if(ps.GetST() == PlaySquare.PlaySquareST.normal && ps.xy.y > 0 && ps.gameObject.GetComponent<UISprite>().fillAmount > 0.3f){
+							ps.SetDie();
 						}
 					}
 				}
@@ -275,10 +274,10 @@ public class SquraeJN : MonoBehaviour {
 				}catch (System.Exception e){
 				}
 				foreach(GameObject ff in PlayManagement.squares){
-					PlaySquare tt = ff.GetComponent<PlaySquare>();
-					if(tt.xy.x == bzSquare.xy.x || tt.xy.x == bzSquare.xy.x - 1 || tt.xy.x == bzSquare.xy.x + 1){
-						if((int)tt.GetST() == (int)PlaySquare.PlaySquareST.normal && tt.xy.y > 0 && tt.gameObject.GetComponent<UISprite>().fillAmount > 0.3f){
-							tt.SetDie();
+					PlaySquare ps = ff.GetComponent<PlaySquare>();
+					if(ps.xy.x == bzSquare.xy.x || ps.xy.x == bzSquare.xy.x - 1 || ps.xy.x == bzSquare.xy.x + 1){
+						if(ps.GetST() == PlaySquare.PlaySquareST.normal && ps.xy.y > 0 && ps.gameObject.GetComponent<UISprite>().fillAmount > 0.3f){
+							ps.SetDie();
 						}
 					}
 				}
@@ -299,7 +298,7 @@ public class SquraeJN : MonoBehaviour {
 		PlaySoundEffect.PlaySoundAction(11);
 		PlayManagement.isOneDown = false;
 		// The plain clear effect plays only when the partner tile has no skill.
-		if (muBiao != null && (int)muBiao.GetComponent<PlaySquare> ().GetJN () == 0) {
+		if (muBiao != null && muBiao.GetComponent<PlaySquare> ().GetJN () == PlaySquare.PlaySquareJN.wu) {
 			PlaySquare.eff.AddEffects (caiNiao.transform, Effects.jiNeng.caiNiaoXiao);
 		}
 		PlaySquare.PlaySquareJN jnState;
@@ -311,7 +310,7 @@ public class SquraeJN : MonoBehaviour {
 			jnSquareType = (PlaySquare.PlaySquareType)RankData.yuanSu[UnityEngine.Random.Range(0,RankData.yuanSu.Length)];
 		} else {
 			// At least one of the pair must be a colour tile, otherwise this does nothing.
-			if((int)caiNiao.GetComponent<PlaySquare>().GetJN() != (int)PlaySquare.PlaySquareJN.caiSeNiao && (int)muBiao.GetComponent<PlaySquare>().GetJN() != (int)PlaySquare.PlaySquareJN.caiSeNiao){
+			if(caiNiao.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.caiSeNiao && muBiao.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.caiSeNiao){
 				return;
 			}
 			PlaySquare squareMB = muBiao.GetComponent<PlaySquare> ();
@@ -330,10 +329,10 @@ public class SquraeJN : MonoBehaviour {
 			PlayManagement.me.isXuanZhuan = true;
 			//==============================================
 			foreach(GameObject ff in PlayManagement.squares){
-				if((int)ff.GetComponent<PlaySquare>().GetST() != (int)PlaySquare.PlaySquareST.normal || ff.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.duSu || ff.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu  || ff.GetComponent<PlaySquare>().GetType() != jnSquareType){
+				if(ff.GetComponent<PlaySquare>().GetST() != PlaySquare.PlaySquareST.normal || ff.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.duSu || ff.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.maoQiu  || ff.GetComponent<PlaySquare>().GetType() != jnSquareType){
 					continue;
 				}else if(ff.GetComponent<PlaySquare>().GetType() == jnSquareType){
-					if((int)ff.GetComponent<PlaySquare>().GetJN() == 0){
+					if(ff.GetComponent<PlaySquare>().GetJN() == PlaySquare.PlaySquareJN.wu){
 						// Plain tiles are moved under CaiNiaoJNOBJ and pulled toward the colour
 						// tile; tiles with a skill die in place so their skill fires.
 						ff.transform.parent = CaiNiaoJNOBJ.transform;
@@ -374,7 +373,7 @@ public class SquraeJN : MonoBehaviour {
 			PlayManagement.SetGameScore (Numerical.caiCaiScore);
 			muBiao.GetComponent<PlaySquare>().SetDie();
 			foreach(GameObject ff in PlayManagement.squares){
-				if((int)ff.GetComponent<PlaySquare>().GetST() == (int)PlaySquare.PlaySquareST.normal){
+				if(ff.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.normal){
 					ff.GetComponent<PlaySquare>().SetDie();
 				}
 			}
@@ -388,8 +387,8 @@ public class SquraeJN : MonoBehaviour {
 
 	private void XiaoJN(){
 		foreach(GameObject ff in PlayManagement.squares2){
-			PlaySquare kkk = ff.GetComponent<PlaySquare>();
-			kkk.SetDie();
+			PlaySquare ps = ff.GetComponent<PlaySquare>();
+			ps.SetDie();
 			// Only the first entry is handled per call.
 			break;
 		}
