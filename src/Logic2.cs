@@ -19,7 +19,7 @@ public class Logic2 : PlayManagement
 
     static GameObject thisSquare;
     int time = 0;
-    int ii = 0;//关卡5计时
+    int endFrames = 0;//关卡5计时
     // Use this for initialization
     void Start()
     {
@@ -46,13 +46,13 @@ public class Logic2 : PlayManagement
         {
             if(RankData.rank==4)
             {
-                ii++;
-                if(ii==300)
+                endFrames++;
+                if(endFrames==300)
                 {
-                    GameObject musicNull1 = GameObject.Find("JX13_2(Clone)");
-                    if (musicNull1 != null)
+                    GameObject hint = GameObject.Find("JX13_2(Clone)");
+                    if (hint != null)
                     {
-                        Destroy(musicNull1);
+                        Destroy(hint);
                         Destroy(GameObject.Find("juQing"));
                     }
                 }
@@ -248,11 +248,9 @@ public class Logic2 : PlayManagement
                     else
                     {
                         i = PlayManagement.squares.IndexOf(obj);
-                        int i2 = i + PlayManagement.line;
-
-                        GameObject obj2 = PlayManagement.squares[i2];
+                        GameObject obj2 = PlayManagement.squares[i + PlayManagement.line];
                         // A neighbour joins only if it has the same type and state 0.
-                        if (obj.GetComponent<PlaySquare>().GetType() == obj2.GetComponent<PlaySquare>().GetType() && obj2.GetComponent<PlaySquare>().GetST() == 0)
+                        if (obj.GetComponent<PlaySquare>().GetType() == obj2.GetComponent<PlaySquare>().GetType() && obj2.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective)
                         {
                             AddSquare(obj2);
                             obj.GetComponent<PlaySquare>().isCheck[0] = true;
@@ -275,10 +273,8 @@ public class Logic2 : PlayManagement
                     else
                     {
                         i = PlayManagement.squares.IndexOf(obj);
-                        int i2 = i - PlayManagement.line;
-
-                        GameObject obj2 = PlayManagement.squares[i2];
-                        if (obj.GetComponent<PlaySquare>().GetType() == obj2.GetComponent<PlaySquare>().GetType() && obj2.GetComponent<PlaySquare>().GetST() == 0)
+                        GameObject obj2 = PlayManagement.squares[i - PlayManagement.line];
+                        if (obj.GetComponent<PlaySquare>().GetType() == obj2.GetComponent<PlaySquare>().GetType() && obj2.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective)
                         {
                             AddSquare(obj2);
                             obj.GetComponent<PlaySquare>().isCheck[1] = true;
@@ -300,10 +296,8 @@ public class Logic2 : PlayManagement
                         break;
                     }
                     i = PlayManagement.squares.IndexOf(obj);
-                    int i3 = i - 1;
-
-                    GameObject obj3 = PlayManagement.squares[i3];
-                    if (obj.GetComponent<PlaySquare>().GetType() == obj3.GetComponent<PlaySquare>().GetType() && obj3.GetComponent<PlaySquare>().GetST() == 0)
+                    GameObject obj3 = PlayManagement.squares[i - 1];
+                    if (obj.GetComponent<PlaySquare>().GetType() == obj3.GetComponent<PlaySquare>().GetType() && obj3.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective)
                     {
                         AddSquare(obj3);
                         obj.GetComponent<PlaySquare>().isCheck[2] = true;
@@ -323,10 +317,8 @@ public class Logic2 : PlayManagement
                         break;
                     }
                     i = PlayManagement.squares.IndexOf(obj);
-                    int i4 = i + 1;
-
-                    GameObject obj4 = PlayManagement.squares[i4];
-                    if (obj.GetComponent<PlaySquare>().GetType() == obj4.GetComponent<PlaySquare>().GetType() && obj4.GetComponent<PlaySquare>().GetST() == 0)
+                    GameObject obj4 = PlayManagement.squares[i + 1];
+                    if (obj.GetComponent<PlaySquare>().GetType() == obj4.GetComponent<PlaySquare>().GetType() && obj4.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective)
                     {
                         AddSquare(obj4);
                         obj.GetComponent<PlaySquare>().isCheck[3] = true;
@@ -461,7 +453,7 @@ public class Logic2 : PlayManagement
             }
         }
     }
-    private void boo()
+    private void DieSquares2()
     {
         foreach (GameObject obj in PlayManagement.squares2)
         {
