@@ -158,17 +158,17 @@ public class Logic1 : PlayManagement
             moveX = Input.mousePosition.x;
             moveY = Input.mousePosition.y;
 
-            float tempXX = downX - moveX;
-            float tempYY = downY - moveY;
+            float dx = downX - moveX;
+            float dy = downY - moveY;
 
             // Horizontal travel is checked first with a 14-pixel threshold and wins on a diagonal;
             // vertical needs more than 13 pixels. A move of 20 left and 20 down counts as left.
-            if (System.Math.Abs(tempXX) > 14f)
+            if (System.Math.Abs(dx) > 14f)
             {
                 isMove = false;
                 // downX minus moveX is positive when the pointer moved left, so the tile moves
                 // left.
-                if (tempXX > 0)
+                if (dx > 0)
                 {
                     this.chekMoveSquare(clickSquare, direction.left);
                 }
@@ -177,12 +177,12 @@ public class Logic1 : PlayManagement
                     this.chekMoveSquare(clickSquare, direction.right);
                 }
             }
-            else if (System.Math.Abs(tempYY) > 13f)
+            else if (System.Math.Abs(dy) > 13f)
             {
                 isMove = false;
                 // Screen y grows upward, so a positive downY minus moveY means the pointer moved
                 // down.
-                if (tempYY > 0)
+                if (dy > 0)
                 {
                     this.chekMoveSquare(clickSquare, direction.down);
                 }
