@@ -19,7 +19,7 @@ public class Logic3 : PlayManagement {
 
     private static bool isMove = false;
     private static GameObject clickSquare = null;
-    private Object TX7;
+    private Object shanDianTX;
     void Start()
     {
         quan = Resources.Load("Squares/quan");
@@ -56,14 +56,14 @@ public class Logic3 : PlayManagement {
                 if (RankData.jiaochengIndex > 0)
                 {//这个判断表示是否有指定的箭头指示
                     // Tutorial steps 8 and 14 need a chain of at least 6 and 9 tiles; other steps
-                    // leave tm at 0 and accept any chain of 3 or more.
-                    int tm = 0;
+                    // leave minCount at 0 and accept any chain of 3 or more.
+                    int minCount = 0;
                     switch (RankData.jiaochengIndex)
                     {
-                        case 8: tm = 6; break;
-                        case 14: tm = 9; break;
+                        case 8: minCount = 6; break;
+                        case 14: minCount = 9; break;
                     }
-                    if (squares2.Count >= tm)
+                    if (squares2.Count >= minCount)
                     {
 						JiaoXue jx = Object.FindObjectOfType(typeof(JiaoXue)) as JiaoXue;
                         jx.CheckJX();//指示箭头
@@ -331,8 +331,8 @@ public class Logic3 : PlayManagement {
         if (index >= 9 && index <= 11)
         {
             PlaySoundEffect.PlaySoundAction(13, false, 1);
-            if (TX7 == null)
-                TX7 = Resources.Load("Squares/shanDianTX");
+            if (shanDianTX == null)
+                shanDianTX = Resources.Load("Squares/shanDianTX");
             // Cancelling first keeps a second long chain from stacking another repeating call.
             CancelInvoke("FaZiDan");
             InvokeRepeating("FaZiDan", 1f, 0.2f);
