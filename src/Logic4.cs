@@ -43,8 +43,8 @@ public class Logic4 : PlayManagement
         int a = -1;
         for (int i = 0; i < PlayManagement.squares.Count; i++)
         {
-            PlaySquare ss = PlayManagement.squares[i].GetComponent<PlaySquare>();
-            if (ss.GetST() != PlaySquare.PlaySquareST.invalid)
+            PlaySquare ps = PlayManagement.squares[i].GetComponent<PlaySquare>();
+            if (ps.GetST() != PlaySquare.PlaySquareST.invalid)
             {
                 a++;
             }
@@ -395,10 +395,10 @@ public class Logic4 : PlayManagement
         PlaySquare ps2 = b.GetComponent<PlaySquare>();
         // Cell names are built by joining x and y as strings, so "kuang" + 1 + 12 and "kuang" + 11
         // + 2 both give "kuang112" on boards wider or taller than 10.
-        string needDirName = "kuang" + (int)ps.xy.x + (int)ps.xy.y;
-        string needDirName2 = "kuang" + (int)ps2.xy.x + (int)ps2.xy.y;
-        GameObject needDir = GameObject.Find(needDirName);
-        GameObject needDir2 = GameObject.Find(needDirName2);
+        string kuangName = "kuang" + (int)ps.xy.x + (int)ps.xy.y;
+        string kuangName2 = "kuang" + (int)ps2.xy.x + (int)ps2.xy.y;
+        GameObject kuang = GameObject.Find(kuangName);
+        GameObject kuang2 = GameObject.Find(kuangName2);
 
         // The children named 14 and 15 stand for ropes on the two horizontal sides, and 12 and 13
         // for the two vertical sides. A swap is blocked when either tile has a rope on the side
@@ -409,14 +409,14 @@ public class Logic4 : PlayManagement
             {
                 // This horizontal block is outside the try, so a cell with no kuang object throws
                 // here and the error is not caught.
-                if (needDir.transform.FindChild("14") != null || needDir2.transform.FindChild("15") != null)
+                if (kuang.transform.FindChild("14") != null || kuang2.transform.FindChild("15") != null)
                 {
                     return true;
                 }
             }
             else
             {
-                if (needDir.transform.FindChild("15") != null || needDir2.transform.FindChild("14") != null)
+                if (kuang.transform.FindChild("15") != null || kuang2.transform.FindChild("14") != null)
                 {
                     return true;
                 }
@@ -428,14 +428,14 @@ public class Logic4 : PlayManagement
             {
                 if (ps.xy.y > ps2.xy.y)//下往上y
                 {
-                    if (needDir.transform.FindChild("13") != null || needDir2.transform.FindChild("12") != null)
+                    if (kuang.transform.FindChild("13") != null || kuang2.transform.FindChild("12") != null)
                     {
                         return true;
                     }
                 }
                 else
                 {
-                    if (needDir.transform.FindChild("12") != null || needDir2.transform.FindChild("13") != null)
+                    if (kuang.transform.FindChild("12") != null || kuang2.transform.FindChild("13") != null)
                     {
                         return true;
                     }
@@ -530,10 +530,10 @@ public class Logic4 : PlayManagement
         }
         PlayManagement.squaresJN.Clear();
     }
-    int iiiii;
+    int examineCount;
     public void examineSquare()
     {
-        iiiii++;
+        examineCount++;
         // While a tile is held, or a heiBan overlay is showing, the check does nothing and waits
         // for the next timed call.
         if (clickSquare != null)
@@ -575,7 +575,7 @@ public class Logic4 : PlayManagement
                 }
                 // A vertical pair must match in type and state, type 0 can't start a run, and
                 // caiSeNiao or maoQiu on either tile, or a hidden tile, breaks the run.
-                if (a1.GetComponent<PlaySquare>().GetType() == b1.GetComponent<PlaySquare>().GetType() && a1.GetComponent<PlaySquare>().GetST() == b1.GetComponent<PlaySquare>().GetST() && (int)a1.GetComponent<PlaySquare>().GetType() != 0
+                if (a1.GetComponent<PlaySquare>().GetType() == b1.GetComponent<PlaySquare>().GetType() && a1.GetComponent<PlaySquare>().GetST() == b1.GetComponent<PlaySquare>().GetST() && a1.GetComponent<PlaySquare>().GetType() != PlaySquare.PlaySquareType.die
                     && !f && a1.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.caiSeNiao && a1.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.maoQiu)
                 {
                     shZiNum++;
@@ -607,14 +607,12 @@ public class Logic4 : PlayManagement
                             }
                             else
                             {
-                                GameObject obj = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
-                                a1 = obj;
+                                a1 = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
                             }
                         }
                         else
                         {
-                            GameObject obj = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
-                            a1 = obj;
+                            a1 = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
                         }
                     }
                     else { PlayManagement.squares2.Clear(); }
@@ -642,7 +640,7 @@ public class Logic4 : PlayManagement
         for (int j = 0; j < MapData.column - 1; j++)//横排查找
         {
             shZiNum = 1;
-            int jjjj = 0;
+            int crossBonus = 0;
             for (int i = 0; i < MapData.line - 1; i++)
             {
                 int a = i + (j) * PlayManagement.line;
@@ -663,26 +661,26 @@ public class Logic4 : PlayManagement
                 // Unlike the vertical scan, this test checks only b1's state against 0 and does
                 // not require a1 and b1 to share a state, so both scans must be changed together
                 // for the rule to stay the same.
-                if (a1.GetComponent<PlaySquare>().GetType() == b1.GetComponent<PlaySquare>().GetType() && (int)b1.GetComponent<PlaySquare>().GetST() == 0 && !f
+                if (a1.GetComponent<PlaySquare>().GetType() == b1.GetComponent<PlaySquare>().GetType() && b1.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective && !f
                     && a1.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.caiSeNiao && a1.GetComponent<PlaySquare>().GetJN() != PlaySquare.PlaySquareJN.maoQiu)
                 {
                     shZiNum++;
                     // A horizontal run that passes through a tile already taken by the vertical
-                    // scan marks a crossing; jjjj = 3 is then added to the count at three, so an L
+                    // scan marks a crossing; crossBonus = 3 is then added to the count at three, so an L
                     // or T shape of 3 + 3 gives 6 and passes the > 5 test below.
                     if (PlayManagement.squares2.Contains(a1))
                     {
                         JNOBJ2 = a1;
-                        jjjj = 3;
+                        crossBonus = 3;
                     }
                     if (PlayManagement.squares2.Contains(b1))
                     {
                         JNOBJ2 = b1;
-                        jjjj = 3;
+                        crossBonus = 3;
                     }
                         if (shZiNum == 3)
                     {
-                        shZiNum += jjjj;
+                        shZiNum += crossBonus;
                         AddSquare2(PlayManagement.squares[i + 1 + (j) * PlayManagement.line]);
                         AddSquare2(PlayManagement.squares[i + (j) * PlayManagement.line]);
                         AddSquare2(PlayManagement.squares[i - 1 + (j) * PlayManagement.line]);
@@ -691,11 +689,11 @@ public class Logic4 : PlayManagement
                     {
                         AddSquare2(PlayManagement.squares[i + 1 + (j) * PlayManagement.line]);
                     }
-                    // At a crossing, the shared tile becomes baoZha; jjjj is set back to 0 first
+                    // At a crossing, the shared tile becomes baoZha; crossBonus is set back to 0 first
                     // so that one crossing makes only one bomb.
-                    if (shZiNum > 5 && jjjj!=0)
+                    if (shZiNum > 5 && crossBonus!=0)
                     {
-                        jjjj = 0;
+                        crossBonus = 0;
                         try
                         {
                             // If the crossing tile already has a skill, up to three earlier
@@ -736,14 +734,12 @@ public class Logic4 : PlayManagement
                             }
                             else
                             {
-                                GameObject obj = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
-                                a1 = obj;
+                                a1 = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
                             }
                         }
                         else
                         {
-                            GameObject obj = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
-                            a1 = obj;
+                            a1 = PlayManagement.squares2[UnityEngine.Random.Range(0, PlayManagement.squares2.Count)];
                         }
                     }
                     GameObject jnObj= null;
