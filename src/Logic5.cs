@@ -16,8 +16,8 @@ public class Logic5 : PlayManagement {
     PlaySquare.PlaySquareType type;
     PlaySquare.PlaySquareJN jn;
     GameObject zhobj;
-    PlaySquare ddsp2, ddsp3;
-    int coutii;
+    PlaySquare lastEmpty, pickedFrom;
+    int rewardedCount;
     public List<GameObject> squares3 = new List<GameObject>();
     PlayManagement.direction[] direction = { PlayManagement.direction.up, PlayManagement.direction.down, PlayManagement.direction.left, PlayManagement.direction.right };
     private static float downX, downY ,moveX,moveY;
@@ -66,8 +66,8 @@ public class Logic5 : PlayManagement {
             }
 
             if (RankData.rank == 14) {
-                GameObject cw = GameObject.Find("JX9_2(Clone)");
-                if (cw != null) {
+                GameObject hint = GameObject.Find("JX9_2(Clone)");
+                if (hint != null) {
                     Destroy(GameObject.Find("JX9_2(Clone)"));
                   
                      Destroy(GameObject.Find("juQing"));
@@ -101,7 +101,7 @@ public class Logic5 : PlayManagement {
                     if (ps.GetJN() != PlaySquare.PlaySquareJN.shuTeng &&
                         ps.GetJN() != PlaySquare.PlaySquareJN.duSu &&
                         ps.GetJN() != PlaySquare.PlaySquareJN.maoQiu) {
-                        ddsp3 = obj.GetComponent<PlaySquare>();
+                        pickedFrom = obj.GetComponent<PlaySquare>();
                         // The dragged copy has its collider turned off so later raycasts hit the
                         // board cell under the pointer and not the copy.
                         clickSquare = Instantiate(obj) as GameObject;
@@ -150,7 +150,7 @@ public class Logic5 : PlayManagement {
                     // Remembers the last empty cell passed over; the release fallback below drops into
                     // that cell's column.
                     if (ps2.GetST() == PlaySquare.PlaySquareST.invalid) {
-                        ddsp2 = ps2;
+                        lastEmpty = ps2;
                     }
                     if (ps2.GetST() != PlaySquare.PlaySquareST.invalid && ps2.xy.y > 0 && obj.GetComponent<UISprite>().fillAmount > 0) {
                         zhobj = obj;
@@ -171,7 +171,7 @@ public class Logic5 : PlayManagement {
                 if (obj == null || obj.GetComponent<PlaySquare>() == null) {
                     return;
                 }
-                ddsp2 = null;
+                lastEmpty = null;
 
                 PlaySquare ps = obj.GetComponent<PlaySquare>();
 
@@ -188,7 +188,7 @@ public class Logic5 : PlayManagement {
                     // column, scanning i upward. Index = i * line + x, e.g. line 7, x 2, i 3 gives
                     // 23. A full column sends the tile back to the cell it was picked from.
                     for (int i = 0; i <= column; i++) {
-                        PlaySquare p = i < column ? squares[(int)(i * line + (int)ps.xy.x)].GetComponent<PlaySquare>() : ddsp3;
+                        PlaySquare p = i < column ? squares[i * line + (int)ps.xy.x].GetComponent<PlaySquare>() : pickedFrom;
                         if (p.GetST() == PlaySquare.PlaySquareST.invalid) {
                             p.SetST(PlaySquare.PlaySquareST.effective);
                             p.GetComponent<UISprite>().enabled = true;
@@ -209,13 +209,13 @@ public class Logic5 : PlayManagement {
         // Fallback when the release did not place the tile: it goes into the lowest empty cell of
         // the column last hovered.
         if (Input.GetMouseButtonUp(0)) {
-            if (ddsp2 == null) {
+            if (lastEmpty == null) {
                 return;
             }
 
-            if (ddsp2.GetST() != PlaySquare.PlaySquareST.effective) {
+            if (lastEmpty.GetST() != PlaySquare.PlaySquareST.effective) {
                 for (int i = 0; i < column; i++) {
-                    PlaySquare p = squares[(int)(i * line + (int)ddsp2.xy.x)].GetComponent<PlaySquare>();
+                    PlaySquare p = squares[i * line + (int)lastEmpty.xy.x].GetComponent<PlaySquare>();
                     if (p.GetST() == PlaySquare.PlaySquareST.invalid) {
                         p.SetST(PlaySquare.PlaySquareST.effective);
                         p.GetComponent<UISprite>().enabled = true;
@@ -229,7 +229,7 @@ public class Logic5 : PlayManagement {
                 }
 
             }
-            ddsp2 = null;
+            lastEmpty = null;
         }
     }
 
@@ -237,13 +237,13 @@ public class Logic5 : PlayManagement {
         isXiao = false;
     }
 
-    int testd = 0;
+    int examineCount = 0;
     /// <summary>
     /// Finds the first run of three or more effective equal tiles, skipping the top row, then
     /// schedules XiaoChu and a recheck. isXiao stops overlapping passes for 0.1 s.
     /// </summary>
     public void examineSquare() {
-        testd++;
+        examineCount++;
         if (!isXiao) {
 
             for (int i = 0; i < squares.Count - line; i++) {
@@ -257,7 +257,7 @@ public class Logic5 : PlayManagement {
                 if (squares3.Count >= 3) {
 
 
-                    int go = squares3.Count;
+                    int runLength = squares3.Count;
 
 
                     // yidongOBJ stays set only when the run includes the cell the tile was dropped
@@ -266,23 +266,23 @@ public class Logic5 : PlayManagement {
                         yidongOBJ = null;
                     }
                     if (squares3.Count >= 4 && yidongOBJ == null) {
-                        coutii = squares3.Count;
+                        rewardedCount = squares3.Count;
                         PlaySquare ps2 = squares3[squares3.Count - 1].GetComponent<PlaySquare>();
                         // Run length sets the reward: 7+ clears the board, 6 gives hengXiao, 5
                         // gives shuXiao, 4 gives baoZha.
-                        if (go >= 7) {
+                        if (runLength >= 7) {
                             DieAll(ps2.gameObject);
-                        } else if (go == 6) {
+                        } else if (runLength == 6) {
                             ps2.SetJN(PlaySquare.PlaySquareJN.hengXiao);
-                        } else if (go == 5) {
+                        } else if (runLength == 5) {
                             ps2.SetJN(PlaySquare.PlaySquareJN.shuXiao);
-                        } else if (go == 4) {
+                        } else if (runLength == 4) {
                             ps2.SetJN(PlaySquare.PlaySquareJN.baoZha);
                         }
 
                     } else {
                         //交换身位 之后 有四个也不用
-                        coutii = -1;
+                        rewardedCount = -1;
                     }
                     isXiao = true;
                     Invoke("ReSetXiao", 0.1f);
@@ -321,9 +321,9 @@ public class Logic5 : PlayManagement {
                 break;
         }
 
-        // go keeps the size of the run found for the current cell. In each iteration the cells of
+        // runLength keeps the size of the run found for the current cell. In each iteration the cells of
         // the run are added to squares2, so they are removed after the scan.
-        int go = 1;
+        int runLength = 1;
 
         for (int i = 0; i < squares.Count - line; i++) {
             squares3.Clear();
@@ -331,12 +331,12 @@ public class Logic5 : PlayManagement {
             if (obj.GetComponent<PlaySquare>().GetST() == PlaySquare.PlaySquareST.effective) {
                 checkSquare(obj);
             }
-            go = squares3.Count;
+            runLength = squares3.Count;
             if (squares3.Count >= 3) {
 
                 // The score is the per-tile value for the run length times the run length.
-                int ss = Numerical.GetCountScore(squares3.Count);
-                SetGameScore(ss * squares3.Count);
+                int score = Numerical.GetCountScore(squares3.Count);
+                SetGameScore(score * squares3.Count);
 
                 int j = 0;
                 foreach (GameObject o in squares3) {
@@ -356,20 +356,20 @@ public class Logic5 : PlayManagement {
             bool checkb = false;
             // When a long run was not rewarded during the check, the tile before last becomes the
             // special tile.
-            if (go > 3 && coutii < 3) {
+            if (runLength > 3 && rewardedCount < 3) {
                 yidongOBJ = squares3[squares3.Count - 2];
                 checkb = true;
             }
             if ((yidongOBJ != null && squares3.Contains(yidongOBJ)) || checkb) {
 
                 PlaySquare ps2 = squares[squares.IndexOf(yidongOBJ)].GetComponent<PlaySquare>();
-                if (go >= 7) {
+                if (runLength >= 7) {
                     DieAll(ps2.gameObject);
-                } else if (go == 6) {
+                } else if (runLength == 6) {
                     ps2.SetJN(PlaySquare.PlaySquareJN.hengXiao);
-                } else if (go == 5) {
+                } else if (runLength == 5) {
                     ps2.SetJN(PlaySquare.PlaySquareJN.shuXiao);
-                } else if (go == 4) {
+                } else if (runLength == 4) {
                     ps2.SetJN(PlaySquare.PlaySquareJN.baoZha);
                 }
 
@@ -385,8 +385,7 @@ public class Logic5 : PlayManagement {
             if (ps2.SquareTime <= 0) {
                 if (ps2.GetJN() == PlaySquare.PlaySquareJN.shuTeng) {
                     ps2.SetJN(PlaySquare.PlaySquareJN.wu);
-                    GameObject jnOBJ = ps2.gameObject.transform.FindChild("jn").gameObject;
-                    Destroy(jnOBJ);
+                    Destroy(ps2.gameObject.transform.FindChild("jn").gameObject);
                 } else {
                     squares2[i].GetComponent<UISprite>().enabled = false;
                     ps2.SetDie();
@@ -425,8 +424,7 @@ public class Logic5 : PlayManagement {
         // yuanSu lists the tile types allowed in this level; an empty array here would make the
         // indexing fail.
         int index = Random.Range(0, RankData.yuanSu.Length);
-        PlaySquare.PlaySquareType res = (PlaySquare.PlaySquareType)RankData.yuanSu[index];
-        return res;
+        return (PlaySquare.PlaySquareType)RankData.yuanSu[index];
     }
 
     /// <summary>
