@@ -17,6 +17,6 @@ public class YouXi_FX : MonoBehaviour {
 
 	void OnFinished()
 	{
-		((Transform)gameObject.transform.FindChild("tx8.1-2")).gameObject.SetActive(true);
+		gameObject.transform.FindChild("tx8.1-2").gameObject.SetActive(true);
 	}
 }
