@@ -19,8 +19,8 @@ public class YouXi : MonoBehaviour
 	private Transform muBiaoNeiRong;
 	private int testXX;
 
-	private int index=-1;
-	private int a=0;
+	private int lastScore=-1;
+	private int lastStar=0;
 
 	//条星
 	private float filledX1=0.31f;
@@ -46,11 +46,11 @@ public class YouXi : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// index starts at -1, so the first frame always redraws even when the score is 0; after
+		// lastScore starts at -1, so the first frame always redraws even when the score is 0; after
 		// that the bar is only recomputed when the score changes.
-		if(PlayManagement.gameScore!=index)
+		if(PlayManagement.gameScore!=lastScore)
 		{
-			index=PlayManagement.gameScore;
+			lastScore=PlayManagement.gameScore;
 			CreateXX((float)PlayManagement.gameScore);
 		}
 	}
@@ -87,7 +87,7 @@ public class YouXi : MonoBehaviour
 		FillScoreBar(num);
 	}
 
-	public void CreateXX(int num,int a1)
+	public void CreateXX(int num,int star)
 	{
 		GameObject obj1;
 		GameObject obj2;
@@ -98,21 +98,21 @@ public class YouXi : MonoBehaviour
 		x1.fillAmount=(float)(num)/(float)(RankData.fengShi1);
 		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2-RankData.fengShi1);
 		x3.fillAmount=(float)(num-RankData.fengShi2)/(float)(RankData.fengShi3-RankData.fengShi2);
-		if(a1==3)
+		if(star==3)
 		{
 			obj3=CreatObj();
 			obj3.transform.parent=GameObject.Find("xingxing3").transform;
 			temp3=obj3;
 			obj3.SetActive(true);
 		}
-		else if(a1==2)
+		else if(star==2)
 		{
 			obj2=CreatObj();
 			obj2.transform.parent=GameObject.Find("xingxing2").transform;
 			temp2=obj2;
 			obj2.SetActive(true);
 		}
-		else if(a1==1)
+		else if(star==1)
 		{
 			obj1=CreatObj();
 			obj1.transform.parent=GameObject.Find("xingxing1").transform;
@@ -133,12 +133,12 @@ public class YouXi : MonoBehaviour
 		if(x3.fillAmount>=1.0f&&temp3==null)
 		{
 
-			GameObject xingxing1 = CreatObj();
-			xingxing1.transform.parent=GameObject.Find("xingxing3").transform;
-			temp3=xingxing1;
-			xingxing1.SetActive(true);
-			a=3;
-			return a;
+			GameObject xingxing3 = CreatObj();
+			xingxing3.transform.parent=GameObject.Find("xingxing3").transform;
+			temp3=xingxing3;
+			xingxing3.SetActive(true);
+			lastStar=3;
+			return lastStar;
 		}	
 		else if(x2.fillAmount>=1.0f&&temp2==null)
 		{			
@@ -146,22 +146,22 @@ public class YouXi : MonoBehaviour
 			xingxing2.transform.parent=GameObject.Find("xingxing2").transform;
 			temp2=xingxing2;
 			xingxing2.SetActive(true);
-			a=2;
-			return a;
+			lastStar=2;
+			return lastStar;
 
 		}	
 		else if(x1.fillAmount>=1.0f&&temp1==null)
 		{			
-			GameObject xingxing3 = CreatObj();
-			xingxing3.transform.parent=GameObject.Find("xingxing1").transform;
-			temp1=xingxing3;
-			xingxing3.SetActive(true);
-			a=1;
-			return a;
+			GameObject xingxing1 = CreatObj();
+			xingxing1.transform.parent=GameObject.Find("xingxing1").transform;
+			temp1=xingxing1;
+			xingxing1.SetActive(true);
+			lastStar=1;
+			return lastStar;
 
 		}
 		// No new star this call: returns the last star number awarded, or 0 if none yet.
-		return a;		
+		return lastStar;		
 	}
 
 	/** 飞预设 **/
@@ -174,7 +174,7 @@ public class YouXi : MonoBehaviour
 		for(int i=0;i<muBiaoNeiRong.childCount;i++)
 		{
 			//目标内容子物体的spriteName
-			string muBiaoSpriteName=muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName.ToString();
+			string muBiaoSpriteName=muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName;
 
 			if(spriteName==muBiaoSpriteName)
 			{
@@ -213,7 +213,7 @@ public class YouXi : MonoBehaviour
 			}
 
 			//多个目标在一块 bool类型不做consts 分开处理 飞两次
-			if((muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName.ToString()=="fengYin_216"&&(spriteName=="8_216"||spriteName=="9_216"||spriteName=="10_216"||spriteName=="11_216")||muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName.ToString()=="fengYin"&&(spriteName=="8"||spriteName=="9"||spriteName=="10"||spriteName=="11"))
+			if((muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName=="fengYin_216"&&(spriteName=="8_216"||spriteName=="9_216"||spriteName=="10_216"||spriteName=="11_216")||muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName=="fengYin"&&(spriteName=="8"||spriteName=="9"||spriteName=="10"||spriteName=="11"))
 			                                                                                                                                                    
 			   )
 			{
@@ -249,8 +249,8 @@ public class YouXi : MonoBehaviour
 
 			//多个目标在同一个 水晶
 			if(
-				(muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName.ToString()=="shuiJing_216"&&(spriteName=="7_216"||spriteName=="6_216"))
-			   ||(muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName.ToString()=="shuiJing"&&(spriteName=="6"||spriteName=="7"))
+				(muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName=="shuiJing_216"&&(spriteName=="7_216"||spriteName=="6_216"))
+			   ||(muBiaoNeiRong.GetChild(i).GetComponent<UISprite>().spriteName=="shuiJing"&&(spriteName=="6"||spriteName=="7"))
 			   
 			   )
 			{
@@ -310,8 +310,8 @@ public class YouXi : MonoBehaviour
 			obj.name="Tick";
 			
 			obj.transform.localScale=Vector3.one;
-			((Transform)obj.transform).GetComponent<UISprite>().width=70;
-			((Transform)obj.transform).GetComponent<UISprite>().height=72;
+			obj.transform.GetComponent<UISprite>().width=70;
+			obj.transform.GetComponent<UISprite>().height=72;
 
 			obj.transform.localPosition=new Vector3(-29F,-30.8F,0F);
 		}
