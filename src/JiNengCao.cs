@@ -20,7 +20,7 @@ public class JiNengCao : MonoBehaviour {
 	public static int lastJN;
 	public static GameObject lastJNOBJ;
 	void Start () {
-		sc = GameObject.Find("JiNengChao").transform.FindChild("JN1").transform.localScale;
+		sc = GameObject.Find("JiNengChao").transform.FindChild("JN1").localScale;
 
 		// The map is static, so later instances skip the adds. Dictionary.Add would throw on the
 		// duplicate keys.
@@ -87,7 +87,7 @@ public class JiNengCao : MonoBehaviour {
 		
 		// Only slots whose parent is the bar react; the bar itself carries this script too.
 		if(this.gameObject.name != "JiNengChao" && this.gameObject.transform.parent.name == "JiNengChao"){
-			string jiObjName = this.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName.ToString();
+			string jiObjName = this.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName;
 			
 			if(jiObjName == "suo" || YouXIJieSuan.IsSouPin == true){
 				return;
@@ -95,8 +95,7 @@ public class JiNengCao : MonoBehaviour {
 			
 			// The item number comes back from the sprite name: "ji7" gives 7. int.Parse throws on
 			// any sprite name that is not "ji" plus digits.
-			string  na = jiObjName.Replace("ji",string.Empty);
-			int d = int.Parse(na);
+			int d = int.Parse(jiObjName.Replace("ji",string.Empty));
 			
 			Props pro = (Props)User.propss[d.ToString()];
 			
@@ -307,7 +306,7 @@ public class JiNengCao : MonoBehaviour {
 		GameObject jsObj = GameObject.Find("JIESU");
 		if(jsObj != null){
 			jsObj.GetComponent<YouXIJieSuan>().isTuiJian = false;
-			jsObj.gameObject.SetActive(false);
+			jsObj.SetActive(false);
 		}
 		YouXIJieSuan.IsSouPin = false;
 		YouXIJieSuan.z = 0;
@@ -427,11 +426,11 @@ public class JiNengCao : MonoBehaviour {
 				continue;	
 			}
 
-				string jinString = tf.gameObject.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName;
+				string jinString = tf.FindChild("Sprite").GetComponent<UISprite>().spriteName;
 				
 				if(jinString == ("ji"+jnIndex)){
 					
-				jiLabel = tf.transform.FindChild("Label").GetComponent<UILabel>();
+				jiLabel = tf.FindChild("Label").GetComponent<UILabel>();
 				jiLabel.text = pro.number.ToString();
 
 					
@@ -482,14 +481,14 @@ public class JiNengCao : MonoBehaviour {
 			}
 			
 			
-			string jinString = tf.gameObject.transform.FindChild("Sprite").GetComponent<UISprite>().spriteName;
+			string jinString = tf.FindChild("Sprite").GetComponent<UISprite>().spriteName;
 			
 			
 			if(jinString == jnIndex){
 				
 				// Multiplies the current scale instead of setting it, so 1.0 becomes 1.3.
 				// DianJiHuiFu restores sc.
-				tf.transform.localScale = tf.transform.localScale * 1.3f;
+				tf.localScale = tf.localScale * 1.3f;
 				
 				
 			}
@@ -510,7 +509,7 @@ public class JiNengCao : MonoBehaviour {
 
 
 			// Resets every JN slot, not just the enlarged one.
-			tf.transform.localScale = sc;
+			tf.localScale = sc;
 			
 		}
 	}
