@@ -137,8 +137,7 @@ public class JiaoXue : MonoBehaviour
             {
                 // z is forced to 0, so the hint lines up with the ji02 icon without taking over
                 // its depth.
-                Vector3 aaa = new Vector3(ji02.transform.position.x, ji02.transform.position.y, 0);
-                ui_jiaoxue.transform.position = aaa;
+                ui_jiaoxue.transform.position = new Vector3(ji02.transform.position.x, ji02.transform.position.y, 0);
             }
         }
 
@@ -316,10 +315,8 @@ public class JiaoXue : MonoBehaviour
         {
             if (User.jiaoXues[i].id == RankData.jiaochengIndex)
             {
-                string s1String = User.jiaoXues[i].elementValue1;
-                string s2String = User.jiaoXues[i].elementValue2;
-                string[] s1 = s1String.Split(',');
-                string[] s2 = s2String.Split(',');
+                string[] s1 = User.jiaoXues[i].elementValue1.Split(',');
+                string[] s2 = User.jiaoXues[i].elementValue2.Split(',');
                 elementList1 = new int[s1.Length];
                 elementList2 = new int[s2.Length];
                 for (int j = 0; j < s1.Length; j++)
@@ -423,18 +420,18 @@ public class JiaoXue : MonoBehaviour
         go.transform.localPosition += new Vector3(0, 0, -pz);
     }
     public static JiaoXue jx;
-    static Transform tt;//教学框对象
+    static Transform juQingBox;//教学框对象
     /// <summary>
     /// Moves the hint text box under Top1JiaoXue. Turning it off and on again makes NGUI redraw it
     /// under the new parent.
     /// </summary>
     void testtt()
     {
-        if (tt != null)
+        if (juQingBox != null)
         {
-            tt.parent = GameObject.Find("Top1JiaoXue").transform;
-            tt.gameObject.SetActive(false);
-            tt.gameObject.SetActive(true);
+            juQingBox.parent = GameObject.Find("Top1JiaoXue").transform;
+            juQingBox.gameObject.SetActive(false);
+            juQingBox.gameObject.SetActive(true);
         }
     }
     //添加教学内容
@@ -443,7 +440,7 @@ public class JiaoXue : MonoBehaviour
         Object a = Resources.Load(prefabPath);
         GameObject ui_jiaoxue = Instantiate(Resources.Load(prefabPath)) as GameObject;
         ui_jiaoxue.transform.parent = PlayManagement.squares[index].transform.parent;
-        tt = ui_jiaoxue.transform.FindChild("juQing");
+        juQingBox = ui_jiaoxue.transform.FindChild("juQing");
         // Reparenting is delayed 0.1s, likely so the new object has finished setting itself up.
         // The tutorial text is placed under Top1JiaoXue.
         Invoke("testtt", 0.1f);
