@@ -19,7 +19,7 @@ public class FlyType : MonoBehaviour
     /// that alpha is 1.
     /// </summary>
     public float delayTime = -1;
-    float i = 10F;
+    float speed = 10F;
 
     // Use this for initialization
     void Start()
@@ -33,13 +33,13 @@ public class FlyType : MonoBehaviour
         switch (jlName)
         {
             case ("ji32"):
-                endPosition = GameObject.Find("jinbidi_lable_Use").transform.FindChild("jinbi").position;                ;
+                endPosition = GameObject.Find("jinbidi_lable_Use").transform.FindChild("jinbi").position;
                 break;
             case ("ji31"):
-                endPosition = GameObject.Find("zhuanshi_lable_Use").transform.FindChild("zhuanshi").position; ;
+                endPosition = GameObject.Find("zhuanshi_lable_Use").transform.FindChild("zhuanshi").position;
                 break;
             default:
-                endPosition = GameObject.Find("Touxiang_Use").transform.FindChild("touxiang").position; ;
+                endPosition = GameObject.Find("Touxiang_Use").transform.FindChild("touxiang").position;
                 break;
         }
         if (delayTime > -1)
@@ -73,7 +73,7 @@ public class FlyType : MonoBehaviour
     {
         if (endPosition != Vector3.zero)
         {
-            m_transform.position = Vector3.MoveTowards(m_transform.position, endPosition, i * Time.deltaTime);
+            m_transform.position = Vector3.MoveTowards(m_transform.position, endPosition, speed * Time.deltaTime);
             if (m_transform.position == endPosition)
             {
                 m_transform.localScale = Vector3.zero;
