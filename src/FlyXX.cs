@@ -51,7 +51,7 @@ public class FlyXX : MonoBehaviour {
 			if(m_transform.parent.parent.name == "ban")
 			{
 				// On a "ban" grandparent, "lv" is removed from the copied sprite name.
-				m_transform.GetComponent<UISprite>().spriteName = m_transform.parent.GetComponent<UISprite>().spriteName.ToString().Replace("lv" , string.Empty);
+				m_transform.GetComponent<UISprite>().spriteName = m_transform.parent.GetComponent<UISprite>().spriteName.Replace("lv" , string.Empty);
 			}
 			m_transform.localScale = Vector3.one;
 			m_transform.localPosition = Vector3.zero;
@@ -65,8 +65,8 @@ public class FlyXX : MonoBehaviour {
                 a1 = -1;
                 // The slot's counter label must hold an integer; zero or less means the goal is
                 // finished and gets a tick.
-                int numBeyond = int.Parse(gameObject.transform.parent.FindChild("number(Clone)").GetComponent<UILabel>().text);
-                if (numBeyond <= 0 )
+                int remaining = int.Parse(gameObject.transform.parent.FindChild("number(Clone)").GetComponent<UILabel>().text);
+                if (remaining <= 0 )
                 {
                     CreateTick(gameObject.transform.parent.gameObject);
                 }
