@@ -18,11 +18,11 @@ public class ChaoZhuoTS : MonoBehaviour {
 		YouXIJieSuan.IsSouPin2 = true;
 		if(gameObject.name == "wanfajieshao"){
 
-			GameObject aa =  Instantiate(Resources.Load("UI_prefab1/ChaoZhuoTS/ChaoZhuoTS")) as GameObject;
-			aa.transform.parent = fobj;
-			aa.transform.localScale = Vector3.one;
-			aa.transform.localPosition = Vector3.zero;
-			aa.GetComponent<SetAnimation>().SetTrue();
+			GameObject tips =  Instantiate(Resources.Load("UI_prefab1/ChaoZhuoTS/ChaoZhuoTS")) as GameObject;
+			tips.transform.parent = fobj;
+			tips.transform.localScale = Vector3.one;
+			tips.transform.localPosition = Vector3.zero;
+			tips.GetComponent<SetAnimation>().SetTrue();
 		}
 	}
 }
