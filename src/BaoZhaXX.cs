@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class BaoZhaXX : MonoBehaviour {
 
-    GameObject gameScore;
+    GameObject targetBar;
     Vector3 mp;
-    Vector3 mp2;
+    Vector3 targetPos;
     int index=0;
     int moveSpeed=5;
     // Use this for initialization
     void Start()
     {
         mp = transform.position;
-        gameScore = GameObject.Find("TargetBar");
+        targetBar = GameObject.Find("TargetBar");
         // The target bar position is read once, 0.2 seconds after Start.
         Invoke("ResetP",0.2f);
        
@@ -19,7 +19,7 @@ public class BaoZhaXX : MonoBehaviour {
     void ResetP()
     {
        
-        mp2 =  gameScore.transform.position;
+        targetPos =  targetBar.transform.position;
     }
 	// Update is called once per frame
 	void Update () {
@@ -28,7 +28,7 @@ public class BaoZhaXX : MonoBehaviour {
        // frame time.
        if (index > 20)
        {
-           transform.position = Vector3.MoveTowards(transform.position, mp2, 0.03f);
+           transform.position = Vector3.MoveTowards(transform.position, targetPos, 0.03f);
        }
 
       
