@@ -41,8 +41,8 @@ public class OpenChaoZhuoTS : MonoBehaviour {
 
 				this.transform.parent.FindChild("Panel").gameObject.SetActive(true);
 				
-				this.transform.parent.FindChild("Panel").transform.GetChild(0).GetComponent<UISprite>().atlas = this.gameObject.GetComponent<UISprite>().atlas;
-				this.transform.parent.FindChild("Panel").transform.GetChild(0).name = this.gameObject.name;
+				this.transform.parent.FindChild("Panel").GetChild(0).GetComponent<UISprite>().atlas = this.gameObject.GetComponent<UISprite>().atlas;
+				this.transform.parent.FindChild("Panel").GetChild(0).name = this.gameObject.name;
 				this.transform.parent.FindChild("Panel").GetComponent<SetAnimation>().SetTrue();
 			}
 
