@@ -359,8 +359,7 @@ public class YouXi : MonoBehaviour
 	
 	void ysIsZero(GameObject numObj)
 	{
-		string temp1=numObj.GetComponent<UILabel>().text;
-		int a2=int.Parse(temp1);
+		int a2=int.Parse(numObj.GetComponent<UILabel>().text);
 	}
 
 
