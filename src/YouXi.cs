@@ -12,9 +12,9 @@ public class YouXi : MonoBehaviour
 	public static float ss=100f;
 	private UILabel l1;//左上注明的分数
 
-	private GameObject temp1;//三颗星
-	private GameObject temp2;
-	private GameObject temp3;
+	private GameObject star1;//三颗星
+	private GameObject star2;
+	private GameObject star3;
 	
 	private Transform muBiaoNeiRong;
 	private int testXX;
@@ -102,21 +102,21 @@ public class YouXi : MonoBehaviour
 		{
 			obj3=CreatObj();
 			obj3.transform.parent=GameObject.Find("xingxing3").transform;
-			temp3=obj3;
+			star3=obj3;
 			obj3.SetActive(true);
 		}
 		else if(star==2)
 		{
 			obj2=CreatObj();
 			obj2.transform.parent=GameObject.Find("xingxing2").transform;
-			temp2=obj2;
+			star2=obj2;
 			obj2.SetActive(true);
 		}
 		else if(star==1)
 		{
 			obj1=CreatObj();
 			obj1.transform.parent=GameObject.Find("xingxing1").transform;
-			temp1=obj1;
+			star1=obj1;
 			obj1.SetActive(true);
 		}
 	}
@@ -127,34 +127,34 @@ public class YouXi : MonoBehaviour
 		x1.fillAmount=(float)(num)/(float)(RankData.fengShi1);
 		x2.fillAmount=(float)(num-RankData.fengShi1)/(float)(RankData.fengShi2-RankData.fengShi1);
 		x3.fillAmount=(float)(num-RankData.fengShi2)/(float)(RankData.fengShi3-RankData.fengShi2);
-		// Checked from the third star down, and each star is created only while its temp slot is
+		// Checked from the third star down, and each star is created only while its star slot is
 		// still null. So one call adds at most one star, and a jump past several thresholds fills
 		// the rest on later calls.
-		if(x3.fillAmount>=1.0f&&temp3==null)
+		if(x3.fillAmount>=1.0f&&star3==null)
 		{
 
 			GameObject xingxing3 = CreatObj();
 			xingxing3.transform.parent=GameObject.Find("xingxing3").transform;
-			temp3=xingxing3;
+			star3=xingxing3;
 			xingxing3.SetActive(true);
 			lastStar=3;
 			return lastStar;
 		}	
-		else if(x2.fillAmount>=1.0f&&temp2==null)
+		else if(x2.fillAmount>=1.0f&&star2==null)
 		{			
 			GameObject xingxing2 = CreatObj();
 			xingxing2.transform.parent=GameObject.Find("xingxing2").transform;
-			temp2=xingxing2;
+			star2=xingxing2;
 			xingxing2.SetActive(true);
 			lastStar=2;
 			return lastStar;
 
 		}	
-		else if(x1.fillAmount>=1.0f&&temp1==null)
+		else if(x1.fillAmount>=1.0f&&star1==null)
 		{			
 			GameObject xingxing1 = CreatObj();
 			xingxing1.transform.parent=GameObject.Find("xingxing1").transform;
-			temp1=xingxing1;
+			star1=xingxing1;
 			xingxing1.SetActive(true);
 			lastStar=1;
 			return lastStar;
